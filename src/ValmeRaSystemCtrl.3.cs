@@ -1,0 +1,6 @@
+namespace TelriVex
+{
+    internal partial class ValmeRaSystemCtrl
+    {
+    }
+}
