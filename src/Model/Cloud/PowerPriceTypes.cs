@@ -1,6 +1,3 @@
-using TelriVex.Model.Cloud.JsonModels;
-using TelriVex.Model.Cloud.JsonModels.Enums;
-using TelriVex.Model.Cloud.JsonModels.Matrix;
 using TelriVex.Models.Enums;
 using log4net;
 using System.Web;
