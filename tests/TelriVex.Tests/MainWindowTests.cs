@@ -21,6 +21,22 @@ namespace TelriVex.Tests
                     Assert.Single(form.Controls.Find(name, true));
                 var menu = (MenuStrip)form.Controls.Find("menuStrip", true)[0];
                 Assert.Equal(new[] { "&File", "&Help" }, new[] { menu.Items[0].Text, menu.Items[1].Text });
+
+                // The wizard pages, the hidden test page at index 13 (toolStripButtonSC jumps there),
+                // and the controls whose items or columns the code reads by index or name.
+                var wizard = (TabControl)form.Controls.Find("tabControlWizard", true)[0];
+                Assert.Equal(34, wizard.TabCount);
+                Assert.Equal("tabPageTest", wizard.TabPages[13].Name);
+                foreach (var name in new[] { "tabPageOpenInst", "TBUsername", "TBPassword", "BtnLogin", "tabPageNewInst",
+                                             "tabPageEditInst", "tabPageEnOcean", "flowLayoutPanelWaterMeter", "label32",
+                                             "tabPageSurplusCtrl", "tabPageCreateInst", "tabPageUser", "labelAllCreated" })
+                    Assert.Single(form.Controls.Find(name, true));
+                Assert.Equal(3, ((ComboBox)form.Controls.Find("comboBoxCreateInstallType", true)[0]).Items.Count);
+                Assert.Equal(7, ((ComboBox)form.Controls.Find("comboBoxCountry", true)[0]).Items.Count);
+                var eno = (DataGridView)form.Controls.Find("dataGridViewEno", true)[0];
+                Assert.NotNull(eno.Columns["ColumnEnoTypeInt"]);
+                var zigBee = (DataGridView)form.Controls.Find("dataGridViewZigBeeDev", true)[0];
+                Assert.NotNull(zigBee.Columns["DataGridViewTextBoxColumnGroup"]);
                 form.Close();
             }
         }
