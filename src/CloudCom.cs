@@ -1,4 +1,5 @@
 using TelriVex.Cloud;
+using TelriVex.Models;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -8,13 +9,13 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web;
 
-namespace TelriVex
+namespace TelriVex.Cloud
 {
     /// <summary>
     /// All calls here are synchronous and catch every exception, reporting failure through sentinel
     /// return values. Nothing is thrown to callers, and failures appear only in the log.
     /// </summary>
-    static class CloudCom
+    static partial class CloudCom
     {
         /// <summary>
         /// This value is encrypted into the second field of every API key header, naming the
@@ -455,7 +456,7 @@ namespace TelriVex
             // The name is the only value that is URL-encoded. The other fields go in through their
             // default ToString form, so they must never contain '&', '=' or spaces.
             HttpWebRequest httpRequest = (HttpWebRequest)HttpWebRequest.Create(Commonsettings.EcapiBaseUrl + string.Format("Util/AddOnOffCtrl2?instId={0}&name={1}&out1={2}&out2={3}&adr={4}&type={5}&timeAutoOff={6}&conditionLimit={7}&conditionSelection={8}&conditionSelectionIdx={9}&conditionDirection={10}",
-                                                                instId, HttpUtility.UrlEncode(o.name), o.output1, o.output2, (int)o.unitAdr, o.type, o.timeAutoOff, o.conditionLimit, o.conditionSelection, o.conditionSelectionIdx, o.conditionSelectionIdx));
+                                                                instId, HttpUtility.UrlEncode(o.name), o.output1, o.output2, (int)o.unitAdr, o.type, o.timeAutoOff, o.conditionLimit, o.conditionSelection, o.conditionSelectionIdx, o.conditionDirection));
             httpRequest.Headers.Add("SoftControlApiKey", GlobalUserLoginIn.TokenId != "" ?
                 HttpUtility.UrlDecode(new AES_ALGORITHM().encryptMessage(GlobalUserLoginIn.userName, Cloud.CloudCom.DataSecurity.AES_Key)) + ";" +
                 HttpUtility.UrlDecode(new AES_ALGORITHM().encryptMessage(userType, Cloud.CloudCom.DataSecurity.AES_Key)) + ";" +

@@ -1,3 +1,5 @@
+using TelriVex.Models;
+
 namespace TelriVex
 {
   /// <summary>

@@ -44,6 +44,15 @@ namespace TelriVex.Cloud
         [JsonProperty(PropertyName = "SurplusConstraints")]
         public List<CloudSurplusConstraint> SurplusConstraints { get; set; }
 
+        [JsonProperty(PropertyName = "Setpoint")]
+        public SurplusLoadSetpoint Setpoint { get; set; }
+
+        [JsonProperty(PropertyName = "Status")]
+        public CloudDataPoint Status { get; set; }
+
+        [JsonProperty(PropertyName = "Config")]
+        public string Config { get; set; }
+
         /// <summary>
         /// Priority -1 is raised to 0 by the dialog and shown as 1. HysteresisTime is in seconds,
         /// so 60 shows as 1 min 0 sec.
@@ -60,5 +69,24 @@ namespace TelriVex.Cloud
             HysteresisTime = 60;
             SurplusConstraints = new List<CloudSurplusConstraint>();
         }
+
+        /// <summary>
+        /// MemberwiseClone is shallow: the copy shares Setpoint, the SurplusConstraints list and
+        /// Status with this instance, so editing a constraint on the copy also changes the
+        /// original.
+        /// </summary>
+        public CloudSurplusLoad Clone()
+        {
+            return (CloudSurplusLoad)MemberwiseClone();
+        }
+    }
+
+    public class CloudSurplusConstraint
+    {
+        public int Id { get; set; }
+        public SurplusConstraintType Type { get; set; }
+        public SurplusConstraints Constraints { get; set; }
+        public int Input { get; set; }
+        public float Setpoint { get; set; }
     }
 }

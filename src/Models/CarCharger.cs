@@ -1,6 +1,5 @@
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using TelriVex.Assistants;
 
 namespace TelriVex.Models
 {

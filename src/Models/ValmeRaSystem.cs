@@ -769,6 +769,23 @@ namespace TelriVex.Models
             return outs;
         }
 
+        /// <summary>
+        /// The outputs a surplus controller can switch: those for on/off use, plus the analog
+        /// outputs of MC.MR.AOP4 modules, which drive variable loads.
+        /// </summary>
+        public List<DigOut> GetDigOuts(DigOutType type)
+        {
+            List<DigOut> outs = GetDigOuts(1);
+            foreach (var m in im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.MCMRAOP4))
+            {
+                for (int j = 0; j < 4; j++)
+                {
+                    outs.Add(new DigOut { idx = 10000 + j + (m.Index - 1) * 100, name = $"MC.MR.AOP4: {m.Name} Out {(j + 1)}", IO = $"Out {(j + 1)}", IOMoudelType = GuiComponents.IOModuleType.MCMRAOP4, pin = j + 1, Ioname = m.Name });
+                }
+            }
+            return outs;
+        }
+
         public List<TemperatureSensor> GetTempSens()
         {
             var tmps = new List<TemperatureSensor>
