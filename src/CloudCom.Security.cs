@@ -33,7 +33,7 @@ namespace TelriVex.Cloud
             /// <summary>
             /// The key shared with the cloud, Base64 of 32 bytes, from App.config's AesKey.
             /// </summary>
-            public static string AES_Key => ConfigurationManager.AppSettings["AesKey"];
+            public static string AES_Key { get; } = ConfigurationManager.AppSettings["AesKey"];
         }
     }
 }

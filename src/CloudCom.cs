@@ -672,7 +672,7 @@ namespace TelriVex.Cloud
         /// Checks if a mac exists in Server
         /// </summary>
         /// <param name="mac"></param>
-        /// <returns>0 if mac does not exist, 1 if exist in torn version or 2 if exist in new versions</returns>
+        /// <returns>-1 on error, 0 if the mac is not recognised, 1 if it is valid and free, 2 if an installation already uses it</returns>
         public static int CheckMacAtServer(string mac)
         {
             int checkValue = 0;
@@ -692,8 +692,8 @@ namespace TelriVex.Cloud
                     // Only the exact bodies "1" and "2" are mapped. Any other successful body,
                     // including "0" or an empty string, leaves the result at 0, meaning the MAC is
                     // not known.
-                    if (res == "1") checkValue = 1; // MAC EXIST IN TORN
-                    if (res == "2") checkValue = 2; // MAC EXIST IN NEW VERSIONS
+                    if (res == "1") checkValue = 1; // MAC REGISTERED AND FREE
+                    if (res == "2") checkValue = 2; // MAC USED BY AN INSTALLATION
                 }
             }
 

@@ -9,5 +9,9 @@ namespace TelriVex
     public static class Commonsettings
     {
         public static string EcapiBaseUrl { get; set; } = ConfigurationManager.AppSettings["EcapiBaseUrl"];
+        /// <summary>
+        /// The points service's address ending in '/', from App.config's PointsBaseUrl.
+        /// </summary>
+        public static string PointsBaseUrl { get; set; } = ConfigurationManager.AppSettings["PointsBaseUrl"];
     }
 }

@@ -8,5 +8,6 @@ namespace TelriVex
     {
         public static string userName { get; set; } = "";
         public static string TokenId { get; set; } = "";
+        public static string[] Roles { get; set; } = new string[0];
     }
 }

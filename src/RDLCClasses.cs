@@ -81,13 +81,13 @@ public class HeatCtrlRDLC
 /// </summary>
 public static class UserRdlc
 {
-   public static string userName { get; set; }
+   public static string userName { get; set; } = "";
    public static string name { get; set; }
    public static string cellPhone { get; set; }
    public static string eMail { get; set; }
    public static string password { get; set; }
    public static string[] Roles { get; set; }
-   public static string TokenId { get; set; }
+   public static string TokenId { get; set; } = "";
    /// <summary>
    /// Only code inside this assembly can assign this. The other members can be set from anywhere.
    /// </summary>

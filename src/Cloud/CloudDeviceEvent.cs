@@ -42,4 +42,15 @@ namespace TelriVex.Cloud
         public CloudDevice Device { get; set; }
         public int EventFunction { get; set; }
     }
+
+    /// <summary>
+    /// A subscription as the cloud lists it: the device, the TriggerFunction number and the
+    /// trigger event's index.
+    /// </summary>
+    public class CloudDeviceEventSubscribeSimple
+    {
+        public int deviceId { get; set; }
+        public int function { get; set; }
+        public int eventNo { get; set; }
+    }
 }

@@ -94,4 +94,19 @@ namespace TelriVex.Cloud
         public int type { get; set; }
         public CloudSccG120 scc { get; set; }
     }
+
+    /// <summary>
+    /// An EnOcean device as the cloud holds it, with its Id.
+    /// </summary>
+    public class CloudEnoceanScc : EnoceanScc
+    {
+        public int Id { get; set; }
+    }
+
+    public class CloudEnOceanRelay
+    {
+        public int Id { get; set; }
+        public int idx { get; set; }
+        public string Name { get; set; }
+    }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Configuration;
 
 namespace TelriVex.Cloud
 {
@@ -106,8 +108,12 @@ namespace TelriVex.Cloud
     /// </summary>
     public static class GlobalFeaturePoints
     {
-        public static int PointAccountId { get; set; }
-        public static int PointUserId { get; set; }
+        /// <summary>
+        /// The installer's point account and user, from App.config's PointAccountId and
+        /// PointUserId.
+        /// </summary>
+        public static int PointAccountId { get; set; } = Convert.ToInt32(ConfigurationManager.AppSettings["PointAccountId"]);
+        public static int PointUserId { get; set; } = Convert.ToInt32(ConfigurationManager.AppSettings["PointUserId"]);
         public static int PointsAvailable { get; set; }
         public static int PointUsed { get; set; }
         public static int PointInstallation { get; set; }
