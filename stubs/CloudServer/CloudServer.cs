@@ -66,6 +66,10 @@ namespace TelriVex.Stubs
             public string TokenId;
         }
 
+        /// <summary>
+        /// Read once: Mono's configuration is not safe to read while the listener reads it.
+        /// </summary>
+        static readonly string aesKey = ConfigurationManager.AppSettings["AesKey"];
         static readonly JsonSerializerSettings jsonSettings = new JsonSerializerSettings { DateParseHandling = DateParseHandling.None };
         readonly HttpListener listener = new HttpListener();
         /// <summary>
@@ -102,7 +106,7 @@ namespace TelriVex.Stubs
         {
             BaseUrl = baseUrl;
             listener.Prefixes.Add(baseUrl);
-            data = JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(CloudServer).Assembly.Location), "CloudData.json")));
+            data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudData.json")));
             RegisterCloud();
             RegisterPoints();
             RegisterAccounts();
@@ -277,7 +281,7 @@ namespace TelriVex.Stubs
         {
             using (Aes aes = Aes.Create())
             {
-                aes.Key = Convert.FromBase64String(ConfigurationManager.AppSettings["AesKey"]);
+                aes.Key = Convert.FromBase64String(aesKey);
                 aes.IV = new byte[16];
                 byte[] cipher = Convert.FromBase64String(text.Replace(' ', '+'));
                 return Encoding.UTF8.GetString(aes.CreateDecryptor().TransformFinalBlock(cipher, 0, cipher.Length));
