@@ -1,16 +1,11 @@
-using TelriVex.Helper;
 using TelriVex.Cloud;
 using TelriVex.Models;
-using TelriVex.Models.Cloud;
-using static TelriVex.Models.Cloud.CloudPriceAwareEnergySwitchLog;
 using System.Net.Http;
 using System.Collections.Concurrent;
 using log4net.Repository.Hierarchy;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
 using System.Security.Cryptography.X509Certificates;
-using static TelriVex.Cloud.DbLogger;
-using TelriVex.Helper.pkAuthorization;
 using System.Data.SqlTypes;
 
 namespace TelriVex

@@ -4,7 +4,6 @@ using System.Linq;
 using TelriVex.Cloud;
 using TelriVex.Helpers;
 using System.Windows.Forms;
-using TelriVex.Controls;
 using TelriVex.Models;
 
 namespace TelriVex
@@ -182,11 +181,11 @@ namespace TelriVex
                     }
 
                     //Post TriggerEvents
-                    List<TriggerEvent> t = cs.triggerHandler.GetTriggerEvents();
+                    List<TriggerEvent> triggerEvents = cs.triggerHandler.GetTriggerEvents();
                     // One cloud event per local trigger event. Event carries the local idx, which
                     // later subscriptions use to find the created event again.
                     List<CloudDeviceEvent1> devList = new List<CloudDeviceEvent1>();
-                    foreach (TriggerEvent d in t)
+                    foreach (TriggerEvent d in triggerEvents)
                     {
                         devList.Add(new CloudDeviceEvent1()
                         {
@@ -612,9 +611,9 @@ namespace TelriVex
                     }
 
                     //HeatPumps
+                    int heatPumpAddress = 100;
                     foreach (HeatPump hp in cs.heatPumps)
                     {
-                        int heatPumpAddress = 100;
                         if (CloudCom.CreateHeatPump(cid, heatPumpAddress++, hp.idx, hp.name))
                         {
                             Log.log.Info("[ValmeRaSystemCtrl] CreateSystem() Created HeatPump: " + hp.name);
