@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -42,7 +43,7 @@ namespace TelriVex.Models.Other
         /// </summary>
         public static List<CountriesAndCountryCode> LoadCountries()
         {
-            string path = Path.Combine(Path.GetDirectoryName(typeof(CountriesAndCountryCode).Assembly.Location), "Countries.json");
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Countries.json");
             return JsonConvert.DeserializeObject<List<CountriesAndCountryCode>>(File.ReadAllText(path));
         }
 
