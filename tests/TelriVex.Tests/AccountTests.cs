@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using TelriVex.Cloud;
+using TelriVex.Model.Authorization;
+using TelriVex.Model.Authorization.DTO;
+using TelriVex.Models.Other;
+using TelriVex.Services;
+using TelriVex.Stubs;
+using Xunit;
+
+namespace TelriVex.Tests
+{
+    /// <summary>
+    /// The USER page's jobs through ManageAccount and CountriesAndCountryCode, as MainForm.7.cs
+    /// calls them, against the account service of the cloud stand-in.
+    /// </summary>
+    [Collection("Cloud")]
+    public class AccountTests : IDisposable
+    {
+        readonly CloudServer server = CloudServer.StartOnFreePort();
+
+        public AccountTests()
+        {
+            ManageAccount.AccountBaseUrl = Commonsettings.EcapiBaseUrl = server.BaseUrl;
+        }
+
+        public void Dispose()
+        {
+            server.Dispose();
+        }
+
+        static ScServiceDTO Access(int instId)
+        {
+            return new ScServiceDTO { ServiceId = ZenvaZaRoles.ValmeRa.ToString().ToLower(), Identifier = instId.ToString(), Role = 2, Parameters = new List<ParameterDTO>() };
+        }
+
+        static string Encrypted(string text)
+        {
+            return WebUtility.UrlDecode(new CloudCom.AES_ALGORITHM().encryptMessage(text, CloudCom.DataSecurity.AES_Key));
+        }
+
+        static Task<ResultDTO<UserDTO>> CreateUser(string userName, string password, int instId)
+        {
+            return ManageAccount.CreateUserAsync(new UserCreateDTO
+            {
+                ServiceIds = new List<ScServiceDTO> { Access(instId) },
+                CountryCode = "+45",
+                PhoneNumber = "12345678",
+                Email = userName + "@mail.example",
+                Username = userName,
+                Fullname = "Test User",
+                Password = password,
+                State = UserStates.Active
+            });
+        }
+
+        [Fact]
+        public async Task CreateUser_UserCreatedForInstallationCanLogIn()
+        {
+            Assert.True((await CreateUser("anna", "password1", 7)).Success);
+            CloudUser user = null;
+            Assert.Equal(0, CloudCom.LogInUser(ref user, Encrypted("anna"), Encrypted("password1")));
+            Assert.Equal(7, user.InstallationId);
+        }
+
+        [Fact]
+        public async Task CreateUser_TakenUserNameIsRefusedWithItsRuleViolation()
+        {
+            Assert.True((await CreateUser("bo", "password1", 1)).Success);
+            var result = await CreateUser("Bo", "password2", 2);
+            Assert.False(result.Success);
+            Assert.Contains(result.RuleViolation, v => v.Language == Languages.EN && v.HumanReadable.Contains("already taken"));
+        }
+
+        [Fact]
+        public async Task GiveExistingUserAccess_UserFoundByNameGetsASecondInstallation()
+        {
+            await CreateUser("carl", "password1", 1);
+            await CreateUser("carla", "password1", 5);
+            var found = (await ManageAccount.SearchUserAsync(new UserSearchDTO { Username = "CARL" })).Data
+                .FirstOrDefault(x => x.Username.ToLower() == "carl");
+            var edit = new UserEditDTO { UserId = found.UserId, ServiceIds = found.ServiceIds };
+            edit.ServiceIds.Add(Access(2));
+            Assert.True((await ManageAccount.EditUserAsync(edit)).Success);
+
+            var carl = (await ManageAccount.SearchUserAsync(new UserSearchDTO { Username = "carl" })).Data.Single(x => x.Username == "carl");
+            Assert.Equal(new[] { "1", "2" }, carl.ServiceIds.Select(s => s.Identifier));
+        }
+
+        [Fact]
+        public void CreateUser_PhoneNumberThatDoesNotFitItsCountryIsRefused()
+        {
+            var countries = CountriesAndCountryCode.LoadCountries();
+            var phone = new TextBox { Text = "12 34 56 78" };
+            var countryBox = new ComboBox();
+            countryBox.Items.AddRange(countries.ToArray());
+            countryBox.SelectedItem = countries.Single(c => c.Country == "Denmark");
+            string countryCode, phoneNumber;
+            Assert.True(CountriesAndCountryCode.CanValidatePhoneNumberAndCountryCode(countries, phone, countryBox, out countryCode, out phoneNumber));
+            Assert.Equal("+45 12345678", countryCode + " " + phoneNumber);
+
+            // The refusal shows a message box; a timer closes it.
+            phone.Text = "1234567";
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().ToList()) box.Close(); };
+            timer.Start();
+            Assert.False(CountriesAndCountryCode.CanValidatePhoneNumberAndCountryCode(countries, phone, countryBox, out countryCode, out phoneNumber));
+            timer.Dispose();
+        }
+    }
+}
