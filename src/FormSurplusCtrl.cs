@@ -52,7 +52,7 @@ namespace TelriVex
 
         public void SetSurplusCtrl(SurplusCtrl surplusCtrl)
         {
-            numericUpDownAllowedPurchase.Value = surplusCtrl.AllowedPurchase;
+            numericUpDownAllowedPurchase.Value = (decimal)surplusCtrl.AllowedPurchase;
             textBoxName.Text = surplusCtrl.Name;
             // The meter is only selected if it is among the items added by SetPowerMeters, so that
             // call must come first.

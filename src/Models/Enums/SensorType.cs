@@ -1,0 +1,12 @@
+namespace TelriVex
+{
+    /// <summary>
+    /// The kind of sensor FormSensorSelect offers.
+    /// </summary>
+    public enum SensorType
+    {
+        Temperature,
+        Humidity,
+        CO2
+    }
+}
