@@ -99,7 +99,6 @@ namespace TelriVex {
 
             _bsConnectors.DataSource = connectorList;
             comboBoxConnectors.DataSource = _bsConnectors;
-            _bsCarChargerType.ResetBindings(false);
 
             _existingdev = existingDevs;
             ChangeView();

@@ -497,8 +497,8 @@ namespace TelriVex.GuiComponents
                 {
                     powerInverter = new CloudPowerInverter();
                 }
-                // Copied on every read, including for disabled types, from the value set in the
-                // advanced dialog.
+                // Copied on every read, including for disabled types, from the value loaded by the
+                // setter or set in the advanced dialog.
                 powerInverter.UserDefinedPowerOutputLimit = _powerLimiterInProcent;
                 InverterTypeOption inverterType = GetInverterTypeOption();
                 if (inverterType != null)
@@ -557,6 +557,7 @@ namespace TelriVex.GuiComponents
                 // outgoing inverter object (or creates one) before it is replaced.
                 PowerInverter.UserDefinedPowerOutputLimit = powerInverter.UserDefinedPowerOutputLimit;
                 powerInverter = value;
+                _powerLimiterInProcent = value.UserDefinedPowerOutputLimit;
                 // A null name is shown as "VPP".
                 textBoxName.Text = powerInverter.Name == null ? "VPP" : powerInverter.Name;
                 // Runs before the address is filled in, so the type, and with it the address
