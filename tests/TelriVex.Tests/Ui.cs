@@ -1,0 +1,97 @@
+using System;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+
+namespace TelriVex.Tests
+{
+    /// <summary>
+    /// Drives panels and dialogs as a user would: by control name, clicks and values.
+    /// </summary>
+    internal static class Ui
+    {
+        internal static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).First();
+        }
+
+        internal static void Click(Control parent, string buttonName)
+        {
+            Find<Button>(parent, buttonName).PerformClick();
+        }
+
+        /// <summary>
+        /// Shows a panel on a form, as the wizard page does, so that its buttons can be clicked.
+        /// </summary>
+        internal static Form Host(Control panel)
+        {
+            var form = new Form { Width = 400, Height = 400 };
+            form.Controls.Add(panel);
+            form.Show();
+            return form;
+        }
+
+        /// <summary>
+        /// Selects the tree node whose Tag matches, searching the whole tree.
+        /// </summary>
+        internal static void SelectNode(TreeView tree, Func<object, bool> tagMatches)
+        {
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(Flatten).First(n => n.Tag != null && tagMatches(n.Tag));
+        }
+
+        static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNode node)
+        {
+            return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Flatten));
+        }
+
+        /// <summary>
+        /// Answers the modal dialog the code under test opens next (a message box when T is
+        /// Form): a WinForms timer, which ticks inside ShowDialog's message loop, hands the
+        /// shown dialog to answer, which closes it. Disposing checks that it was shown and
+        /// rethrows what answer threw.
+        /// </summary>
+        internal static IDisposable When<T>(Action<T> answer) where T : Form
+        {
+            return new DialogAnswer<T>(answer);
+        }
+
+        sealed class DialogAnswer<T> : IDisposable where T : Form
+        {
+            readonly Timer timer = new Timer { Interval = 20 };
+            bool shown;
+            ExceptionDispatchInfo error;
+
+            internal DialogAnswer(Action<T> answer)
+            {
+                timer.Tick += (s, e) =>
+                {
+                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal
+                        && (typeof(T) != typeof(Form) || f.GetType().Name == "MessageBoxForm"));
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    shown = true;
+                    try
+                    {
+                        answer(dialog);
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ExceptionDispatchInfo.Capture(ex);
+                    }
+                    if (dialog.DialogResult == DialogResult.None)
+                        dialog.DialogResult = DialogResult.Cancel;
+                };
+                timer.Start();
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+                error?.Throw();
+                if (!shown)
+                    throw new InvalidOperationException(typeof(T).Name + " was not shown");
+            }
+        }
+    }
+}
