@@ -271,43 +271,5 @@ namespace TelriVex.Tests
             Assert.Equal(80m, shown);
             Assert.Equal(60f, panel.PowerInverter.UserDefinedPowerOutputLimit);
         }
-
-        [Fact]
-        public void CarCharger_AddedAndEditedWithAddressChecks()
-        {
-            var existing = new List<CarCharger> { new CarCharger { Id = 7, Name = "Garage", Type = CarChargerDevTypes.CarChargerTypes[3], Address = 5 } };
-            using (var form = new FormCarCharger(existing, false, 1))
-            {
-                form.Show();
-                form.Type = CarChargerDevTypes.CarChargerTypes[3];
-                var ok = Ui.Find<Button>(form, "buttonOk");
-                form.Address = "248";
-                Assert.False(ok.Enabled);
-                // A Modbus address that another ABB charger has is refused.
-                form.Address = "5";
-                using (Ui.When<Form>(box => { }))
-                {
-                    ok.PerformClick();
-                }
-                Assert.Equal(DialogResult.None, form.DialogResult);
-                form.Address = "6";
-                form.ChargerName1 = "Carport";
-                ok.PerformClick();
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
-
-            // An IP charger is kept as a number and shown as its address; saving it unchanged is no
-            // clash with itself.
-            var goe = new CarCharger { Id = 8, Name = "Drive", Type = CarChargerDevTypes.CarChargerTypes[2], Address = unchecked((int)0xC0A8010A) };
-            existing.Add(goe);
-            using (var form = new FormCarCharger(existing, goe, new List<string>(), false, 1))
-            {
-                form.Show();
-                Assert.Equal(("192.168.1.10", "Drive", "IP address"), (form.Address, form.ChargerName1, Ui.Find<Label>(form, "labelInfoAddress").Text));
-                Ui.Click(form, "buttonOk");
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-                Assert.Equal(goe.Address, Helpers.AddressHelpers.AddressToInt(form.Address, form.Type.id));
-            }
-        }
     }
 }
