@@ -7,7 +7,6 @@ using TelriVex.Cloud;
 using TelriVex.GuiComponents;
 using System.ComponentModel;
 using System.Linq;
-using Microsoft.Reporting.WinForms;
 using System.Resources;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -404,6 +403,7 @@ public partial class MainForm : Form {
                 // A negative installation cost is stored as 0.
                 GlobalFeaturePoints.PointInstallation = GetInstalltionCost() > 0 ? GetInstalltionCost() : 0;
                 initializefromapoint();
+                panel2.Enabled = true;
                 csvObjectList.Clear();
                 toolStripButtonApplyTemplate.Enabled = false;
                 toolStripButtonPrint.Enabled = true;

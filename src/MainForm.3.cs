@@ -10,18 +10,13 @@ using Newtonsoft.Json.Converters;
 using TelriVex.Cloud;
 using TelriVex.Helpers;
 using static TelriVex.Helpers.ScUtil;
-using CefSharp.WinForms;
-using CefSharp;
-using CefSharp.Internals;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using static TelriVex.Cloud.CloudDevice;
 using TelriVex.GuiComponents;
 using log4net;
-using TelriVex.Models.EnumModels;
 using System.IO.Ports;
 using static TelriVex.ZigBeeDevTypes;
-using static TelriVex.GuiComponents.ZigBeeDevGUI;
 
 namespace TelriVex
 {

@@ -13,8 +13,6 @@ using System.Net.Http.Formatting;
 using Newtonsoft.Json;
 using TelriVex.GuiComponents;
 using TelriVex.Helpers;
-using CefSharp;
-using CefSharp.WinForms;
 
 namespace TelriVex
 {
@@ -140,7 +138,6 @@ namespace TelriVex
             List<DigOut> digOuts = (wizSys as ValmeRaSystem).GetDigOuts(1);
             List<AuxSensor> humiditySensors = (wizSys as ValmeRaSystem).GetHumiditySensors();
             HandleCSV_Import();
-            List<Trigger2> triggerList = (wizSys as ValmeRaSystem).GetTriggers();
             // HcCnt holds the total count and never changes inside the loop, so every panel gets
             // the same number HcCnt + 1 and the same Location; the flow layout panel positions
             // them, not Location.

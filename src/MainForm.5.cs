@@ -2,18 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using TelriVex.Common;
 using TelriVex.Models;
-using TelriVex.NetProtocol;
 using TelriVex.GuiComponents;
 using TelriVex.Cloud;
-using static TelriVex.Common.CommonUtils;
 using Newtonsoft.Json;
-using CefSharp.WinForms;
-using static TelriVex.Cloud.PrirezoCloudProtocol;
 using log4net;
-using TelriVex.VisionComponents;
-using CefSharp;
 using System.Diagnostics;
 using System.Drawing;
 
@@ -696,6 +689,20 @@ namespace TelriVex
                 }
             }
             flowLayoutPanelCurtains.ResumeLayout();
+        }
+
+        private void DeleteCurtainCtrl(Object sender, EventArgs e)
+        {
+            CurtainCtrlGUI temp = sender as CurtainCtrlGUI;
+
+            if (MessageBox.Show("Do you want to delete the selected module: " + temp.CurtainName + "?",
+                "Information", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+            {
+                flowLayoutPanelCurtains.Controls.Remove(temp);
+                temp.Dispose();
+                labelCurtainsCnt.Text = flowLayoutPanelCurtains.Controls.Count.ToString();
+                PointCalculate(FeaturePointEnum.Curtain, PointDirection.DeleteComponent);
+            }
         }
 
         private void LeaveCurtainCtrlWizPage()

@@ -15,10 +15,7 @@ using System.Text.RegularExpressions;
 
 using TelriVex.Models;
 using TelriVex.Cloud;
-using TelriVex.CloudModels;
 using TelriVex.Helpers;
-using TelriVex.Resources;
-using CefSharp.WinForms;
 using Newtonsoft.Json;
 
 namespace TelriVex
@@ -903,6 +900,7 @@ namespace TelriVex
         private void timerValmeRaServerCheck_Tick(object sender, EventArgs e)
         {
             UpdateValmeRaServerStatus();
+            CheckValmeRaServer();
         }
 
         private void buttonCreateG120_Click(object sender, EventArgs e)

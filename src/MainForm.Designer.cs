@@ -190,7 +190,7 @@ namespace TelriVex
                 energyMeter.cloudId = em.cloudId;
                 energyMeter.emName = String.Format(em.name);
                 energyMeter.type = energyMeter.GetListTypeIdx(em.type);
-                energyMeter.serial = (string)em.serial;
+                energyMeter.serial = em.serial;
                 energyMeter.DockChanged += new EventHandler(DeleteEnergyMeter);
                 energyMeter.Location = new System.Drawing.Point(10, 10 + amountOfEnergyMeters * 150);
                 this.flowLayoutPanelEnergyMeters.Controls.Add(energyMeter);
@@ -340,7 +340,7 @@ namespace TelriVex
                 waterMeter.name = tmp.wmName;
                 waterMeter.input = tmp.input;
                 waterMeter.pulseScale = tmp.pulseScale;
-                waterMeter.serial = (string)tmp.serial;
+                waterMeter.serial = tmp.serial;
                 waterMeter.type = tmp.type;
 
                 wizSys.waterMeters.Add(waterMeter);

@@ -24,6 +24,10 @@ namespace TelriVex
                 case WizardPage.HOME:
                     tabControlWizard.SelectedTab = tabPageHome;
                     break;
+                case WizardPage.OPEN_INST:
+                    tabControlWizard.SelectedTab = tabPageOpenInst;
+                    this.AcceptButton = null;
+                    break;
                 case WizardPage.NEW_INST:
                     tabControlWizard.SelectedTab = tabPageNewInst;
                     // The result is not returned straight away. The MAC checks below still run, so
@@ -119,7 +123,7 @@ namespace TelriVex
                                         "Information", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         leaveOk = false;
                     }
-                    else if (textBoxInstName.Text == "LancasterRoad128")
+                    else if (textBoxInstName.Text == "SampleStreet1")
                     {
                         MessageBox.Show("Installation name still the default, please enter a describing name for the installation",
                                         "Information", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -339,7 +343,7 @@ namespace TelriVex
                     comboBoxCreateCustomerType.Items.AddRange(wizSys.customerTypes.Select(x => x.Value).ToArray());
                 // Customer types are shown by their display value. A missing key gives null, which
                 // leaves the combo with no selection.
-                comboBoxCreateCustomerType.SelectedItem = wizSys.customerTypes?.FirstOrDefault(x => x.Key == wizSys.customerType)?.Value;
+                comboBoxCreateCustomerType.SelectedItem = wizSys.customerTypes?.FirstOrDefault(x => x.Key == wizSys.customerType).Value;
 
                 // The stored baud rate and stop bits are changed into combo indexes, while parity
                 // is stored as the index itself. An index of -1 means the value has no matching
@@ -376,7 +380,7 @@ namespace TelriVex
                 comboBoxEditCustomerType.Items.Clear();
                 if (wizSys.customerTypes != null)
                     comboBoxEditCustomerType.Items.AddRange(wizSys.customerTypes.Select(x => x.Value).ToArray());
-                comboBoxEditCustomerType.SelectedItem = wizSys.customerTypes?.FirstOrDefault(x => x.Key == wizSys.customerType)?.Value;
+                comboBoxEditCustomerType.SelectedItem = wizSys.customerTypes?.FirstOrDefault(x => x.Key == wizSys.customerType).Value;
                 
                 comboBoxEditBaudRate.SelectedIndex = ConfigHelpers.GetIndexFromBaudRate(baudRate);
                 comboBoxEditParity.SelectedIndex = parity;

@@ -8,25 +8,16 @@ using System.Text;
 using System.Windows.Forms;
 using TelriVex.Models;
 using TelriVex.GuiComponents;
-using TelriVex.Hardware.SaveController;
-using TelriVex.LogFiles;
 using System.IO;
 using System.IO.Ports;
-using TelriVex.Hardware;
-using TelriVex.Hardware.CheckController;
 using System.Timers;
 using log4net;
-using TelriVex.Smart.Generators;
 using TelriVex.Cloud;
 using System.Dynamic;
 using Newtonsoft.Json;
-using TelriVex.Smart;
 using Microsoft.CSharp;
-using TelriVex.UserControlPages.SmartControlCtl;
 using TelriVex.Properties;
-using TelriVex.Cloud.ObjectClasses;
 using Newtonsoft.Json.Linq;
-using CefSharp.WinForms;
 
 namespace TelriVex
 {
@@ -1115,7 +1106,7 @@ namespace TelriVex
         private bool CheckDeviceType(CSV_Obj.DeviceType deviceType)
         {
             bool result = false;
-            if (deviceType != CSV_Obj.DeviceType.Other)
+            if (deviceType != CSV_Obj.DeviceType.Unknown)
             {
                 result = true;
             }
