@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using TelriVex.Cloud;
 using TelriVex.GuiComponents;
@@ -40,6 +41,57 @@ namespace TelriVex.Tests
             Assert.Equal(10, panel.GetDbTypeIdx());
             panel.type = panel.GetListTypeIdx(7);
             Assert.Equal(20, panel.GetDbTypeIdx());
+        }
+
+        [Fact]
+        public void ZigBeeDevice_EuiOfAnotherDeviceIsRefused()
+        {
+            var other = new ZigBeeDevice { eui = "00112233445566AA" };
+            var edited = new ZigBeeDevice { eui = "00112233445566BB" };
+            using (var form = new FormZigBeeDev(new List<ZigBeeDevice> { other, edited }))
+            {
+                form.SetSquidLinks(new List<CloudSquidLink>());
+                form.Id = edited.Id;
+                form.Show();
+                form.eui = other.eui.ToLower();
+                using (Ui.When<Form>(message => { }))
+                {
+                    Ui.Click(form, "buttonOk");
+                }
+                Assert.Equal(DialogResult.None, form.DialogResult);
+
+                form.eui = edited.eui;
+                Ui.Click(form, "buttonOk");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void ZigbeeGroup_NewGroupTakesOnlyUngroupedDevicesOfItsGateway()
+        {
+            CloudSquidLink gateway = new CloudSquidLink { Device = new CloudDevice { Name = "GH 1" } };
+            CloudSquidLink otherGateway = new CloudSquidLink { Device = new CloudDevice { Name = "GH 2" } };
+            var grouped = new ZigBeeDevice { name = "Grouped", cloudSquidLink = gateway };
+            var free = new ZigBeeDevice { name = "Free", cloudSquidLink = gateway };
+            var elsewhere = new ZigBeeDevice { name = "Elsewhere", cloudSquidLink = otherGateway };
+            var given = new ZigBeeGroup { Name = "Living", Squidlink = gateway, SquidLinkDevice = { grouped } };
+            using (var form = new FormZigbeeGroup())
+            {
+                form.Init(new List<ZigBeeDevice> { grouped, free, elsewhere }, new List<ZigBeeGroup> { given }, new List<CloudSquidLink> { gateway, otherGateway });
+                form.Show();
+                Ui.Find<ListBox>(form, "listBoxGroups").SelectedIndex = 0;
+                Ui.Find<TextBox>(form, "textBoxName").Text = "Lounge";
+                Ui.Click(form, "buttonNewGroup");
+                var devices = Ui.Find<CheckedListBox>(form, "checkedListBoxDevices");
+                Assert.Equal(new[] { "Free" }, devices.Items.Cast<string>());
+                devices.SetItemChecked(0, true);
+
+                List<ZigBeeGroup> groups = form.GetZigBeeGroups();
+                Assert.Equal("Living", given.Name);
+                Assert.Equal((given.Id, "Lounge"), (groups[0].Id, groups[0].Name));
+                Assert.Equal(new[] { free }, groups[1].SquidLinkDevice);
+                Assert.Same(gateway, groups[1].Squidlink);
+            }
         }
     }
 }
