@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using TelriVex.Cloud;
 using TelriVex.GuiComponents;
+using TelriVex.Helpers;
 using TelriVex.Models;
 
 namespace TelriVex
@@ -399,8 +400,43 @@ namespace TelriVex
                 {
                     form.PowerMeters = GetAllPowerMeters();
                     form.VirtualPowerPlant = wizSys.virtualPowerPlant;
-                    form.ShowDialog();
+                    if (form.ShowDialog() == DialogResult.OK)
+                    {
+                        wizSys.virtualPowerPlant = form.VirtualPowerPlant;
+                    }
                 }
+            }
+        }
+
+        #endregion
+
+        #region Car chargers
+
+        /// <summary>
+        /// A new car charger from its dialog. An OCPP charger is one entry per connector, sharing
+        /// its identifier, as the double-click edit keeps them; each entry is charged.
+        /// </summary>
+        private void buttonAddCarCharger_Click(object sender, EventArgs e)
+        {
+            FormCarCharger frmCarCharger = new FormCarCharger(wizSys.carChargers, wizSys.isVirtualInstallation, wizSys.instId);
+            if (frmCarCharger.ShowDialog() == DialogResult.OK)
+            {
+                bool ocpp = frmCarCharger.Type.id == CarChargerType.OCPP;
+                int connectors = 1;
+                if (ocpp)
+                    int.TryParse(frmCarCharger.Connectors, out connectors);
+                for (int connector = 1; connector <= connectors && PointCalculate(FeaturePointEnum.CarCharger, PointDirection.AddComponent); connector++)
+                {
+                    wizSys.carChargers.Add(new CarCharger()
+                    {
+                        Id = -1,
+                        Type = frmCarCharger.Type,
+                        Identifier = ocpp ? frmCarCharger.Address : "",
+                        Address = ocpp ? connector : AddressHelpers.AddressToInt(frmCarCharger.Address, frmCarCharger.Type.id),
+                        Name = frmCarCharger.GetChargerName(connector)
+                    });
+                }
+                ShowCarChargers();
             }
         }
 
@@ -426,6 +462,7 @@ namespace TelriVex
                 flowLayoutPanelPowerMeter.Controls.Add(powerMeter);
             }
             labelAmountOfPowerMeters.Text = flowLayoutPanelPowerMeter.Controls.Count.ToString();
+            HandlePowerMeterSmappeeChanges(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -441,12 +478,23 @@ namespace TelriVex
             buttonDeletePowerMeter_Click(sender, e);
         }
 
+        /// <summary>
+        /// Two meters with the same Smappee index above 0 are a conflict, which keeps the page
+        /// open. Runs when an index or priority changes and when a meter is removed.
+        /// </summary>
         private void HandlePowerMeterSmappeeChanges(object sender, EventArgs e)
         {
+            List<decimal> indexes = flowLayoutPanelPowerMeter.Controls.OfType<PowerMeterGUI>().Select(p => p.Index).Where(i => i > 0).ToList();
+            _smappeeConflictFound = indexes.Count != indexes.Distinct().Count();
         }
 
+        /// <summary>
+        /// The meter takes the inverter chosen at once, so that what reads the meter sees it.
+        /// </summary>
         private void HandlePowerMeterPowerInverterChanges(object sender, EventArgs e)
         {
+            PowerMeterGUI powerMeter = sender as PowerMeterGUI;
+            powerMeter.PowerMeter.powerInverter = powerMeter.SelectedPowerInverter;
         }
 
         #endregion

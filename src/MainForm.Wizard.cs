@@ -11,7 +11,8 @@ using TelriVex.Models.Other;
 namespace TelriVex
 {
     /// <summary>
-    /// The wizard's state and the entering of its pages.
+    /// The wizard's state, the entering of its pages, and the commands that start, open, import
+    /// and print it and that check the cloud.
     /// </summary>
     public partial class MainForm
     {
@@ -367,12 +368,7 @@ namespace TelriVex
             wizCtrl.mode = WizCtrl.WizMode.CREATE;
             wizCtrl.ActiveWizard = true;
             csvObjectList.Clear();
-            // The feature costs and the balance, so that devices can be charged as they are added.
-            PointAccountBalance pointBalance = PointSystemCom.GetBalanceFromServer(GlobalFeaturePoints.PointAccountId);
-            if (pointBalance.Code == 0)
-            {
-                GlobalFeaturePoints.PointsAvailable = pointBalance.Balance;
-            }
+            GetPointBalance();
             GlobalFeaturePoints.PointUsed = 0;
             GlobalFeaturePoints.PointInstallation = 0;
             initializefromapoint();
@@ -388,10 +384,24 @@ namespace TelriVex
             wizSys = save.chSys;
             wizCtrl = save.wizCtrl;
             csvObjectList.Clear();
+            GetPointBalance();
             GlobalFeaturePoints.PointInstallation = GetInstalltionCost();
             GlobalFeaturePoints.PointUsed = wizCtrl.mode == WizCtrl.WizMode.CREATE && !wizCtrl.instCreated ? GlobalFeaturePoints.PointInstallation : 0;
             initializefromapoint();
             ShowWizard();
+        }
+
+        /// <summary>
+        /// The feature costs and the balance from the points service, so that devices are charged
+        /// as they are added; on a failure the last balance stays.
+        /// </summary>
+        private void GetPointBalance()
+        {
+            PointAccountBalance pointBalance = PointSystemCom.GetBalanceFromServer(GlobalFeaturePoints.PointAccountId);
+            if (pointBalance.Code == 0)
+            {
+                GlobalFeaturePoints.PointsAvailable = pointBalance.Balance;
+            }
         }
 
         /// <summary>
@@ -401,8 +411,9 @@ namespace TelriVex
         {
             panel2.Enabled = true;
             buttonWizBack.Enabled = wizCtrl.pageAct != WizardPage.NEW_INST;
-            buttonWizFor.Enabled = true;
-            buttonWizEnd.Enabled = true;
+            // As on the way there, the create and update pages end the way forward.
+            buttonWizFor.Enabled = wizCtrl.pageAct != WizardPage.CREATE_INST && wizCtrl.pageAct != WizardPage.UPDATE_INST;
+            buttonWizEnd.Enabled = buttonWizFor.Enabled;
             labelInstCreated.Visible = false;
             toolStripButtonPrint.Enabled = true;
             toolStripStatusLabelFile.Text = "Template: " + wizCtrl.templateName;

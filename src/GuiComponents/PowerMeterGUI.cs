@@ -179,7 +179,9 @@ namespace TelriVex.GuiComponents
 
         /// <summary>
         /// The meter this panel edits, the same object on every read; it is made on the first.
-        /// On virtual installations reading it sets its RS485 from the MAC box.
+        /// On virtual installations reading it sets its RS485 from the MAC box. Setting it shows
+        /// a stored meter; set CarChargers and PowerInverters first, as its car charger and
+        /// inverter are chosen from them.
         /// </summary>
         public PowerMeter PowerMeter
         {
@@ -194,6 +196,31 @@ namespace TelriVex.GuiComponents
                     powerMeter.RS485 = GetRs485();
                 }
                 return powerMeter;
+            }
+            set
+            {
+                powerMeter = value;
+                cloudId = value.cloudId;
+                wmName = value.name;
+                type = value.type;
+                textBoxAddress.Text = value.adr.ToString();
+                numericUpDownInput.Value = Math.Min(Math.Max(value.input, 0), numericUpDownInput.Maximum);
+                numericUpDownPulseScale.Value = Math.Min(Math.Max((decimal)value.pulseScale, 0), numericUpDownPulseScale.Maximum);
+                // A meter read through an inverter keeps the inverter's cloud id in cnf1.
+                if (value.type != InverterMeter && value.cnf1 > 0)
+                {
+                    numericUpDownIndex.Value = Math.Min(value.cnf1 % 100, numericUpDownIndex.Maximum);
+                    numericUpDownPriority.Value = Math.Min(value.cnf1 / 100, numericUpDownPriority.Maximum);
+                }
+                // A meter read back from a file holds copies, so they are found by what they are.
+                comboBoxCarCharger.SelectedItem = comboBoxCarCharger.Items.Cast<CarCharger>()
+                    .FirstOrDefault(c => c == value.carCharger || (value.carCharger != null && c.Id == value.carCharger.Id && c.Name == value.carCharger.Name));
+                comboBoxPowerInverter.SelectedItem = comboBoxPowerInverter.Items.Cast<CloudPowerInverter>()
+                    .FirstOrDefault(i => i == value.powerInverter || i.IsSimilar(value.powerInverter));
+                if (textBoxMacAddress != null)
+                {
+                    textBoxMacAddress.Text = value.RS485?.MacAddress.ToMac();
+                }
             }
         }
 
