@@ -206,6 +206,70 @@ namespace TelriVex.Tests
         }
 
         [Fact]
+        public void OnOffCtrl_LightConditionChosenAndUnlistedIndexesKept()
+        {
+            var sys = new ValmeRaSystem();
+            ModelTests.AddModule(sys, CloudSccIoModuleType.SC_SS_01, 2, "Hall");
+            // An output and a light sensor the lists no longer hold, as from the cloud.
+            var ctrl = new OnOffCtrl { name = "Garden", output1 = 7777, conditionSelectionIdx = 1234, conditionDirection = 1, conditionLimit = 50 };
+            var panel = new OnOffCtrlGUI(EVENT_TRIG_TYPE.OnOffRelay, 1);
+            panel.SetDigOut(sys.GetDigOuts(0), ctrl.output1);
+            panel.SetLightSensors(sys.GetLightSensors());
+            panel.SetValmeRaSystem(sys);
+            panel.SetOnOffCnf(ctrl);
+            using (Ui.Host(panel))
+            {
+                Assert.Equal("Custom", Ui.Find<Button>(panel, "buttonOutput1").Text);
+                Assert.Same(ctrl, panel.GetOnOffCnf());
+                Assert.Equal((7777, 1234, 1, 50f), (ctrl.output1, ctrl.conditionSelectionIdx, ctrl.conditionDirection, ctrl.conditionLimit));
+
+                var light = Ui.Find<ComboBox>(panel, "comboBoxLight");
+                light.SelectedItem = light.Items.Cast<AuxSensor>().Single(l => l.name == "SC.SS.01: Hall");
+                Ui.Find<ComboBox>(panel, "comboBoxDirection").SelectedItem = "Below";
+                Ui.Find<NumericUpDown>(panel, "numericUpDownLimit").Value = 200;
+            }
+
+            panel.GetOnOffCnf();
+            Assert.Equal((7777, 10100, 0, 200f), (ctrl.output1, ctrl.conditionSelectionIdx, ctrl.conditionDirection, ctrl.conditionLimit));
+        }
+
+        [Fact]
+        public void HeatZone_SensorsChosenThroughSelectDialogs()
+        {
+            var sys = new ValmeRaSystem();
+            sys.im04Modules.Add(new CloudSccIoModules { Type = (int)CloudSccIoModuleType.SC_HM_01, Index = 5, Name = "Bath" });
+            var zone = new HeatCtrl { name = "Bath", tempInput = 0, humidInput = 0 };
+            var panel = new HeatCtrl1(1);
+            panel.SetValmeRaSystem(sys);
+            panel.SetTempSens(sys.GetTempSens(), zone.tempInput);
+            panel.SetHeatCtrl(zone);
+            panel.SetHumiditySens(sys.GetHumiditySensors(), zone.humidInput);
+            panel.SetDigOut(sys.GetDigOuts(1), zone.tempOutput);
+            using (Ui.Host(panel))
+            {
+                panel.Init();
+                Assert.Equal("None", Ui.Find<TextBox>(panel, "textBoxHumidity").Text);
+                foreach (string button in new[] { "buttonTempSelect", "buttonHumSelect" })
+                {
+                    using (Ui.When<FormSensorSelect>(select =>
+                    {
+                        Ui.SelectNode(Ui.Find<TreeView>(select, "treeViewSensors"), tag => IsSensor(tag, 10400));
+                        Ui.Click(select, "buttonOk");
+                    }))
+                    {
+                        Ui.Click(panel, button);
+                    }
+                }
+                // The page's temperature list lacks the SC.SM.02; the sensor tree names it.
+                Assert.Equal("SC.SM.02: Bath", Ui.Find<TextBox>(panel, "textBoxTemperature").Text);
+                Assert.Equal("SC.SM.02: Bath", Ui.Find<TextBox>(panel, "textBoxHumidity").Text);
+            }
+
+            Assert.Same(zone, panel.GetHeatCtrl());
+            Assert.Equal((10400, 10400), (zone.tempInput, zone.humidInput));
+        }
+
+        [Fact]
         public void IM04_InputsAndOutputsNamed()
         {
             var sys = new ValmeRaSystem();
