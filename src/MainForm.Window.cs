@@ -3270,9 +3270,9 @@ namespace TelriVex
         private System.Windows.Forms.TabPage tabPageOpenInst;
         private System.Windows.Forms.Panel panelLogin;
         private System.Windows.Forms.Label labelLoginUsername;
-        private System.Windows.Forms.TextBox TBUsername;
+        internal System.Windows.Forms.TextBox TBUsername;
         private System.Windows.Forms.Label labelLoginPassword;
-        private System.Windows.Forms.TextBox TBPassword;
+        internal System.Windows.Forms.TextBox TBPassword;
         private System.Windows.Forms.Button BtnLogin;
         private System.Windows.Forms.ProgressBar progressBarGetInstallation;
         private System.Windows.Forms.Label labelCloudInstName;

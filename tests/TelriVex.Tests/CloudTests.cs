@@ -18,6 +18,9 @@ namespace TelriVex.Tests
 
         public CloudFixture()
         {
+            // Read before any request: Mono's configuration, read beside the listener's work, can
+            // come back empty for the rest of the run.
+            Assert.NotNull(CloudCom.DataSecurity.AES_Key);
             Commonsettings.EcapiBaseUrl = Server.BaseUrl;
             Commonsettings.PointsBaseUrl = Server.BaseUrl;
         }

@@ -1,0 +1,108 @@
+using System;
+using System.Linq;
+using TelriVex.Cloud;
+using TelriVex.Models;
+using TelriVex.Services;
+using TelriVex.Stubs;
+using Xunit;
+
+namespace TelriVex.Tests
+{
+    /// <summary>
+    /// Opening an installation from the cloud (InstallationLoader with the main window's login
+    /// boxes) and publishing the changes (ValmeRaSystemCtrl.PublishSystem), against the stand-in.
+    /// </summary>
+    [Collection("Cloud")]
+    public class LoaderTests : IClassFixture<CloudFixture>, IDisposable
+    {
+        static int lastMac;
+        readonly CloudServer server;
+
+        public LoaderTests(CloudFixture fixture)
+        {
+            server = fixture.Server;
+            Commonsettings.EcapiBaseUrl = server.BaseUrl;
+            Commonsettings.PointsBaseUrl = server.BaseUrl;
+        }
+
+        public void Dispose()
+        {
+            GlobalUserLoginIn.TokenId = UserRdlc.TokenId = "";
+        }
+
+        /// <summary>
+        /// A real installation made by CreateSystem, whose user is userName with password "pw".
+        /// </summary>
+        ValmeRaSystem Created(string userName, int pointAccount)
+        {
+            GlobalFeaturePoints.PointAccountId = pointAccount;
+            server.GivePoints(pointAccount, 1000);
+            PointSystemCom.GetBalanceFromServer(pointAccount);
+            string mac = string.Format("02-00-00-00-01-{0:X2}", ++lastMac);
+            Assert.True(CloudCom.CreateG120(mac));
+            var sys = new ValmeRaSystem { macAddress = mac, instName = "Street 9", instCountry = "SE", instCity = "Town", hc5mCnt = 1, wizType = WizardType.ADVANCED };
+            ModelTests.AddModule(sys, CloudSccIoModuleType.SC_RM_01, 1, "IM");
+            sys.cardReaders.Add(new CloudCardReader { Idx = 1, Name = "Door", Address = 4 });
+            var zone = new HeatCtrl { name = "Living", tempInput = 5, tempOutput = 7, type = 1, regMode = 2 };
+            zone.triggerEventCfg.Add(new TriggerEventCnf { idx = 10003, name = "In 4", fnc = TriggerFunction.BOOST });
+            sys.heatCtrls.Add(zone);
+            sys.heatPumps.Add(new HeatPump { idx = 3, name = "HP1" });
+            sys.onOffCtrls.Add(new OnOffCtrl { name = "Lamp", output1 = 3, type = 1 });
+            sys.powerMeters.Add(new PowerMeter { name = "Main", type = 1, adr = 2, pulseScale = 1 });
+            Assert.True(new ValmeRaSystemCtrl().CreateSystem(sys));
+            server.AddUser(userName, "pw", sys.instId, "installer");
+            return sys;
+        }
+
+        /// <summary>
+        /// Opens as BtnLogin_Click does: a fresh system, the credentials typed on the login page.
+        /// </summary>
+        static bool Open(string userName, string password, out ValmeRaSystem sys, out CloudSys cloudSys)
+        {
+            sys = new ValmeRaSystem();
+            sys.Reset();
+            cloudSys = null;
+            using (var form = new MainForm())
+            {
+                form.TBUsername.Text = userName;
+                form.TBPassword.Text = password;
+                return InstallationLoader.GetInstallation(ref sys, ref cloudSys, form);
+            }
+        }
+
+        [Fact]
+        public void OpenInstallation_LoadsTheDevicesCreateSystemCreated()
+        {
+            ValmeRaSystem created = Created("olga", 20);
+
+            Assert.True(Open("olga", "pw", out ValmeRaSystem sys, out CloudSys cloudSys));
+
+            Assert.Equal((created.instId, "Street 9", "SE", "Town", created.macAddress, 1), (sys.instId, sys.instName, sys.instCountry, sys.instCity, sys.macAddress, sys.hc5mCnt));
+            Assert.Equal(created.macAddress, cloudSys.g120.MacAddress);
+            Assert.Equal("IM", sys.im04Modules.Single().Name);
+            Assert.Equal(("Door", 4), (sys.cardReaders.Single().Name, sys.cardReaders.Single().Address));
+            HeatCtrl zone = sys.heatCtrls.Single();
+            Assert.Equal(("Living", 5, 7, 2), (zone.name, zone.tempInput, zone.tempOutput, zone.regMode));
+            Assert.Equal((10003, TriggerFunction.BOOST), (zone.triggerEventCfg.Single().idx, zone.triggerEventCfg.Single().fnc));
+            Assert.Equal(("HP1", 3), (sys.heatPumps.Single().name, sys.heatPumps.Single().idx));
+            Assert.Equal(("Lamp", 3), (sys.onOffCtrls.Single().name, sys.onOffCtrls.Single().output1));
+            Assert.Equal(("Main", 2), (sys.powerMeters.Single().name, sys.powerMeters.Single().adr));
+            // Each loaded device carries its cloud id.
+            Assert.All(new[] { sys.im04Modules[0].Id, sys.cardReaders[0].Id, zone.cloudId, sys.heatPumps[0].cloudId, sys.onOffCtrls[0].cloudId, sys.powerMeters[0].cloudId }, id => Assert.True(id > 0));
+        }
+
+        [Fact]
+        public void OpenInstallation_WrongCredentialsLoadNothing()
+        {
+            Created("petra", 21);
+
+            Assert.False(Open("petra", "wrong", out ValmeRaSystem sys, out CloudSys cloudSys));
+
+            Assert.False(sys.instLoaded);
+            Assert.Equal(("SampleStreet1", 0), (sys.instName, sys.instId));
+            Assert.Empty(sys.im04Modules);
+            Assert.Empty(sys.heatCtrls);
+            Assert.Null(cloudSys.inst);
+        }
+    }
+}
