@@ -325,6 +325,15 @@ namespace TelriVex.Cloud
         }
 
         /// <summary>
+        /// Get the ValmeRa worker of a virtual installation
+        /// </summary>
+        /// <returns>0 if ok, -3 if there is none, -2 if the server refused, -1 on exception</returns>
+        public static int GetValmeRaWorker(ref CloudValmeRaWorker w, int instId)
+        {
+            return GetFirst("api/ValmeRaWorkers?instId=" + instId, "GetValmeRaWorker", ref w);
+        }
+
+        /// <summary>
         /// Get the controller of an installation
         /// </summary>
         /// <returns>0 if ok, -3 if there is none, -2 if the server refused, -1 on exception</returns>

@@ -22,6 +22,13 @@ namespace TelriVex.Cloud
         public string AdrCountry { get; set; }
         public string AdrCity { get; set; }
         public string ExtraInformation { get; set; }
+        /// <summary>
+        /// The power network, tariff (0 for none) and customer type that Util/ConnectPowerNetwork
+        /// and Util/ConnectPowerTariff set on the installation.
+        /// </summary>
+        public int PowerNetworkId { get; set; }
+        public int PowerTariffId { get; set; }
+        public CloudCustomerType CustomerType { get; set; }
     }
 
     /// <summary>
@@ -47,6 +54,7 @@ namespace TelriVex.Cloud
     {
         public int Id { get; set; }
         public CloudDevice Device { get; set; }
+        public int Type { get; set; }
     }
 
     public class CloudMixerCfg

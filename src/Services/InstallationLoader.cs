@@ -53,8 +53,9 @@ namespace TelriVex.Services
         /// <summary>
         /// Signs in, then copies one installation from the cloud into wizSys, section by section. A
         /// failed login, installation or controller fetch returns early with a message and leaves
-        /// instLoaded unchanged. Later fetch failures only clear worstCase, so the remaining
-        /// sections still load. Any exception marks the installation not loaded and logs it.
+        /// instLoaded unchanged; an installation without a controller is a virtual one. Later fetch
+        /// failures only clear worstCase, so the remaining sections still load. Any exception marks
+        /// the installation not loaded and logs it.
         /// </summary>
         private void GetInstallation()
         {
@@ -86,6 +87,10 @@ namespace TelriVex.Services
                         wizSys.instId = myCloudSys.instId;
                         wizSys.instCountry = myCloudSys.inst.AdrCountry;
                         wizSys.instCity = myCloudSys.inst.AdrCity;
+                        wizSys.ExtraInformation = myCloudSys.inst.ExtraInformation;
+                        wizSys.powerNetwork = wizSys.powerNetworks?.Where(n => n.Id == myCloudSys.inst.PowerNetworkId).FirstOrDefault();
+                        wizSys.powerTariff = wizSys.powerTariffs?.Where(t => t.Id == myCloudSys.inst.PowerTariffId).FirstOrDefault();
+                        wizSys.customerType = myCloudSys.inst.CustomerType;
                     }
                     catch
                     {
@@ -113,6 +118,11 @@ namespace TelriVex.Services
                     }
 
                 }
+                else if (result == -3)
+                {
+                    // No controller: a virtual installation, run by its ValmeRa worker.
+                    wizSys.isVirtualInstallation = true;
+                }
                 else
                 {
                     ShowError("Error fetching installation, please try again");
@@ -122,11 +132,15 @@ namespace TelriVex.Services
                 // These two results are not checked. The configuration Id from the first call
                 // feeds the second, so the order matters. The controller object is then attached
                 // to the configuration so its Type can be read through it.
-                Cloud.CloudCom.GetSccCnfId(ref myCloudSys.g120Cnf, myCloudSys.g120.Id);
-                Cloud.CloudCom.GetSccCnf(ref myCloudSys.g120Cnf, myCloudSys.g120Cnf.Id);
-                myCloudSys.g120Cnf.scc = myCloudSys.g120;
-                wizSys.g120Type = myCloudSys.g120Cnf.scc.Type;
-                wizSys.hc5mCnt = myCloudSys.g120Cnf.Hc5mrCnt;
+                if (!wizSys.isVirtualInstallation)
+                {
+                    Cloud.CloudCom.GetSccCnfId(ref myCloudSys.g120Cnf, myCloudSys.g120.Id);
+                    Cloud.CloudCom.GetSccCnf(ref myCloudSys.g120Cnf, myCloudSys.g120Cnf.Id);
+                    myCloudSys.g120Cnf.scc = myCloudSys.g120;
+                    wizSys.g120Type = myCloudSys.g120Cnf.scc.Type;
+                    wizSys.hc5mCnt = myCloudSys.g120Cnf.Hc5mrCnt;
+                    wizSys.SetConfiguration(myCloudSys.g120Cnf.Rs485Config);
+                }
 
 
                 #region IM04
@@ -727,7 +741,11 @@ namespace TelriVex.Services
                         name = pwr.Device.Name,
                         pulseScale = pwr.pulseScale,
                         type = typeIdx,
-                        cnf1 = pwr.Cnf1
+                        cnf1 = pwr.Cnf1,
+                        RS485 = pwr.Device.RS485,
+                        // A type 31 meter is addressed by its car charger's cloud id. No call reads
+                        // the chargers back, so the meter keeps a charger with that id only.
+                        carCharger = typeIdx == 31 ? new CarCharger { Id = pwr.Device.Address } : null
                     });
                 }
                 #endregion
@@ -792,6 +810,78 @@ namespace TelriVex.Services
                 }
                 #endregion
 
+                #region PowerInverters
+                // A type 32 meter measures through an inverter of the virtual power plant, whose id
+                // is its Cnf1.
+                result = Cloud.CloudCom.GetPowerInverters(ref myCloudSys.powerInverters, myCloudSys.instId);
+                if (result < 0)
+                {
+                    worstCase = false;
+                }
+
+                foreach (PowerMeter pwr in wizSys.powerMeters.Where(p => p.type == 32))
+                {
+                    pwr.powerInverter = myCloudSys.powerInverters.Where(i => i.Id == pwr.cnf1).FirstOrDefault();
+                }
+                #endregion
+
+                #region StageComponents
+                result = Cloud.CloudCom.GetStageComponents(ref myCloudSys.stageComponents, myCloudSys.instId);
+                if (result < 0)
+                {
+                    worstCase = false;
+                }
+
+                wizSys.stageComponents.Clear();
+                foreach (Cloud.CloudStageComponent sc in myCloudSys.stageComponents)
+                {
+                    wizSys.stageComponents.Add(new StageComponent
+                    {
+                        Id = sc.Id,
+                        Name = sc.Device.Name,
+                        Type = sc.Type,
+                        TriggerEventCfg = TriggerEventCnfs(sc.Device.Id)
+                    });
+                }
+                #endregion
+
+                #region SurplusCtrls
+                result = Cloud.CloudCom.GetSurplusCtrl(ref myCloudSys.surplusCtrls, myCloudSys.instId);
+                if (result < 0)
+                {
+                    worstCase = false;
+                }
+
+                // The meter a controller reads is one of the power meters loaded above.
+                wizSys.surplusCtrls.Clear();
+                foreach (Cloud.CloudSurplusCtrl sc in myCloudSys.surplusCtrls)
+                {
+                    wizSys.surplusCtrls.Add(new SurplusCtrl
+                    {
+                        Id = sc.Id,
+                        Name = sc.Device.Name,
+                        AllowedPurchase = sc.AllowedPurchase,
+                        Type = sc.Type,
+                        PowerMeter = wizSys.powerMeters.Where(p => p.cloudId == sc.PowerMeter?.Id).FirstOrDefault(),
+                        SurplusLoads = sc.SurplusLoads ?? new System.Collections.Generic.List<Cloud.CloudSurplusLoad>(),
+                        TriggerEventCnf = TriggerEventCnfs(sc.Device.Id)
+                    });
+                }
+                #endregion
+
+                #region ValmeRaWorker
+                if (wizSys.isVirtualInstallation)
+                {
+                    result = Cloud.CloudCom.GetValmeRaWorker(ref myCloudSys.valmeRaWorker, myCloudSys.instId);
+                    if (result < 0)
+                    {
+                        worstCase = false;
+                    }
+
+                    wizSys.valmeRaWorker = myCloudSys.valmeRaWorker;
+                }
+                #endregion
+
                 // worstCase starts true and is cleared by any negative fetch result after the
                 // controller is read. The load is then marked not loaded, but everything fetched
                 // so far stays in wizSys.
@@ -810,6 +900,20 @@ namespace TelriVex.Services
                 wizSys.instLoaded = false;
                 Log.log.Error($"[Form1] GetInstallation(): Exception:{err}");
             }
+        }
+
+        /// <summary>
+        /// The trigger functions the device subscribes to, from the subscriptions fetched once;
+        /// their names stay "?", as the subscription carries none.
+        /// </summary>
+        private System.Collections.Generic.List<TriggerEventCnf> TriggerEventCnfs(int deviceId)
+        {
+            return myCloudSys.deviceEventSubscribeSimple.Where(s => s.deviceId == deviceId).Select(s => new TriggerEventCnf
+            {
+                fnc = (TriggerFunction)s.function,
+                idx = s.eventNo,
+                name = "?"
+            }).ToList();
         }
 
         /// <summary>

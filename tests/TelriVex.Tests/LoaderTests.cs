@@ -40,7 +40,13 @@ namespace TelriVex.Tests
             PointSystemCom.GetBalanceFromServer(pointAccount);
             string mac = string.Format("02-00-00-00-01-{0:X2}", ++lastMac);
             Assert.True(CloudCom.CreateG120(mac));
-            var sys = new ValmeRaSystem { macAddress = mac, instName = "Street 9", instCountry = "SE", instCity = "Town", hc5mCnt = 1, wizType = WizardType.ADVANCED };
+            var sys = new ValmeRaSystem { macAddress = mac, instName = "Street 9", instCountry = "SE", instCity = "Town", hc5mCnt = 1, wizType = WizardType.ADVANCED, ExtraInformation = "Gate 7" };
+            sys.SetConfiguration("19200,2,8,1");
+            sys.LoadPowerNetworks();
+            sys.LoadPowerTariffs();
+            sys.powerNetwork = sys.powerNetworks[1];
+            sys.powerTariff = sys.powerTariffs[0];
+            sys.customerType = CloudCustomerType.C;
             ModelTests.AddModule(sys, CloudSccIoModuleType.SC_RM_01, 1, "IM");
             sys.cardReaders.Add(new CloudCardReader { Idx = 1, Name = "Door", Address = 4 });
             var zone = new HeatCtrl { name = "Living", tempInput = 5, tempOutput = 7, type = 1, regMode = 2 };
@@ -48,7 +54,12 @@ namespace TelriVex.Tests
             sys.heatCtrls.Add(zone);
             sys.heatPumps.Add(new HeatPump { idx = 3, name = "HP1" });
             sys.onOffCtrls.Add(new OnOffCtrl { name = "Lamp", output1 = 3, type = 1 });
-            sys.powerMeters.Add(new PowerMeter { name = "Main", type = 1, adr = 2, pulseScale = 1 });
+            var main = new PowerMeter { name = "Main", type = 1, adr = 2, pulseScale = 1 };
+            sys.powerMeters.Add(main);
+            var stage = new StageComponent { Name = "Stage", Type = 2 };
+            stage.TriggerEventCfg.Add(new TriggerEventCnf { idx = 10002, fnc = TriggerFunction.BOOST });
+            sys.stageComponents.Add(stage);
+            sys.surplusCtrls.Add(new SurplusCtrl { Id = -1, Name = "Sun", AllowedPurchase = 2, PowerMeter = main });
             Assert.True(new ValmeRaSystemCtrl().CreateSystem(sys));
             server.AddUser(userName, "pw", sys.instId, "installer");
             return sys;
@@ -87,6 +98,13 @@ namespace TelriVex.Tests
             Assert.Equal(("HP1", 3), (sys.heatPumps.Single().name, sys.heatPumps.Single().idx));
             Assert.Equal(("Lamp", 3), (sys.onOffCtrls.Single().name, sys.onOffCtrls.Single().output1));
             Assert.Equal(("Main", 2), (sys.powerMeters.Single().name, sys.powerMeters.Single().adr));
+            // What the newer pages edit.
+            Assert.Equal(("Gate 7", true, 19200, 2, 1), (sys.ExtraInformation, sys.HasRs485Config, sys.BaudRate, sys.Parity, sys.StopBit));
+            Assert.Equal((created.powerNetwork.Id, created.powerTariff.Id, CloudCustomerType.C), (sys.powerNetwork.Id, sys.powerTariff.Id, sys.customerType));
+            Assert.Equal(("Stage", 2, 10002), (sys.stageComponents.Single().Name, sys.stageComponents.Single().Type, sys.stageComponents.Single().TriggerEventCfg.Single().idx));
+            Assert.Equal(("Sun", 2f), (sys.surplusCtrls.Single().Name, sys.surplusCtrls.Single().AllowedPurchase));
+            Assert.Same(sys.powerMeters.Single(), sys.surplusCtrls.Single().PowerMeter);
+            Assert.False(sys.isVirtualInstallation);
             // Each loaded device carries its cloud id.
             Assert.All(new[] { sys.im04Modules[0].Id, sys.cardReaders[0].Id, zone.cloudId, sys.heatPumps[0].cloudId, sys.onOffCtrls[0].cloudId, sys.powerMeters[0].cloudId }, id => Assert.True(id > 0));
         }
