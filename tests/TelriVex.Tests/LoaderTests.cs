@@ -110,6 +110,63 @@ namespace TelriVex.Tests
         }
 
         [Fact]
+        public void PublishSystem_CreatesTheDevicesAddedAfterLoadingAndKeepsTheRest()
+        {
+            int inst = Created("quinn", 22).instId;
+            Assert.True(Open("quinn", "pw", out ValmeRaSystem sys, out CloudSys cloudSys));
+            int subscriptions = server.Stored("DeviceEventSubscribes", inst).Count;
+            int debits = server.PointTransactions.Count(t => (int)t["PointAccountId"] == 22);
+            var kitchen = new HeatCtrl { cloudId = -1, name = "Kitchen", tempInput = 6, tempOutput = 8, type = 1 };
+            kitchen.triggerEventCfg.Add(new TriggerEventCnf { idx = 10001, fnc = TriggerFunction.BOOST });
+            sys.heatCtrls.Add(kitchen);
+            sys.heatPumps.Add(new HeatPump { cloudId = -1, idx = 3, name = "HP2" });
+            sys.instName = "Street 10";
+
+            Assert.True(new ValmeRaSystemCtrl().PublishSystem(sys, cloudSys, new WizCtrl()));
+
+            Assert.Equal("Street 10", (string)server.Stored("Installations", inst).Single()["Name"]);
+            Assert.Equal(new[] { "Living", "Kitchen" }, server.Stored("HeatCtrls", inst).Select(h => (string)h.SelectToken("Device.Name")));
+            // The new heat pump takes the next bus address, the new zone subscribes to input 2.
+            Assert.Equal(new[] { "HP1:100", "HP2:101" }, server.Stored("HeatPumps", inst).Select(h => h.SelectToken("Device.Name") + ":" + h.SelectToken("Device.Address")));
+            Assert.Equal(subscriptions + 1, server.Stored("DeviceEventSubscribes", inst).Count);
+            Assert.Equal("Kitchen", server.Stored("DeviceEventSubscribes", inst).Last().SelectToken("Device.Name").ToString());
+            Assert.Equal(new[] { "Added -HeatCtrl1", "Added - HeatPump" }, server.PointTransactions.Where(t => (int)t["PointAccountId"] == 22).Skip(debits).Select(t => (string)t["Note"]));
+            // Nothing else is created again, and nothing the cloud held is lost.
+            foreach (string kind in new[] { "SccIoModules", "CardReaders", "OnOffCtrls", "PowerMeters", "StageComponents", "SurplusCtrls" })
+                Assert.Single(server.Stored(kind, inst));
+            Assert.Equal(13, server.Stored("DeviceEvents", inst).Count);
+            Assert.Equal("19200,2,8,1", (string)server.Stored("SccCnf", inst).Single()["Rs485Config"]);
+            Assert.Equal(("Gate 7", 2), ((string)server.Stored("Installations", inst).Single()["ExtraInformation"], (int)server.Stored("PowerMeters", inst).Single().SelectToken("Device.Address")));
+            Assert.Equal((sys.powerNetwork.Id, sys.powerTariff.Id), ((int)server.Stored("Installations", inst).Single()["PowerNetworkId"], (int)server.Stored("Installations", inst).Single()["PowerTariffId"]));
+        }
+
+        [Fact]
+        public void PublishSystem_VirtualInstallation_KeepsItsChargerAndTheWorkerTakesCommands()
+        {
+            GlobalFeaturePoints.PointAccountId = 23;
+            server.GivePoints(23, 1000);
+            PointSystemCom.GetBalanceFromServer(23);
+            var charger = new CarCharger { Id = -1, Name = "Garage", Type = CarChargerDevTypes.VirtualCarChargerTypes[1], Identifier = "CP-9" };
+            var created = new ValmeRaSystem { isVirtualInstallation = true, instName = "Virtual 9", instCountry = "SE", instCity = "Town", valmeRaWorker = new CloudValmeRaWorker { Id = -1 } };
+            created.carChargers.Add(charger);
+            created.powerMeters.Add(new PowerMeter { name = "Garage meter", type = 31, carCharger = charger });
+            Assert.True(new ValmeRaSystemCtrl().CreateSystem(created));
+            int inst = created.instId;
+            server.AddUser("rut", "pw", inst, "installer");
+
+            Assert.True(Open("rut", "pw", out ValmeRaSystem sys, out CloudSys cloudSys));
+            Assert.True(sys.isVirtualInstallation);
+            sys.powerMeters.Add(new PowerMeter { cloudId = -1, name = "Main", type = 1, adr = 5 });
+            Assert.True(new ValmeRaSystemCtrl().PublishSystem(sys, cloudSys, new WizCtrl()));
+
+            Assert.Equal(new[] { "Garage meter:" + charger.Id, "Main:5" }, server.Stored("PowerMeters", inst).Select(m => m.SelectToken("Device.Name") + ":" + m.SelectToken("Device.Address")));
+            Assert.Single(server.Stored("ValmeRaWorkers", inst));
+            // The command MainForm sends the worker once the changes are published.
+            Assert.Equal(0, CloudCom.SendDeviceCommand(cloudSys.valmeRaWorker.Device, 4, 0));
+            Assert.Equal(4, (int)server.Stored("SysCmds", inst).Single()["Cmd"]);
+        }
+
+        [Fact]
         public void OpenInstallation_WrongCredentialsLoadNothing()
         {
             Created("petra", 21);
