@@ -3,6 +3,10 @@ using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 
+// Mono's Windows Forms crashes when forms are made on two threads at once: the test classes run
+// one after the other.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TelriVex.Tests
 {
     /// <summary>
