@@ -8,6 +8,7 @@ namespace TelriVex
         public MainForm()
         {
             InitializeComponent();
+            InitializeWizard();
         }
 
         /// <summary>
@@ -274,7 +275,27 @@ namespace TelriVex
             this.buttonCurtainAdd = new System.Windows.Forms.Button();
             this.buttonCurtainRemove = new System.Windows.Forms.Button();
             this.tabPageSecurityAlarm = new System.Windows.Forms.TabPage();
+            this.flowLayoutPanelSecurityAlarms = new System.Windows.Forms.FlowLayoutPanel();
+            this.panelSecurityAlarmButtons = new System.Windows.Forms.Panel();
+            this.labelSecurityAlarmCaption = new System.Windows.Forms.Label();
+            this.labelAmountOfSecurityAlarms = new System.Windows.Forms.Label();
+            this.buttonAddSecurityAlarm = new System.Windows.Forms.Button();
+            this.buttonDeleteSecurityAlarm = new System.Windows.Forms.Button();
             this.tabPageTempSens = new System.Windows.Forms.TabPage();
+            this.panelAuxTempSens = new System.Windows.Forms.Panel();
+            this.flowLayoutPanelTempSens = new System.Windows.Forms.FlowLayoutPanel();
+            this.panelTempSensButtons = new System.Windows.Forms.Panel();
+            this.labelTempSensCaption = new System.Windows.Forms.Label();
+            this.labelAmountOfTempSens = new System.Windows.Forms.Label();
+            this.buttonAddTempSens = new System.Windows.Forms.Button();
+            this.buttonDeleteTempSens = new System.Windows.Forms.Button();
+            this.panelAuxMeasVal = new System.Windows.Forms.Panel();
+            this.flowLayoutPanelAuxMeasVal = new System.Windows.Forms.FlowLayoutPanel();
+            this.panelAuxMeasValButtons = new System.Windows.Forms.Panel();
+            this.labelAuxMeasValCaption = new System.Windows.Forms.Label();
+            this.labelAmountOfAuxMeasVal = new System.Windows.Forms.Label();
+            this.buttonAddAuxMeasVal = new System.Windows.Forms.Button();
+            this.buttonDeleteAuxMeasVal = new System.Windows.Forms.Button();
             this.tabPageCarCharger = new System.Windows.Forms.TabPage();
             this.dataGridViewCarCharger = new System.Windows.Forms.DataGridView();
             this.dataGridViewTextBoxCarChargerType = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -284,6 +305,7 @@ namespace TelriVex
             this.panelCarChargerButtons = new System.Windows.Forms.Panel();
             this.labelCarChargerCaption = new System.Windows.Forms.Label();
             this.labelAmountCarCharger = new System.Windows.Forms.Label();
+            this.buttonAddCarCharger = new System.Windows.Forms.Button();
             this.buttonDeleteCarCharger = new System.Windows.Forms.Button();
             this.tabPagePowerMeter = new System.Windows.Forms.TabPage();
             this.flowLayoutPanelPowerMeter = new System.Windows.Forms.FlowLayoutPanel();
@@ -293,6 +315,13 @@ namespace TelriVex
             this.AddPowerMeter = new System.Windows.Forms.Button();
             this.buttonDeletePowerMeter = new System.Windows.Forms.Button();
             this.tabPageVirtualPowerPlants = new System.Windows.Forms.TabPage();
+            this.flowLayoutPanelVirtualPowerPlants = new System.Windows.Forms.FlowLayoutPanel();
+            this.panelVirtualPowerPlantButtons = new System.Windows.Forms.Panel();
+            this.labelVirtualPowerPlantCaption = new System.Windows.Forms.Label();
+            this.labelAmountOfPowerInverters = new System.Windows.Forms.Label();
+            this.buttonAddPowerInverter = new System.Windows.Forms.Button();
+            this.buttonDeletePowerInverter = new System.Windows.Forms.Button();
+            this.buttonVirtualPowerPlantSettings = new System.Windows.Forms.Button();
             this.tabPageEnergyMeter = new System.Windows.Forms.TabPage();
             this.flowLayoutPanelEnergyMeters = new System.Windows.Forms.FlowLayoutPanel();
             this.panelEnergyMeterButtons = new System.Windows.Forms.Panel();
@@ -404,6 +433,15 @@ namespace TelriVex
             this.tabPageDoorLock.SuspendLayout();
             this.panelDoorLockButtons.SuspendLayout();
             this.tabPageCurtain.SuspendLayout();
+            this.tabPageVirtualPowerPlants.SuspendLayout();
+            this.panelVirtualPowerPlantButtons.SuspendLayout();
+            this.tabPageTempSens.SuspendLayout();
+            this.panelAuxTempSens.SuspendLayout();
+            this.panelTempSensButtons.SuspendLayout();
+            this.panelAuxMeasVal.SuspendLayout();
+            this.panelAuxMeasValButtons.SuspendLayout();
+            this.tabPageSecurityAlarm.SuspendLayout();
+            this.panelSecurityAlarmButtons.SuspendLayout();
             this.panelCurtainButtons.SuspendLayout();
             this.tabPageCarCharger.SuspendLayout();
             this.panelCarChargerButtons.SuspendLayout();
@@ -444,16 +482,19 @@ namespace TelriVex
             //
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Text = "&New installation";
+            this.fileToolStripMenuItem.Click += new System.EventHandler(this.fileToolStripMenuItem_Click);
             //
             // modifyInstallationToolStripMenuItem
             //
             this.modifyInstallationToolStripMenuItem.Name = "modifyInstallationToolStripMenuItem";
             this.modifyInstallationToolStripMenuItem.Text = "&Modify installation";
+            this.modifyInstallationToolStripMenuItem.Click += new System.EventHandler(this.modifyInstallationToolStripMenuItem_Click);
             //
             // openTemplateToolStripMenuItem
             //
             this.openTemplateToolStripMenuItem.Name = "openTemplateToolStripMenuItem";
             this.openTemplateToolStripMenuItem.Text = "&Open saved system";
+            this.openTemplateToolStripMenuItem.Click += new System.EventHandler(this.openTemplateToolStripMenuItem_Click);
             //
             // helpMenu
             //
@@ -466,6 +507,7 @@ namespace TelriVex
             //
             this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
             this.aboutToolStripMenuItem.Text = "&About";
+            this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
             //
             // toolStrip
             //
@@ -482,34 +524,40 @@ namespace TelriVex
             //
             this.toolStripButtonCreateInstallation.Name = "toolStripButtonCreateInstallation";
             this.toolStripButtonCreateInstallation.Text = "New installation";
+            this.toolStripButtonCreateInstallation.Click += new System.EventHandler(this.toolStripButtonCreateInstallation_Click);
             //
             // toolStripButtonOpenInstallation
             //
             this.toolStripButtonOpenInstallation.Name = "toolStripButtonOpenInstallation";
             this.toolStripButtonOpenInstallation.Text = "Open installation";
+            this.toolStripButtonOpenInstallation.Click += new System.EventHandler(this.toolStripButtonOpenInstallation_Click);
             //
             // toolStripButtonOpenSavedSystem
             //
             this.toolStripButtonOpenSavedSystem.Name = "toolStripButtonOpenSavedSystem";
             this.toolStripButtonOpenSavedSystem.Text = "Open saved system";
+            this.toolStripButtonOpenSavedSystem.Click += new System.EventHandler(this.toolStripButtonOpenSavedSystem_Click);
             //
             // toolStripButtonApplyTemplate
             //
             this.toolStripButtonApplyTemplate.Enabled = false;
             this.toolStripButtonApplyTemplate.Name = "toolStripButtonApplyTemplate";
             this.toolStripButtonApplyTemplate.Text = "Apply template";
+            this.toolStripButtonApplyTemplate.Click += new System.EventHandler(this.toolStripButtonApplyTemplate_Click);
             //
             // toolStripButtonPrint
             //
             this.toolStripButtonPrint.Enabled = false;
             this.toolStripButtonPrint.Name = "toolStripButtonPrint";
             this.toolStripButtonPrint.Text = "Print";
+            this.toolStripButtonPrint.Click += new System.EventHandler(this.toolStripButtonPrint_Click);
             //
             // toolStripButtonSC
             //
             this.toolStripButtonSC.Name = "toolStripButtonSC";
             this.toolStripButtonSC.Text = "SC";
             this.toolStripButtonSC.Visible = false;
+            this.toolStripButtonSC.Click += new System.EventHandler(this.toolStripButtonSC_Click);
             //
             // statusStrip
             //
@@ -618,6 +666,7 @@ namespace TelriVex
             this.label46.Location = new System.Drawing.Point(20, 20);
             this.label46.Name = "label46";
             this.label46.Text = "Create a new installation or open an existing one from the File menu or the toolbar.";
+            this.label46.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.label46_MouseDoubleClick);
             //
             // tabPageOpenInst
             //
@@ -678,6 +727,7 @@ namespace TelriVex
             this.BtnLogin.Name = "BtnLogin";
             this.BtnLogin.Size = new System.Drawing.Size(100, 26);
             this.BtnLogin.Text = "Log in";
+            this.BtnLogin.Click += new System.EventHandler(this.BtnLogin_Click);
             //
             // progressBarGetInstallation
             //
@@ -802,6 +852,7 @@ namespace TelriVex
             this.button3.Name = "button3";
             this.button3.Size = new System.Drawing.Size(80, 26);
             this.button3.Text = "Check";
+            this.button3.Click += new System.EventHandler(this.button3_Click);
             //
             // pictureBoxMacResult
             //
@@ -826,6 +877,7 @@ namespace TelriVex
             this.checkBoxCreateSetupCommunication.Location = new System.Drawing.Point(20, 100);
             this.checkBoxCreateSetupCommunication.Name = "checkBoxCreateSetupCommunication";
             this.checkBoxCreateSetupCommunication.Text = "Set up RS485 communication";
+            this.checkBoxCreateSetupCommunication.CheckedChanged += new System.EventHandler(this.checkBoxCreateSetupCommunication_CheckedChanged);
             //
             // labelCreateBaudRate
             //
@@ -907,6 +959,7 @@ namespace TelriVex
             this.comboBoxCreatePowerNetwork.Location = new System.Drawing.Point(200, 235);
             this.comboBoxCreatePowerNetwork.Name = "comboBoxCreatePowerNetwork";
             this.comboBoxCreatePowerNetwork.Size = new System.Drawing.Size(250, 21);
+            this.comboBoxCreatePowerNetwork.SelectedIndexChanged += new System.EventHandler(this.comboBoxCreatePowerNetwork_SelectedIndexChanged);
             //
             // labelCreateSearchPowerSupplier
             //
@@ -991,6 +1044,7 @@ namespace TelriVex
             this.txtcityname.Location = new System.Drawing.Point(200, 50);
             this.txtcityname.Name = "txtcityname";
             this.txtcityname.Size = new System.Drawing.Size(300, 20);
+            this.txtcityname.TextChanged += new System.EventHandler(this.ValdatingCityName);
             //
             // labelInstCountry
             //
@@ -1053,6 +1107,7 @@ namespace TelriVex
             this.buttonWizZoe.Name = "buttonWizZoe";
             this.buttonWizZoe.Size = new System.Drawing.Size(160, 60);
             this.buttonWizZoe.Text = "ZOE";
+            this.buttonWizZoe.Click += new System.EventHandler(this.buttonWizZoe_Click);
             //
             // buttonWizCop
             //
@@ -1060,6 +1115,7 @@ namespace TelriVex
             this.buttonWizCop.Name = "buttonWizCop";
             this.buttonWizCop.Size = new System.Drawing.Size(160, 60);
             this.buttonWizCop.Text = "COP";
+            this.buttonWizCop.Click += new System.EventHandler(this.buttonWizCop_Click);
             //
             // buttonWizAdv
             //
@@ -1067,6 +1123,7 @@ namespace TelriVex
             this.buttonWizAdv.Name = "buttonWizAdv";
             this.buttonWizAdv.Size = new System.Drawing.Size(160, 60);
             this.buttonWizAdv.Text = "Advanced";
+            this.buttonWizAdv.Click += new System.EventHandler(this.buttonWizAdv_Click);
             //
             // tabPageEditInst
             //
@@ -1114,6 +1171,7 @@ namespace TelriVex
             this.buttonCheckEditMac.Name = "buttonCheckEditMac";
             this.buttonCheckEditMac.Size = new System.Drawing.Size(80, 26);
             this.buttonCheckEditMac.Text = "Check";
+            this.buttonCheckEditMac.Click += new System.EventHandler(this.buttonCheckEditMac_Click);
             //
             // pictureBoxEditMacResult
             //
@@ -1138,6 +1196,7 @@ namespace TelriVex
             this.checkBoxEditSetupCommunication.Location = new System.Drawing.Point(20, 65);
             this.checkBoxEditSetupCommunication.Name = "checkBoxEditSetupCommunication";
             this.checkBoxEditSetupCommunication.Text = "Set up RS485 communication";
+            this.checkBoxEditSetupCommunication.CheckedChanged += new System.EventHandler(this.checkBoxEditSetupCommunication_CheckedChanged);
             //
             // labelEditBaudRate
             //
@@ -1219,6 +1278,7 @@ namespace TelriVex
             this.comboBoxEditPowerNetwork.Location = new System.Drawing.Point(200, 200);
             this.comboBoxEditPowerNetwork.Name = "comboBoxEditPowerNetwork";
             this.comboBoxEditPowerNetwork.Size = new System.Drawing.Size(250, 21);
+            this.comboBoxEditPowerNetwork.SelectedIndexChanged += new System.EventHandler(this.comboBoxEditPowerNetwork_SelectedIndexChanged);
             //
             // labelEditSearchPowerSupplier
             //
@@ -1271,6 +1331,7 @@ namespace TelriVex
             this.tabPageHC5M.Padding = new System.Windows.Forms.Padding(3);
             this.tabPageHC5M.Text = "IO-modules: SC.IM.01 / SC.IM.02";
             this.tabPageHC5M.UseVisualStyleBackColor = true;
+            this.tabPageHC5M.Leave += new System.EventHandler(this.tabPageHC5M_Leave);
             //
             // labelHC5Cnt
             //
@@ -1315,6 +1376,7 @@ namespace TelriVex
             this.buttonIM04Add.Name = "buttonIM04Add";
             this.buttonIM04Add.Size = new System.Drawing.Size(160, 26);
             this.buttonIM04Add.Text = "Add module";
+            this.buttonIM04Add.Click += new System.EventHandler(this.buttonIM04Add_Click);
             //
             // buttonIM04Del
             //
@@ -1322,6 +1384,7 @@ namespace TelriVex
             this.buttonIM04Del.Name = "buttonIM04Del";
             this.buttonIM04Del.Size = new System.Drawing.Size(160, 26);
             this.buttonIM04Del.Text = "Delete module";
+            this.buttonIM04Del.Click += new System.EventHandler(this.buttonIM04Del_Click);
             //
             // tabPageSCGH04
             //
@@ -1353,6 +1416,7 @@ namespace TelriVex
             this.buttonSCGH04Add.Name = "buttonSCGH04Add";
             this.buttonSCGH04Add.Size = new System.Drawing.Size(160, 26);
             this.buttonSCGH04Add.Text = "Add SC.GH.04";
+            this.buttonSCGH04Add.Click += new System.EventHandler(this.buttonSCGH04Add_Click);
             //
             // buttonSCGH04Delete
             //
@@ -1360,6 +1424,7 @@ namespace TelriVex
             this.buttonSCGH04Delete.Name = "buttonSCGH04Delete";
             this.buttonSCGH04Delete.Size = new System.Drawing.Size(160, 26);
             this.buttonSCGH04Delete.Text = "Delete SC.GH.04";
+            this.buttonSCGH04Delete.Click += new System.EventHandler(this.buttonSCGH04Delete_Click);
             //
             // tabPageCardReader
             //
@@ -1391,6 +1456,7 @@ namespace TelriVex
             this.buttonCardReaderAdd.Name = "buttonCardReaderAdd";
             this.buttonCardReaderAdd.Size = new System.Drawing.Size(160, 26);
             this.buttonCardReaderAdd.Text = "Add card reader";
+            this.buttonCardReaderAdd.Click += new System.EventHandler(this.buttonCardReaderAdd_Click);
             //
             // buttonCardReaderDelete
             //
@@ -1398,6 +1464,7 @@ namespace TelriVex
             this.buttonCardReaderDelete.Name = "buttonCardReaderDelete";
             this.buttonCardReaderDelete.Size = new System.Drawing.Size(160, 26);
             this.buttonCardReaderDelete.Text = "Delete card reader";
+            this.buttonCardReaderDelete.Click += new System.EventHandler(this.buttonCardReaderDelete_Click);
             //
             // tabPageEnOcean
             //
@@ -1445,6 +1512,7 @@ namespace TelriVex
             this.dataGridViewEno.RowHeadersVisible = false;
             this.dataGridViewEno.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewEno.Size = new System.Drawing.Size(600, 230);
+            this.dataGridViewEno.SelectionChanged += new System.EventHandler(this.dataGridViewEno_SelectionChanged);
             //
             // ColumnEnoId
             //
@@ -1494,6 +1562,7 @@ namespace TelriVex
             this.buttonEnoAdd.Name = "buttonEnoAdd";
             this.buttonEnoAdd.Size = new System.Drawing.Size(80, 26);
             this.buttonEnoAdd.Text = "Add";
+            this.buttonEnoAdd.Click += new System.EventHandler(this.buttonEnoAdd_Click);
             //
             // buttonEnoEdit
             //
@@ -1508,6 +1577,7 @@ namespace TelriVex
             this.buttonEnoDelete.Name = "buttonEnoDelete";
             this.buttonEnoDelete.Size = new System.Drawing.Size(80, 26);
             this.buttonEnoDelete.Text = "Delete";
+            this.buttonEnoDelete.Click += new System.EventHandler(this.buttonEnoDelete_Click);
             //
             // buttonEnoCancel
             //
@@ -1524,6 +1594,7 @@ namespace TelriVex
             this.buttonEnoApply.Name = "buttonEnoApply";
             this.buttonEnoApply.Size = new System.Drawing.Size(80, 26);
             this.buttonEnoApply.Text = "Apply";
+            this.buttonEnoApply.Click += new System.EventHandler(this.buttonEnoApply_Click);
             //
             // buttonEnoAddCSV
             //
@@ -1531,6 +1602,7 @@ namespace TelriVex
             this.buttonEnoAddCSV.Name = "buttonEnoAddCSV";
             this.buttonEnoAddCSV.Size = new System.Drawing.Size(120, 26);
             this.buttonEnoAddCSV.Text = "Import CSV";
+            this.buttonEnoAddCSV.Click += new System.EventHandler(this.buttonEnoAddCSV_Click);
             //
             // buttonEnoAddExecute
             //
@@ -1539,6 +1611,7 @@ namespace TelriVex
             this.buttonEnoAddExecute.Size = new System.Drawing.Size(80, 26);
             this.buttonEnoAddExecute.Text = "Add";
             this.buttonEnoAddExecute.Visible = false;
+            this.buttonEnoAddExecute.Click += new System.EventHandler(this.buttonEnoAddExecute_Click);
             //
             // buttonEnoAddCancel
             //
@@ -1547,6 +1620,7 @@ namespace TelriVex
             this.buttonEnoAddCancel.Size = new System.Drawing.Size(80, 26);
             this.buttonEnoAddCancel.Text = "Cancel";
             this.buttonEnoAddCancel.Visible = false;
+            this.buttonEnoAddCancel.Click += new System.EventHandler(this.buttonEnoAddCancel_Click);
             //
             // groupBoxEnOeanDev
             //
@@ -1575,6 +1649,7 @@ namespace TelriVex
             this.textBoxEnoId.MaxLength = 8;
             this.textBoxEnoId.Name = "textBoxEnoId";
             this.textBoxEnoId.Size = new System.Drawing.Size(210, 20);
+            this.textBoxEnoId.TextChanged += new System.EventHandler(this.textBoxEnoId_TextChanged);
             //
             // labelEnoName
             //
@@ -1588,6 +1663,7 @@ namespace TelriVex
             this.textBoxEnoName.Location = new System.Drawing.Point(110, 55);
             this.textBoxEnoName.Name = "textBoxEnoName";
             this.textBoxEnoName.Size = new System.Drawing.Size(210, 20);
+            this.textBoxEnoName.TextChanged += new System.EventHandler(this.textBoxEnoName_TextChanged);
             //
             // labelEnoType
             //
@@ -1603,6 +1679,7 @@ namespace TelriVex
             this.comboBoxEnoType.Location = new System.Drawing.Point(110, 85);
             this.comboBoxEnoType.Name = "comboBoxEnoType";
             this.comboBoxEnoType.Size = new System.Drawing.Size(210, 21);
+            this.comboBoxEnoType.SelectedIndexChanged += new System.EventHandler(this.comboBoxEnoType_SelectedIndexChanged);
             //
             // labelEnoOprState
             //
@@ -1673,6 +1750,7 @@ namespace TelriVex
             this.buttonEnoRelayAdd.Name = "buttonEnoRelayAdd";
             this.buttonEnoRelayAdd.Size = new System.Drawing.Size(117, 26);
             this.buttonEnoRelayAdd.Text = "Add relay";
+            this.buttonEnoRelayAdd.Click += new System.EventHandler(this.buttonEnoRelayAdd_Click);
             //
             // buttonEnoRelayApply
             //
@@ -1680,6 +1758,7 @@ namespace TelriVex
             this.buttonEnoRelayApply.Name = "buttonEnoRelayApply";
             this.buttonEnoRelayApply.Size = new System.Drawing.Size(117, 26);
             this.buttonEnoRelayApply.Text = "Apply";
+            this.buttonEnoRelayApply.Click += new System.EventHandler(this.buttonEnoRelayApply_Click);
             //
             // buttonEnoRelayDelete
             //
@@ -1687,6 +1766,7 @@ namespace TelriVex
             this.buttonEnoRelayDelete.Name = "buttonEnoRelayDelete";
             this.buttonEnoRelayDelete.Size = new System.Drawing.Size(117, 26);
             this.buttonEnoRelayDelete.Text = "Delete relay";
+            this.buttonEnoRelayDelete.Click += new System.EventHandler(this.buttonEnoRelayDelete_Click);
             //
             // tabPageZigBeeDev
             //
@@ -1715,6 +1795,7 @@ namespace TelriVex
             this.dataGridViewZigBeeDev.ReadOnly = true;
             this.dataGridViewZigBeeDev.RowHeadersVisible = false;
             this.dataGridViewZigBeeDev.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridViewZigBeeDev.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewZigBeeDev_CellDoubleClick);
             //
             // dataGridViewTextBoxColumnType
             //
@@ -1763,6 +1844,7 @@ namespace TelriVex
             this.buttonZigBeeDevAdd.Name = "buttonZigBeeDevAdd";
             this.buttonZigBeeDevAdd.Size = new System.Drawing.Size(100, 26);
             this.buttonZigBeeDevAdd.Text = "Add";
+            this.buttonZigBeeDevAdd.Click += new System.EventHandler(this.buttonZigBeeDevAdd_Click);
             //
             // buttonZigBeeDevDelete
             //
@@ -1770,6 +1852,7 @@ namespace TelriVex
             this.buttonZigBeeDevDelete.Name = "buttonZigBeeDevDelete";
             this.buttonZigBeeDevDelete.Size = new System.Drawing.Size(100, 26);
             this.buttonZigBeeDevDelete.Text = "Delete";
+            this.buttonZigBeeDevDelete.Click += new System.EventHandler(this.buttonZigBeeDevDelete_Click);
             //
             // buttonChangeGH04
             //
@@ -1777,6 +1860,7 @@ namespace TelriVex
             this.buttonChangeGH04.Name = "buttonChangeGH04";
             this.buttonChangeGH04.Size = new System.Drawing.Size(130, 26);
             this.buttonChangeGH04.Text = "Change SC.GH.04";
+            this.buttonChangeGH04.Click += new System.EventHandler(this.buttonChangeGH04_Click);
             //
             // buttonZigbeeGroups
             //
@@ -1784,6 +1868,7 @@ namespace TelriVex
             this.buttonZigbeeGroups.Name = "buttonZigbeeGroups";
             this.buttonZigbeeGroups.Size = new System.Drawing.Size(100, 26);
             this.buttonZigbeeGroups.Text = "Groups";
+            this.buttonZigbeeGroups.Click += new System.EventHandler(this.buttonZigbeeGroups_Click);
             //
             // buttonZigBeeAddCSV
             //
@@ -1791,6 +1876,7 @@ namespace TelriVex
             this.buttonZigBeeAddCSV.Name = "buttonZigBeeAddCSV";
             this.buttonZigBeeAddCSV.Size = new System.Drawing.Size(100, 26);
             this.buttonZigBeeAddCSV.Text = "Import CSV";
+            this.buttonZigBeeAddCSV.Click += new System.EventHandler(this.buttonZigBeeAddCSV_Click);
             //
             // tabPageHeatCtrl
             //
@@ -1838,6 +1924,7 @@ namespace TelriVex
             this.buttonHeatCtrlAdd.Name = "buttonHeatCtrlAdd";
             this.buttonHeatCtrlAdd.Size = new System.Drawing.Size(160, 26);
             this.buttonHeatCtrlAdd.Text = "Add heat zone";
+            this.buttonHeatCtrlAdd.Click += new System.EventHandler(this.buttonHeatCtrlAdd_Click);
             //
             // buttonDeleteTemperatureZone
             //
@@ -1845,6 +1932,7 @@ namespace TelriVex
             this.buttonDeleteTemperatureZone.Name = "buttonDeleteTemperatureZone";
             this.buttonDeleteTemperatureZone.Size = new System.Drawing.Size(160, 26);
             this.buttonDeleteTemperatureZone.Text = "Delete heat zone";
+            this.buttonDeleteTemperatureZone.Click += new System.EventHandler(this.buttonDeleteTemperatureZone_Click);
             //
             // tabPageTest
             //
@@ -1891,6 +1979,7 @@ namespace TelriVex
             this.buttonCreateG120.Name = "buttonCreateG120";
             this.buttonCreateG120.Size = new System.Drawing.Size(110, 26);
             this.buttonCreateG120.Text = "Create G120";
+            this.buttonCreateG120.Click += new System.EventHandler(this.buttonCreateG120_Click);
             //
             // button8
             //
@@ -1898,6 +1987,7 @@ namespace TelriVex
             this.button8.Name = "button8";
             this.button8.Size = new System.Drawing.Size(110, 26);
             this.button8.Text = "Create test user";
+            this.button8.Click += new System.EventHandler(this.button8_Click);
             //
             // button9
             //
@@ -1905,6 +1995,7 @@ namespace TelriVex
             this.button9.Name = "button9";
             this.button9.Size = new System.Drawing.Size(110, 26);
             this.button9.Text = "Fill combos";
+            this.button9.Click += new System.EventHandler(this.button9_Click);
             //
             // comboBox1
             //
@@ -1913,6 +2004,7 @@ namespace TelriVex
             this.comboBox1.Location = new System.Drawing.Point(370, 98);
             this.comboBox1.Name = "comboBox1";
             this.comboBox1.Size = new System.Drawing.Size(150, 21);
+            this.comboBox1.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
             //
             // label52
             //
@@ -1928,6 +2020,7 @@ namespace TelriVex
             this.comboBox2.Location = new System.Drawing.Point(370, 128);
             this.comboBox2.Name = "comboBox2";
             this.comboBox2.Size = new System.Drawing.Size(150, 21);
+            this.comboBox2.SelectedIndexChanged += new System.EventHandler(this.comboBox2_SelectedIndexChanged);
             //
             // label53
             //
@@ -1942,6 +2035,7 @@ namespace TelriVex
             this.button10.Name = "button10";
             this.button10.Size = new System.Drawing.Size(110, 26);
             this.button10.Text = "Add group box";
+            this.button10.Click += new System.EventHandler(this.button10_Click);
             //
             // labelMaskedTextBox1
             //
@@ -1955,6 +2049,7 @@ namespace TelriVex
             this.maskedTextBox1.Location = new System.Drawing.Point(370, 210);
             this.maskedTextBox1.Name = "maskedTextBox1";
             this.maskedTextBox1.Size = new System.Drawing.Size(150, 20);
+            this.maskedTextBox1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.maskedTextBox1_KeyPress);
             //
             // labelTextBox1
             //
@@ -1968,6 +2063,7 @@ namespace TelriVex
             this.textBox1.Location = new System.Drawing.Point(370, 240);
             this.textBox1.Name = "textBox1";
             this.textBox1.Size = new System.Drawing.Size(150, 20);
+            this.textBox1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
             //
             // labelTextBox2
             //
@@ -1981,6 +2077,7 @@ namespace TelriVex
             this.textBox2.Location = new System.Drawing.Point(370, 270);
             this.textBox2.Name = "textBox2";
             this.textBox2.Size = new System.Drawing.Size(150, 20);
+            this.textBox2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox2_KeyPress);
             //
             // labelHeatCtrlCnt
             //
@@ -1994,6 +2091,7 @@ namespace TelriVex
             this.numericUpDownHeatCtrlCnt.Location = new System.Drawing.Point(370, 300);
             this.numericUpDownHeatCtrlCnt.Name = "numericUpDownHeatCtrlCnt";
             this.numericUpDownHeatCtrlCnt.Size = new System.Drawing.Size(80, 20);
+            this.numericUpDownHeatCtrlCnt.ValueChanged += new System.EventHandler(this.numericUpDownHeatCtrlCnt_ValueChanged);
             //
             // panel3
             //
@@ -2001,6 +2099,7 @@ namespace TelriVex
             this.panel3.Location = new System.Drawing.Point(250, 340);
             this.panel3.Name = "panel3";
             this.panel3.Size = new System.Drawing.Size(270, 60);
+            this.panel3.MouseEnter += new System.EventHandler(this.panel3_MouseEnter);
             //
             // tabPageMixer
             //
@@ -2048,6 +2147,7 @@ namespace TelriVex
             this.buttonMixerAdd.Name = "buttonMixerAdd";
             this.buttonMixerAdd.Size = new System.Drawing.Size(160, 26);
             this.buttonMixerAdd.Text = "Add mixer";
+            this.buttonMixerAdd.Click += new System.EventHandler(this.buttonMixerAdd_Click);
             //
             // buttonMixerRemove
             //
@@ -2055,6 +2155,7 @@ namespace TelriVex
             this.buttonMixerRemove.Name = "buttonMixerRemove";
             this.buttonMixerRemove.Size = new System.Drawing.Size(160, 26);
             this.buttonMixerRemove.Text = "Delete mixer";
+            this.buttonMixerRemove.Click += new System.EventHandler(this.buttonMixerRemove_Click);
             //
             // tabPageHotWater
             //
@@ -2124,6 +2225,7 @@ namespace TelriVex
             this.buttonAddHeatPump.Name = "buttonAddHeatPump";
             this.buttonAddHeatPump.Size = new System.Drawing.Size(160, 26);
             this.buttonAddHeatPump.Text = "Add heat pump";
+            this.buttonAddHeatPump.Click += new System.EventHandler(this.buttonAddHeatPump_Click);
             //
             // buttonDeleteHeatPump
             //
@@ -2131,6 +2233,7 @@ namespace TelriVex
             this.buttonDeleteHeatPump.Name = "buttonDeleteHeatPump";
             this.buttonDeleteHeatPump.Size = new System.Drawing.Size(160, 26);
             this.buttonDeleteHeatPump.Text = "Delete heat pump";
+            this.buttonDeleteHeatPump.Click += new System.EventHandler(this.buttonDeleteHeatPump_Click);
             //
             // tabPageVentilation
             //
@@ -2178,6 +2281,7 @@ namespace TelriVex
             this.buttonAddVentilation.Name = "buttonAddVentilation";
             this.buttonAddVentilation.Size = new System.Drawing.Size(160, 26);
             this.buttonAddVentilation.Text = "Add ventilation";
+            this.buttonAddVentilation.Click += new System.EventHandler(this.buttonAddVentilation_Click);
             //
             // buttonDeleteVentilation
             //
@@ -2185,6 +2289,7 @@ namespace TelriVex
             this.buttonDeleteVentilation.Name = "buttonDeleteVentilation";
             this.buttonDeleteVentilation.Size = new System.Drawing.Size(160, 26);
             this.buttonDeleteVentilation.Text = "Delete ventilation";
+            this.buttonDeleteVentilation.Click += new System.EventHandler(this.buttonDeleteVentilation_Click);
             //
             // tabPageOnOff
             //
@@ -2232,6 +2337,7 @@ namespace TelriVex
             this.button20.Name = "button20";
             this.button20.Size = new System.Drawing.Size(160, 26);
             this.button20.Text = "Add on / off module";
+            this.button20.Click += new System.EventHandler(this.button20_Click);
             //
             // buttonDeleteOnOff
             //
@@ -2239,6 +2345,7 @@ namespace TelriVex
             this.buttonDeleteOnOff.Name = "buttonDeleteOnOff";
             this.buttonDeleteOnOff.Size = new System.Drawing.Size(160, 26);
             this.buttonDeleteOnOff.Text = "Delete on / off module";
+            this.buttonDeleteOnOff.Click += new System.EventHandler(this.buttonDeleteOnOff_Click);
             //
             // tabPagePriceAwareEnergySwitch
             //
@@ -2286,6 +2393,7 @@ namespace TelriVex
             this.buttonAddPriceAwareEnergySwitch.Name = "buttonAddPriceAwareEnergySwitch";
             this.buttonAddPriceAwareEnergySwitch.Size = new System.Drawing.Size(160, 26);
             this.buttonAddPriceAwareEnergySwitch.Text = "Add switch";
+            this.buttonAddPriceAwareEnergySwitch.Click += new System.EventHandler(this.buttonAddPriceAwareEnergySwitch_Click);
             //
             // buttonDeletePriceAwareEnergySwitch
             //
@@ -2293,6 +2401,7 @@ namespace TelriVex
             this.buttonDeletePriceAwareEnergySwitch.Name = "buttonDeletePriceAwareEnergySwitch";
             this.buttonDeletePriceAwareEnergySwitch.Size = new System.Drawing.Size(160, 26);
             this.buttonDeletePriceAwareEnergySwitch.Text = "Delete switch";
+            this.buttonDeletePriceAwareEnergySwitch.Click += new System.EventHandler(this.buttonDeletePriceAwareEnergySwitch_Click);
             //
             // tabPageDoorLock
             //
@@ -2340,6 +2449,7 @@ namespace TelriVex
             this.buttonKeyLockAdd.Name = "buttonKeyLockAdd";
             this.buttonKeyLockAdd.Size = new System.Drawing.Size(160, 26);
             this.buttonKeyLockAdd.Text = "Add door lock";
+            this.buttonKeyLockAdd.Click += new System.EventHandler(this.buttonKeyLockAdd_Click);
             //
             // buttonDeleteDoorLockModule
             //
@@ -2347,6 +2457,7 @@ namespace TelriVex
             this.buttonDeleteDoorLockModule.Name = "buttonDeleteDoorLockModule";
             this.buttonDeleteDoorLockModule.Size = new System.Drawing.Size(160, 26);
             this.buttonDeleteDoorLockModule.Text = "Delete door lock";
+            this.buttonDeleteDoorLockModule.Click += new System.EventHandler(this.buttonDeleteDoorLockModule_Click);
             //
             // tabPageCurtain
             //
@@ -2394,6 +2505,7 @@ namespace TelriVex
             this.buttonCurtainAdd.Name = "buttonCurtainAdd";
             this.buttonCurtainAdd.Size = new System.Drawing.Size(160, 26);
             this.buttonCurtainAdd.Text = "Add curtain";
+            this.buttonCurtainAdd.Click += new System.EventHandler(this.buttonCurtainAdd_Click);
             //
             // buttonCurtainRemove
             //
@@ -2401,20 +2513,180 @@ namespace TelriVex
             this.buttonCurtainRemove.Name = "buttonCurtainRemove";
             this.buttonCurtainRemove.Size = new System.Drawing.Size(160, 26);
             this.buttonCurtainRemove.Text = "Delete curtain";
+            this.buttonCurtainRemove.Click += new System.EventHandler(this.buttonCurtainRemove_Click);
             //
             // tabPageSecurityAlarm
             //
+            this.tabPageSecurityAlarm.Controls.Add(this.flowLayoutPanelSecurityAlarms);
+            this.tabPageSecurityAlarm.Controls.Add(this.panelSecurityAlarmButtons);
             this.tabPageSecurityAlarm.Name = "tabPageSecurityAlarm";
             this.tabPageSecurityAlarm.Padding = new System.Windows.Forms.Padding(3);
             this.tabPageSecurityAlarm.Text = "Security alarms";
             this.tabPageSecurityAlarm.UseVisualStyleBackColor = true;
             //
+            // flowLayoutPanelSecurityAlarms
+            //
+            this.flowLayoutPanelSecurityAlarms.AutoScroll = true;
+            this.flowLayoutPanelSecurityAlarms.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.flowLayoutPanelSecurityAlarms.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.flowLayoutPanelSecurityAlarms.Name = "flowLayoutPanelSecurityAlarms";
+            //
+            // panelSecurityAlarmButtons
+            //
+            this.panelSecurityAlarmButtons.Controls.Add(this.labelSecurityAlarmCaption);
+            this.panelSecurityAlarmButtons.Controls.Add(this.labelAmountOfSecurityAlarms);
+            this.panelSecurityAlarmButtons.Controls.Add(this.buttonAddSecurityAlarm);
+            this.panelSecurityAlarmButtons.Controls.Add(this.buttonDeleteSecurityAlarm);
+            this.panelSecurityAlarmButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panelSecurityAlarmButtons.Name = "panelSecurityAlarmButtons";
+            this.panelSecurityAlarmButtons.Size = new System.Drawing.Size(970, 40);
+            //
+            // labelSecurityAlarmCaption
+            //
+            this.labelSecurityAlarmCaption.AutoSize = true;
+            this.labelSecurityAlarmCaption.Location = new System.Drawing.Point(8, 14);
+            this.labelSecurityAlarmCaption.Name = "labelSecurityAlarmCaption";
+            this.labelSecurityAlarmCaption.Text = "Security alarms:";
+            //
+            // labelAmountOfSecurityAlarms
+            //
+            this.labelAmountOfSecurityAlarms.AutoSize = true;
+            this.labelAmountOfSecurityAlarms.Location = new System.Drawing.Point(140, 14);
+            this.labelAmountOfSecurityAlarms.Name = "labelAmountOfSecurityAlarms";
+            this.labelAmountOfSecurityAlarms.Text = "0";
+            //
+            // buttonAddSecurityAlarm
+            //
+            this.buttonAddSecurityAlarm.Location = new System.Drawing.Point(180, 7);
+            this.buttonAddSecurityAlarm.Name = "buttonAddSecurityAlarm";
+            this.buttonAddSecurityAlarm.Size = new System.Drawing.Size(160, 26);
+            this.buttonAddSecurityAlarm.Text = "Add security alarm";
+            this.buttonAddSecurityAlarm.Click += new System.EventHandler(this.buttonAddSecurityAlarm_Click);
+            //
+            // buttonDeleteSecurityAlarm
+            //
+            this.buttonDeleteSecurityAlarm.Location = new System.Drawing.Point(346, 7);
+            this.buttonDeleteSecurityAlarm.Name = "buttonDeleteSecurityAlarm";
+            this.buttonDeleteSecurityAlarm.Size = new System.Drawing.Size(160, 26);
+            this.buttonDeleteSecurityAlarm.Text = "Delete security alarm";
+            this.buttonDeleteSecurityAlarm.Click += new System.EventHandler(this.buttonDeleteSecurityAlarm_Click);
+            //
             // tabPageTempSens
             //
+            this.tabPageTempSens.Controls.Add(this.panelAuxTempSens);
+            this.tabPageTempSens.Controls.Add(this.panelAuxMeasVal);
             this.tabPageTempSens.Name = "tabPageTempSens";
             this.tabPageTempSens.Padding = new System.Windows.Forms.Padding(3);
             this.tabPageTempSens.Text = "AUX temperature measurements";
             this.tabPageTempSens.UseVisualStyleBackColor = true;
+            //
+            // panelAuxTempSens
+            //
+            this.panelAuxTempSens.Controls.Add(this.flowLayoutPanelTempSens);
+            this.panelAuxTempSens.Controls.Add(this.panelTempSensButtons);
+            this.panelAuxTempSens.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelAuxTempSens.Name = "panelAuxTempSens";
+            //
+            // flowLayoutPanelTempSens
+            //
+            this.flowLayoutPanelTempSens.AutoScroll = true;
+            this.flowLayoutPanelTempSens.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.flowLayoutPanelTempSens.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.flowLayoutPanelTempSens.Name = "flowLayoutPanelTempSens";
+            //
+            // panelTempSensButtons
+            //
+            this.panelTempSensButtons.Controls.Add(this.labelTempSensCaption);
+            this.panelTempSensButtons.Controls.Add(this.labelAmountOfTempSens);
+            this.panelTempSensButtons.Controls.Add(this.buttonAddTempSens);
+            this.panelTempSensButtons.Controls.Add(this.buttonDeleteTempSens);
+            this.panelTempSensButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panelTempSensButtons.Name = "panelTempSensButtons";
+            this.panelTempSensButtons.Size = new System.Drawing.Size(970, 40);
+            //
+            // labelTempSensCaption
+            //
+            this.labelTempSensCaption.AutoSize = true;
+            this.labelTempSensCaption.Location = new System.Drawing.Point(8, 14);
+            this.labelTempSensCaption.Name = "labelTempSensCaption";
+            this.labelTempSensCaption.Text = "Temperatures:";
+            //
+            // labelAmountOfTempSens
+            //
+            this.labelAmountOfTempSens.AutoSize = true;
+            this.labelAmountOfTempSens.Location = new System.Drawing.Point(140, 14);
+            this.labelAmountOfTempSens.Name = "labelAmountOfTempSens";
+            this.labelAmountOfTempSens.Text = "0";
+            //
+            // buttonAddTempSens
+            //
+            this.buttonAddTempSens.Location = new System.Drawing.Point(180, 7);
+            this.buttonAddTempSens.Name = "buttonAddTempSens";
+            this.buttonAddTempSens.Size = new System.Drawing.Size(160, 26);
+            this.buttonAddTempSens.Text = "Add temperature";
+            this.buttonAddTempSens.Click += new System.EventHandler(this.buttonAddTempSens_Click);
+            //
+            // buttonDeleteTempSens
+            //
+            this.buttonDeleteTempSens.Location = new System.Drawing.Point(346, 7);
+            this.buttonDeleteTempSens.Name = "buttonDeleteTempSens";
+            this.buttonDeleteTempSens.Size = new System.Drawing.Size(160, 26);
+            this.buttonDeleteTempSens.Text = "Delete temperature";
+            this.buttonDeleteTempSens.Click += new System.EventHandler(this.buttonDeleteTempSens_Click);
+            //
+            // panelAuxMeasVal
+            //
+            this.panelAuxMeasVal.Controls.Add(this.flowLayoutPanelAuxMeasVal);
+            this.panelAuxMeasVal.Controls.Add(this.panelAuxMeasValButtons);
+            this.panelAuxMeasVal.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelAuxMeasVal.Name = "panelAuxMeasVal";
+            //
+            // flowLayoutPanelAuxMeasVal
+            //
+            this.flowLayoutPanelAuxMeasVal.AutoScroll = true;
+            this.flowLayoutPanelAuxMeasVal.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.flowLayoutPanelAuxMeasVal.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.flowLayoutPanelAuxMeasVal.Name = "flowLayoutPanelAuxMeasVal";
+            //
+            // panelAuxMeasValButtons
+            //
+            this.panelAuxMeasValButtons.Controls.Add(this.labelAuxMeasValCaption);
+            this.panelAuxMeasValButtons.Controls.Add(this.labelAmountOfAuxMeasVal);
+            this.panelAuxMeasValButtons.Controls.Add(this.buttonAddAuxMeasVal);
+            this.panelAuxMeasValButtons.Controls.Add(this.buttonDeleteAuxMeasVal);
+            this.panelAuxMeasValButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panelAuxMeasValButtons.Name = "panelAuxMeasValButtons";
+            this.panelAuxMeasValButtons.Size = new System.Drawing.Size(970, 40);
+            //
+            // labelAuxMeasValCaption
+            //
+            this.labelAuxMeasValCaption.AutoSize = true;
+            this.labelAuxMeasValCaption.Location = new System.Drawing.Point(8, 14);
+            this.labelAuxMeasValCaption.Name = "labelAuxMeasValCaption";
+            this.labelAuxMeasValCaption.Text = "Measured values:";
+            //
+            // labelAmountOfAuxMeasVal
+            //
+            this.labelAmountOfAuxMeasVal.AutoSize = true;
+            this.labelAmountOfAuxMeasVal.Location = new System.Drawing.Point(140, 14);
+            this.labelAmountOfAuxMeasVal.Name = "labelAmountOfAuxMeasVal";
+            this.labelAmountOfAuxMeasVal.Text = "0";
+            //
+            // buttonAddAuxMeasVal
+            //
+            this.buttonAddAuxMeasVal.Location = new System.Drawing.Point(180, 7);
+            this.buttonAddAuxMeasVal.Name = "buttonAddAuxMeasVal";
+            this.buttonAddAuxMeasVal.Size = new System.Drawing.Size(160, 26);
+            this.buttonAddAuxMeasVal.Text = "Add measured value";
+            this.buttonAddAuxMeasVal.Click += new System.EventHandler(this.buttonAddAuxMeasVal_Click);
+            //
+            // buttonDeleteAuxMeasVal
+            //
+            this.buttonDeleteAuxMeasVal.Location = new System.Drawing.Point(346, 7);
+            this.buttonDeleteAuxMeasVal.Name = "buttonDeleteAuxMeasVal";
+            this.buttonDeleteAuxMeasVal.Size = new System.Drawing.Size(160, 26);
+            this.buttonDeleteAuxMeasVal.Text = "Delete measured value";
+            this.buttonDeleteAuxMeasVal.Click += new System.EventHandler(this.buttonDeleteAuxMeasVal_Click);
             //
             // tabPageCarCharger
             //
@@ -2442,6 +2714,7 @@ namespace TelriVex
             this.dataGridViewCarCharger.ReadOnly = true;
             this.dataGridViewCarCharger.RowHeadersVisible = false;
             this.dataGridViewCarCharger.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridViewCarCharger.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewCarCharger_CellDoubleClick);
             //
             // dataGridViewTextBoxCarChargerType
             //
@@ -2471,6 +2744,7 @@ namespace TelriVex
             //
             this.panelCarChargerButtons.Controls.Add(this.labelCarChargerCaption);
             this.panelCarChargerButtons.Controls.Add(this.labelAmountCarCharger);
+            this.panelCarChargerButtons.Controls.Add(this.buttonAddCarCharger);
             this.panelCarChargerButtons.Controls.Add(this.buttonDeleteCarCharger);
             this.panelCarChargerButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panelCarChargerButtons.Name = "panelCarChargerButtons";
@@ -2490,12 +2764,21 @@ namespace TelriVex
             this.labelAmountCarCharger.Name = "labelAmountCarCharger";
             this.labelAmountCarCharger.Text = "0";
             //
+            // buttonAddCarCharger
+            //
+            this.buttonAddCarCharger.Location = new System.Drawing.Point(180, 7);
+            this.buttonAddCarCharger.Name = "buttonAddCarCharger";
+            this.buttonAddCarCharger.Size = new System.Drawing.Size(160, 26);
+            this.buttonAddCarCharger.Text = "Add car charger";
+            this.buttonAddCarCharger.Click += new System.EventHandler(this.buttonAddCarCharger_Click);
+            //
             // buttonDeleteCarCharger
             //
-            this.buttonDeleteCarCharger.Location = new System.Drawing.Point(180, 7);
+            this.buttonDeleteCarCharger.Location = new System.Drawing.Point(346, 7);
             this.buttonDeleteCarCharger.Name = "buttonDeleteCarCharger";
             this.buttonDeleteCarCharger.Size = new System.Drawing.Size(160, 26);
             this.buttonDeleteCarCharger.Text = "Delete car charger";
+            this.buttonDeleteCarCharger.Click += new System.EventHandler(this.buttonDeleteCarCharger_Click);
             //
             // tabPagePowerMeter
             //
@@ -2512,6 +2795,7 @@ namespace TelriVex
             this.flowLayoutPanelPowerMeter.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.flowLayoutPanelPowerMeter.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flowLayoutPanelPowerMeter.Name = "flowLayoutPanelPowerMeter";
+            this.flowLayoutPanelPowerMeter.ControlRemoved += new System.Windows.Forms.ControlEventHandler(this.HandlePowerMeterSmappeeChanges);
             //
             // panelPowerMeterButtons
             //
@@ -2543,6 +2827,7 @@ namespace TelriVex
             this.AddPowerMeter.Name = "AddPowerMeter";
             this.AddPowerMeter.Size = new System.Drawing.Size(160, 26);
             this.AddPowerMeter.Text = "Add power meter";
+            this.AddPowerMeter.Click += new System.EventHandler(this.AddPowerMeter_Click);
             //
             // buttonDeletePowerMeter
             //
@@ -2550,13 +2835,72 @@ namespace TelriVex
             this.buttonDeletePowerMeter.Name = "buttonDeletePowerMeter";
             this.buttonDeletePowerMeter.Size = new System.Drawing.Size(160, 26);
             this.buttonDeletePowerMeter.Text = "Delete power meter";
+            this.buttonDeletePowerMeter.Click += new System.EventHandler(this.buttonDeletePowerMeter_Click);
             //
             // tabPageVirtualPowerPlants
             //
+            this.tabPageVirtualPowerPlants.Controls.Add(this.flowLayoutPanelVirtualPowerPlants);
+            this.tabPageVirtualPowerPlants.Controls.Add(this.panelVirtualPowerPlantButtons);
             this.tabPageVirtualPowerPlants.Name = "tabPageVirtualPowerPlants";
             this.tabPageVirtualPowerPlants.Padding = new System.Windows.Forms.Padding(3);
             this.tabPageVirtualPowerPlants.Text = "Virtual Power Plant";
             this.tabPageVirtualPowerPlants.UseVisualStyleBackColor = true;
+            //
+            // flowLayoutPanelVirtualPowerPlants
+            //
+            this.flowLayoutPanelVirtualPowerPlants.AutoScroll = true;
+            this.flowLayoutPanelVirtualPowerPlants.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.flowLayoutPanelVirtualPowerPlants.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.flowLayoutPanelVirtualPowerPlants.Name = "flowLayoutPanelVirtualPowerPlants";
+            //
+            // panelVirtualPowerPlantButtons
+            //
+            this.panelVirtualPowerPlantButtons.Controls.Add(this.labelVirtualPowerPlantCaption);
+            this.panelVirtualPowerPlantButtons.Controls.Add(this.labelAmountOfPowerInverters);
+            this.panelVirtualPowerPlantButtons.Controls.Add(this.buttonAddPowerInverter);
+            this.panelVirtualPowerPlantButtons.Controls.Add(this.buttonDeletePowerInverter);
+            this.panelVirtualPowerPlantButtons.Controls.Add(this.buttonVirtualPowerPlantSettings);
+            this.panelVirtualPowerPlantButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panelVirtualPowerPlantButtons.Name = "panelVirtualPowerPlantButtons";
+            this.panelVirtualPowerPlantButtons.Size = new System.Drawing.Size(970, 40);
+            //
+            // labelVirtualPowerPlantCaption
+            //
+            this.labelVirtualPowerPlantCaption.AutoSize = true;
+            this.labelVirtualPowerPlantCaption.Location = new System.Drawing.Point(8, 14);
+            this.labelVirtualPowerPlantCaption.Name = "labelVirtualPowerPlantCaption";
+            this.labelVirtualPowerPlantCaption.Text = "Power inverters:";
+            //
+            // labelAmountOfPowerInverters
+            //
+            this.labelAmountOfPowerInverters.AutoSize = true;
+            this.labelAmountOfPowerInverters.Location = new System.Drawing.Point(140, 14);
+            this.labelAmountOfPowerInverters.Name = "labelAmountOfPowerInverters";
+            this.labelAmountOfPowerInverters.Text = "0";
+            //
+            // buttonAddPowerInverter
+            //
+            this.buttonAddPowerInverter.Location = new System.Drawing.Point(180, 7);
+            this.buttonAddPowerInverter.Name = "buttonAddPowerInverter";
+            this.buttonAddPowerInverter.Size = new System.Drawing.Size(160, 26);
+            this.buttonAddPowerInverter.Text = "Add power inverter";
+            this.buttonAddPowerInverter.Click += new System.EventHandler(this.buttonAddPowerInverter_Click);
+            //
+            // buttonDeletePowerInverter
+            //
+            this.buttonDeletePowerInverter.Location = new System.Drawing.Point(346, 7);
+            this.buttonDeletePowerInverter.Name = "buttonDeletePowerInverter";
+            this.buttonDeletePowerInverter.Size = new System.Drawing.Size(160, 26);
+            this.buttonDeletePowerInverter.Text = "Delete power inverter";
+            this.buttonDeletePowerInverter.Click += new System.EventHandler(this.buttonDeletePowerInverter_Click);
+            //
+            // buttonVirtualPowerPlantSettings
+            //
+            this.buttonVirtualPowerPlantSettings.Location = new System.Drawing.Point(512, 7);
+            this.buttonVirtualPowerPlantSettings.Name = "buttonVirtualPowerPlantSettings";
+            this.buttonVirtualPowerPlantSettings.Size = new System.Drawing.Size(160, 26);
+            this.buttonVirtualPowerPlantSettings.Text = "Advanced settings";
+            this.buttonVirtualPowerPlantSettings.Click += new System.EventHandler(this.buttonVirtualPowerPlantSettings_Click);
             //
             // tabPageEnergyMeter
             //
@@ -2604,6 +2948,7 @@ namespace TelriVex
             this.button30.Name = "button30";
             this.button30.Size = new System.Drawing.Size(160, 26);
             this.button30.Text = "Add energy meter";
+            this.button30.Click += new System.EventHandler(this.button30_Click);
             //
             // buttonDeleteEnergyMeter
             //
@@ -2611,6 +2956,7 @@ namespace TelriVex
             this.buttonDeleteEnergyMeter.Name = "buttonDeleteEnergyMeter";
             this.buttonDeleteEnergyMeter.Size = new System.Drawing.Size(160, 26);
             this.buttonDeleteEnergyMeter.Text = "Delete energy meter";
+            this.buttonDeleteEnergyMeter.Click += new System.EventHandler(this.buttonDeleteEnergyMeter_Click);
             //
             // tabPageWaterMeter
             //
@@ -2658,6 +3004,7 @@ namespace TelriVex
             this.buttonAddWaterMeter.Name = "buttonAddWaterMeter";
             this.buttonAddWaterMeter.Size = new System.Drawing.Size(160, 26);
             this.buttonAddWaterMeter.Text = "Add water meter";
+            this.buttonAddWaterMeter.Click += new System.EventHandler(this.buttonAddWaterMeter_Click);
             //
             // buttonDeleteWaterMeter
             //
@@ -2665,6 +3012,7 @@ namespace TelriVex
             this.buttonDeleteWaterMeter.Name = "buttonDeleteWaterMeter";
             this.buttonDeleteWaterMeter.Size = new System.Drawing.Size(160, 26);
             this.buttonDeleteWaterMeter.Text = "Delete water meter";
+            this.buttonDeleteWaterMeter.Click += new System.EventHandler(this.buttonDeleteWaterMeter_Click);
             //
             // tabPageStageComponent
             //
@@ -2712,6 +3060,7 @@ namespace TelriVex
             this.buttonAddStageComponent.Name = "buttonAddStageComponent";
             this.buttonAddStageComponent.Size = new System.Drawing.Size(160, 26);
             this.buttonAddStageComponent.Text = "Add stage component";
+            this.buttonAddStageComponent.Click += new System.EventHandler(this.buttonAddStageComponent_Click);
             //
             // buttonDeleteStageComponent
             //
@@ -2719,6 +3068,7 @@ namespace TelriVex
             this.buttonDeleteStageComponent.Name = "buttonDeleteStageComponent";
             this.buttonDeleteStageComponent.Size = new System.Drawing.Size(160, 26);
             this.buttonDeleteStageComponent.Text = "Delete stage component";
+            this.buttonDeleteStageComponent.Click += new System.EventHandler(this.buttonDeleteStageComponent_Click);
             //
             // tabPageSurplusCtrl
             //
@@ -2765,6 +3115,7 @@ namespace TelriVex
             this.buttonAddSurplusCtrl.Name = "buttonAddSurplusCtrl";
             this.buttonAddSurplusCtrl.Size = new System.Drawing.Size(160, 26);
             this.buttonAddSurplusCtrl.Text = "Add surplus controller";
+            this.buttonAddSurplusCtrl.Click += new System.EventHandler(this.buttonAddSurplusCtrl_Click);
             //
             // tabPageUpdateInst
             //
@@ -2791,6 +3142,7 @@ namespace TelriVex
             this.buttonPublishInst.Name = "buttonPublishInst";
             this.buttonPublishInst.Size = new System.Drawing.Size(160, 30);
             this.buttonPublishInst.Text = "Publish";
+            this.buttonPublishInst.Click += new System.EventHandler(this.buttonPublishInst_Click);
             //
             // progressBarPublishInst
             //
@@ -2840,6 +3192,7 @@ namespace TelriVex
             this.buttonCreateInst.Name = "buttonCreateInst";
             this.buttonCreateInst.Size = new System.Drawing.Size(160, 30);
             this.buttonCreateInst.Text = "Create installation";
+            this.buttonCreateInst.Click += new System.EventHandler(this.buttonCreateInst_Click);
             //
             // progressBarCreateInst
             //
@@ -2987,6 +3340,7 @@ namespace TelriVex
             this.buttonCreateSystem.Name = "buttonCreateSystem";
             this.buttonCreateSystem.Size = new System.Drawing.Size(120, 28);
             this.buttonCreateSystem.Text = "Create user";
+            this.buttonCreateSystem.Click += new System.EventHandler(this.buttonCreateSystem_Click);
             //
             // buttonCreateUser
             //
@@ -2995,6 +3349,7 @@ namespace TelriVex
             this.buttonCreateUser.Size = new System.Drawing.Size(120, 28);
             this.buttonCreateUser.Text = "Create user";
             this.buttonCreateUser.Visible = false;
+            this.buttonCreateUser.Click += new System.EventHandler(this.buttonCreateUser_Click);
             //
             // groupBoxExistingUser
             //
@@ -3025,6 +3380,7 @@ namespace TelriVex
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(120, 28);
             this.button1.Text = "Give access";
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             //
             // labelAllCreated
             //
@@ -3035,13 +3391,24 @@ namespace TelriVex
             this.labelAllCreated.Text = "Done: the user has access to the installation.";
             this.labelAllCreated.Visible = false;
             //
+            // backgroundWorkerGetInstallation
+            //
+            this.backgroundWorkerGetInstallation.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerGetInstallation_DoWork);
+            this.backgroundWorkerGetInstallation.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerGetInstallation_RunWorkerCompleted);
+            //
             // backgroundWorkerCreateInst
             //
             this.backgroundWorkerCreateInst.WorkerReportsProgress = true;
+            this.backgroundWorkerCreateInst.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerCreateInst_DoWork);
+            this.backgroundWorkerCreateInst.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorkerCreateInst_ProgressChanged);
+            this.backgroundWorkerCreateInst.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerCreateInst_RunWorkerCompleted);
             //
             // backgroundWorkerPublishInst
             //
             this.backgroundWorkerPublishInst.WorkerReportsProgress = true;
+            this.backgroundWorkerPublishInst.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerPublishInst_DoWork);
+            this.backgroundWorkerPublishInst.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorkerPublishInst_ProgressChanged);
+            this.backgroundWorkerPublishInst.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorkerPublishInst_RunWorkerCompleted);
             //
             // panel2
             //
@@ -3061,6 +3428,7 @@ namespace TelriVex
             this.buttonWizBack.Name = "buttonWizBack";
             this.buttonWizBack.Size = new System.Drawing.Size(90, 26);
             this.buttonWizBack.Text = "< Back";
+            this.buttonWizBack.Click += new System.EventHandler(this.buttonWizBack_Click);
             //
             // buttonWizFor
             //
@@ -3068,6 +3436,7 @@ namespace TelriVex
             this.buttonWizFor.Name = "buttonWizFor";
             this.buttonWizFor.Size = new System.Drawing.Size(90, 26);
             this.buttonWizFor.Text = "Next >";
+            this.buttonWizFor.Click += new System.EventHandler(this.buttonWizFor_Click);
             //
             // buttonWizEnd
             //
@@ -3075,6 +3444,7 @@ namespace TelriVex
             this.buttonWizEnd.Name = "buttonWizEnd";
             this.buttonWizEnd.Size = new System.Drawing.Size(90, 26);
             this.buttonWizEnd.Text = "End >>";
+            this.buttonWizEnd.Click += new System.EventHandler(this.buttonWizEnd_Click);
             //
             // buttonWizSave
             //
@@ -3083,6 +3453,7 @@ namespace TelriVex
             this.buttonWizSave.Name = "buttonWizSave";
             this.buttonWizSave.Size = new System.Drawing.Size(90, 26);
             this.buttonWizSave.Text = "Save";
+            this.buttonWizSave.Click += new System.EventHandler(this.buttonWizSave_Click);
             //
             // buttonWizCancel
             //
@@ -3091,11 +3462,13 @@ namespace TelriVex
             this.buttonWizCancel.Name = "buttonWizCancel";
             this.buttonWizCancel.Size = new System.Drawing.Size(90, 26);
             this.buttonWizCancel.Text = "Cancel";
+            this.buttonWizCancel.Click += new System.EventHandler(this.buttonWizCancel_Click);
             //
             // timerValmeRaServerCheck
             //
             this.timerValmeRaServerCheck.Enabled = true;
             this.timerValmeRaServerCheck.Interval = 5000;
+            this.timerValmeRaServerCheck.Tick += new System.EventHandler(this.timerValmeRaServerCheck_Tick);
             //
             // MainForm
             //
@@ -3193,6 +3566,19 @@ namespace TelriVex
             this.tabPageDoorLock.PerformLayout();
             this.panelDoorLockButtons.ResumeLayout(false);
             this.panelDoorLockButtons.PerformLayout();
+            this.tabPageSecurityAlarm.ResumeLayout(false);
+            this.panelSecurityAlarmButtons.ResumeLayout(false);
+            this.panelSecurityAlarmButtons.PerformLayout();
+            this.tabPageTempSens.ResumeLayout(false);
+            this.panelAuxTempSens.ResumeLayout(false);
+            this.panelTempSensButtons.ResumeLayout(false);
+            this.panelTempSensButtons.PerformLayout();
+            this.panelAuxMeasVal.ResumeLayout(false);
+            this.panelAuxMeasValButtons.ResumeLayout(false);
+            this.panelAuxMeasValButtons.PerformLayout();
+            this.tabPageVirtualPowerPlants.ResumeLayout(false);
+            this.panelVirtualPowerPlantButtons.ResumeLayout(false);
+            this.panelVirtualPowerPlantButtons.PerformLayout();
             this.tabPageCurtain.ResumeLayout(false);
             this.tabPageCurtain.PerformLayout();
             this.panelCurtainButtons.ResumeLayout(false);
@@ -3485,7 +3871,27 @@ namespace TelriVex
         private System.Windows.Forms.Button buttonCurtainAdd;
         private System.Windows.Forms.Button buttonCurtainRemove;
         private System.Windows.Forms.TabPage tabPageSecurityAlarm;
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelSecurityAlarms;
+        private System.Windows.Forms.Panel panelSecurityAlarmButtons;
+        private System.Windows.Forms.Label labelSecurityAlarmCaption;
+        private System.Windows.Forms.Label labelAmountOfSecurityAlarms;
+        private System.Windows.Forms.Button buttonAddSecurityAlarm;
+        private System.Windows.Forms.Button buttonDeleteSecurityAlarm;
         private System.Windows.Forms.TabPage tabPageTempSens;
+        private System.Windows.Forms.Panel panelAuxTempSens;
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelTempSens;
+        private System.Windows.Forms.Panel panelTempSensButtons;
+        private System.Windows.Forms.Label labelTempSensCaption;
+        private System.Windows.Forms.Label labelAmountOfTempSens;
+        private System.Windows.Forms.Button buttonAddTempSens;
+        private System.Windows.Forms.Button buttonDeleteTempSens;
+        private System.Windows.Forms.Panel panelAuxMeasVal;
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelAuxMeasVal;
+        private System.Windows.Forms.Panel panelAuxMeasValButtons;
+        private System.Windows.Forms.Label labelAuxMeasValCaption;
+        private System.Windows.Forms.Label labelAmountOfAuxMeasVal;
+        private System.Windows.Forms.Button buttonAddAuxMeasVal;
+        private System.Windows.Forms.Button buttonDeleteAuxMeasVal;
         private System.Windows.Forms.TabPage tabPageCarCharger;
         private System.Windows.Forms.DataGridView dataGridViewCarCharger;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxCarChargerType;
@@ -3495,6 +3901,7 @@ namespace TelriVex
         private System.Windows.Forms.Panel panelCarChargerButtons;
         private System.Windows.Forms.Label labelCarChargerCaption;
         private System.Windows.Forms.Label labelAmountCarCharger;
+        private System.Windows.Forms.Button buttonAddCarCharger;
         private System.Windows.Forms.Button buttonDeleteCarCharger;
         private System.Windows.Forms.TabPage tabPagePowerMeter;
         private System.Windows.Forms.Panel panelPowerMeterButtons;
@@ -3502,6 +3909,13 @@ namespace TelriVex
         private System.Windows.Forms.Button AddPowerMeter;
         private System.Windows.Forms.Button buttonDeletePowerMeter;
         private System.Windows.Forms.TabPage tabPageVirtualPowerPlants;
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelVirtualPowerPlants;
+        private System.Windows.Forms.Panel panelVirtualPowerPlantButtons;
+        private System.Windows.Forms.Label labelVirtualPowerPlantCaption;
+        private System.Windows.Forms.Label labelAmountOfPowerInverters;
+        private System.Windows.Forms.Button buttonAddPowerInverter;
+        private System.Windows.Forms.Button buttonDeletePowerInverter;
+        private System.Windows.Forms.Button buttonVirtualPowerPlantSettings;
         private System.Windows.Forms.TabPage tabPageEnergyMeter;
         private System.Windows.Forms.Panel panelEnergyMeterButtons;
         private System.Windows.Forms.Label labelEnergyMeterCaption;

@@ -1,10 +1,12 @@
+using System;
 using System.Windows.Forms;
 using TelriVex;
 using Xunit;
 
 namespace TelriVex.Tests
 {
-    public class MainWindowTests
+    [Collection("Cloud")]
+    public class MainWindowTests : IClassFixture<CloudFixture>
     {
         [Fact]
         public void Start_MainWindowOpensWithItsFrame()
@@ -37,6 +39,16 @@ namespace TelriVex.Tests
                 Assert.NotNull(eno.Columns["ColumnEnoTypeInt"]);
                 var zigBee = (DataGridView)form.Controls.Find("dataGridViewZigBeeDev", true)[0];
                 Assert.NotNull(zigBee.Columns["DataGridViewTextBoxColumnGroup"]);
+
+                // The status strip says that the cloud answers, once the timer has asked it.
+                var status = ((StatusStrip)form.Controls.Find("statusStrip", true)[0]).Items["toolStripStatusLabelnternetStatus"];
+                DateTime end = DateTime.Now.AddSeconds(15);
+                while (status.Text != "Communication to ValmeRaServer: OK" && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.Equal("Communication to ValmeRaServer: OK", status.Text);
                 form.Close();
             }
         }

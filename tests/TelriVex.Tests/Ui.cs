@@ -56,7 +56,20 @@ namespace TelriVex.Tests
         /// </summary>
         internal static IDisposable When<T>(Action<T> answer) where T : Form
         {
-            return new DialogAnswer<T>(answer);
+            return new DialogAnswer<T>(answer, "MessageBoxForm");
+        }
+
+        /// <summary>
+        /// Answers the open or save file dialog the code under test opens next with the path
+        /// given, as a user types it and presses Open or Save.
+        /// </summary>
+        internal static IDisposable ChooseFile(string path)
+        {
+            return new DialogAnswer<Form>(dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            }, "DialogForm");
         }
 
         sealed class DialogAnswer<T> : IDisposable where T : Form
@@ -65,12 +78,12 @@ namespace TelriVex.Tests
             bool shown;
             ExceptionDispatchInfo error;
 
-            internal DialogAnswer(Action<T> answer)
+            internal DialogAnswer(Action<T> answer, string formName)
             {
                 timer.Tick += (s, e) =>
                 {
                     T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal
-                        && (typeof(T) != typeof(Form) || f.GetType().Name == "MessageBoxForm"));
+                        && (typeof(T) != typeof(Form) || f.GetType().Name == formName));
                     if (dialog == null)
                         return;
                     timer.Stop();

@@ -1,0 +1,321 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Newtonsoft.Json;
+using TelriVex.Cloud;
+using TelriVex.GuiComponents;
+using TelriVex.Helpers;
+using TelriVex.Model.Authorization.DTO;
+using TelriVex.Models;
+using TelriVex.Services;
+using TelriVex.Stubs;
+using Xunit;
+
+namespace TelriVex.Tests
+{
+    /// <summary>
+    /// The wizard's jobs through the real main window against the cloud stand-in.
+    /// </summary>
+    [Collection("Cloud")]
+    public class WizardTests : IClassFixture<CloudFixture>
+    {
+        static int lastMac;
+        readonly CloudServer server;
+
+        public WizardTests(CloudFixture fixture)
+        {
+            server = fixture.Server;
+            Commonsettings.EcapiBaseUrl = Commonsettings.PointsBaseUrl = ManageAccount.AccountBaseUrl = server.BaseUrl;
+        }
+
+        static string NewMac()
+        {
+            return string.Format("02-00-00-00-01-{0:X2}", ++lastMac);
+        }
+
+        /// <summary>
+        /// A controller the cloud knows, as Create G120 registers it.
+        /// </summary>
+        static string RegisteredMac()
+        {
+            string mac = NewMac();
+            Assert.True(CloudCom.CreateG120(mac));
+            return mac;
+        }
+
+        static string TempFile()
+        {
+            return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".chs");
+        }
+
+        [Fact]
+        public void NewInstallation_RealController_CreatedInTheCloud()
+        {
+            WizardDriver.UseAccount(server, 30, 1000);
+            string mac = RegisteredMac();
+            using (var wizard = new WizardDriver())
+            {
+                wizard.NewInstallation(0, mac);
+                Assert.Equal("MAC address validated ok at server", wizard.Find<Label>("labelMacResult").Text);
+                wizard.InstallationData("Street 5", "Town");
+                Assert.Equal(WizardPage.TEMPLATE, wizard.Page);
+                wizard.Click("buttonWizZoe");
+                wizard.NextTo(WizardPage.IM04);
+                wizard.Click("buttonIM04Add");
+                wizard.NextTo(WizardPage.CREATE_INST);
+                wizard.Create();
+
+                int inst = wizard.System.instId;
+                Assert.Equal("Street 5", (string)server.Stored("Installations", inst).Single()["Name"]);
+                Assert.Equal(mac, (string)server.Stored("SccG120", inst).Single()["MacAddress"]);
+                Assert.Single(server.Stored("SccIoModules", inst));
+            }
+        }
+
+        [Fact]
+        public void NewInstallation_Virtual_ChargerMeterAndPowerPlantCreatedInTheCloud()
+        {
+            WizardDriver.UseAccount(server, 31, 1000);
+            using (var wizard = new WizardDriver())
+            {
+                wizard.NewInstallation(1);
+                wizard.InstallationData("Virtual 5", "Town");
+                Assert.Equal(WizardPage.CAR_CHARGER, wizard.Page);
+                using (Ui.When<FormCarCharger>(dialog =>
+                {
+                    dialog.Type = CarChargerDevTypes.VirtualCarChargerTypes[1];
+                    dialog.Address = "CP-0501";
+                    dialog.ChargerName1 = "Garage";
+                    Ui.Click(dialog, "buttonOk");
+                }))
+                {
+                    wizard.Click("buttonAddCarCharger");
+                }
+                wizard.Next();
+                wizard.Click("AddPowerMeter");
+                var meter = (PowerMeterGUI)wizard.Find<FlowLayoutPanel>("flowLayoutPanelPowerMeter").Controls[0];
+                meter.type = 31;
+                Ui.Find<ComboBox>(meter, "comboBoxCarCharger").SelectedIndex = 0;
+                wizard.Next();
+                Assert.Equal(WizardPage.VIRTUAL_POWER_PLANT, wizard.Page);
+                wizard.Click("buttonAddPowerInverter");
+                using (Ui.When<FormAdvancedVPPConfig>(dialog =>
+                {
+                    Ui.Find<CheckBox>(dialog, "checkBoxUseExportLimit").Checked = true;
+                    Ui.Find<NumericUpDown>(dialog, "numericUpDownExportLimit").Value = 4;
+                    Ui.Click(dialog, "buttonOk");
+                }))
+                {
+                    wizard.Click("buttonVirtualPowerPlantSettings");
+                }
+                wizard.Next();
+                wizard.Create();
+
+                int inst = wizard.System.instId;
+                Assert.Equal("Virtual 5", (string)server.Stored("Installations", inst).Single()["Name"]);
+                Assert.Equal("CP-0501", (string)server.Stored("CarChargers", inst).Single()["Identifier"]);
+                Assert.Equal(31, (int)server.Stored("PowerMeters", inst).Single()["type"]);
+                Assert.Equal(4000, (int)server.Stored("VirtualPowerPlants", inst).Single()["ExportLimit"]);
+                Assert.Single(server.Stored("PowerInverters", inst));
+            }
+        }
+
+        [Fact]
+        public void SaveAndOpen_TheChsFileGivesTheSameSystemOnTheSamePage()
+        {
+            WizardDriver.UseAccount(server, 32, 0);
+            string path = TempFile();
+            using (var wizard = new WizardDriver())
+            {
+                wizard.NewInstallation(2);
+                wizard.InstallationData("Template street", "Town");
+                wizard.NextTo(WizardPage.IM04);
+                wizard.Click("buttonIM04Add");
+                wizard.Next();
+                string saved = JsonConvert.SerializeObject(wizard.System);
+                using (Ui.ChooseFile(path))
+                {
+                    wizard.Click("buttonWizSave");
+                }
+                Assert.Equal("Template: " + Path.GetFileNameWithoutExtension(path), wizard.Find<StatusStrip>("statusStrip").Items["toolStripStatusLabelFile"].Text);
+
+                using (var opened = new WizardDriver())
+                {
+                    using (Ui.ChooseFile(path))
+                    {
+                        opened.Click("toolStripButtonOpenSavedSystem");
+                    }
+                    Assert.Equal(saved, JsonConvert.SerializeObject(opened.System));
+                    Assert.Equal(WizardPage.GH04, opened.Page);
+                    Assert.Same(opened.Find<TabControl>("tabControlWizard").SelectedTab, opened.Find<TabPage>("tabPageSCGH04"));
+                    opened.Next();
+                    Assert.Equal(WizardPage.CARD_READER, opened.Page);
+                }
+            }
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void ApplyTemplate_TheTemplatesDevicesComeInAndTheInstallationKeepsItsName()
+        {
+            WizardDriver.UseAccount(server, 33, 0);
+            var template = new ValmeRaSystem { instName = "Template", wizType = WizardType.COP };
+            ModelTests.AddModule(template, CloudSccIoModuleType.SC_SS_01, 2, "Hall");
+            template.cardReaders.Add(new CloudCardReader { Id = -1, Idx = 1, Name = "Door", Address = 4 });
+            string path = TempFile();
+            JsonSerialization.WriteToJsonFile(path, new SaveSys { chSys = template, wizCtrl = new WizCtrl { templateName = "Houses" } });
+            using (var wizard = new WizardDriver())
+            {
+                wizard.NewInstallation(2);
+                wizard.InstallationData("Street 7", "Town");
+                Assert.Equal(WizardPage.TEMPLATE, wizard.Page);
+                using (Ui.ChooseFile(path))
+                {
+                    wizard.Click("toolStripButtonApplyTemplate");
+                }
+
+                ValmeRaSystem sys = wizard.System;
+                Assert.Equal(("Street 7", "Town", WizardType.COP), (sys.instName, sys.instCity, sys.wizType));
+                Assert.Equal("Hall", sys.im04Modules.Single().Name);
+                Assert.Equal("Door", sys.cardReaders.Single().Name);
+                // The template's devices are charged as if added one by one.
+                Assert.Equal(10 + 5, GlobalFeaturePoints.PointUsed);
+                wizard.NextTo(WizardPage.IM04);
+                Assert.Single(wizard.Find<FlowLayoutPanel>("flowLayoutPanelIM04").Controls);
+            }
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void Print_TheCustomerReportOfTheTouchPanels()
+        {
+            WizardDriver.UseAccount(server, 34, 0);
+            using (var wizard = new WizardDriver())
+            {
+                wizard.NewInstallation(2);
+                wizard.InstallationData("Street 9", "Town");
+                wizard.NextTo(WizardPage.IM04);
+                wizard.Click("buttonIM04Add");
+                IM04GUI module = (IM04GUI)wizard.Find<FlowLayoutPanel>("flowLayoutPanelIM04").Controls[0];
+                Ui.Find<ComboBox>(module, "comboBoxType").SelectedIndex = 1;
+                Ui.Find<TextBox>(module, "textBoxName").Text = "Hall";
+                wizard.Next();
+
+                List<string> rows = null;
+                using (Ui.When<CustomerRdlc>(report =>
+                {
+                    rows = Ui.Find<DataGridView>(report, "dataGridViewReport").Rows.Cast<DataGridViewRow>()
+                        .Select(r => r.Cells["Report"].Value + "|" + r.Cells["name"].Value).ToList();
+                }))
+                {
+                    wizard.Click("toolStripButtonPrint");
+                }
+                Assert.Equal(new[] { "CustomerReport|Hall" }, rows);
+            }
+        }
+
+        [Fact]
+        public void Points_EachAddChargesEachDeleteRefundsAndCreateChecksTheBalance()
+        {
+            WizardDriver.UseAccount(server, 35, 15);
+            string mac = RegisteredMac();
+            using (var wizard = new WizardDriver())
+            {
+                wizard.NewInstallation(0, mac);
+                Assert.Equal((15, 0), (GlobalFeaturePoints.PointsAvailable, GlobalFeaturePoints.PointUsed));
+                wizard.InstallationData("Street 11", "Town");
+                wizard.NextTo(WizardPage.IM04);
+                wizard.Click("buttonIM04Add");
+                wizard.Click("buttonIM04Add");
+                Assert.Equal(20, GlobalFeaturePoints.PointUsed);
+                wizard.NextTo(WizardPage.CREATE_INST);
+                using (Ui.When<Form>(box => { }))
+                {
+                    wizard.Click("buttonCreateInst");
+                }
+                Assert.Equal(0, wizard.System.instId);
+
+                while (wizard.Page != WizardPage.IM04)
+                    wizard.Click("buttonWizBack");
+                var modules = wizard.Find<FlowLayoutPanel>("flowLayoutPanelIM04");
+                ((IM04GUI)modules.Controls[1]).Selected = true;
+                using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
+                {
+                    wizard.Click("buttonIM04Del");
+                }
+                Assert.Equal(10, GlobalFeaturePoints.PointUsed);
+                wizard.NextTo(WizardPage.CREATE_INST);
+                wizard.Create();
+                Assert.Single(server.Stored("SccIoModules", wizard.System.instId));
+            }
+        }
+
+        [Fact]
+        public void CreateUser_TheNewUserHasAccessToTheCreatedInstallation()
+        {
+            WizardDriver.UseAccount(server, 36, 1000);
+            using (var wizard = new WizardDriver())
+            {
+                wizard.CreateInstallation(RegisteredMac(), "Street 13");
+                Assert.Equal(WizardPage.USER, wizard.Page);
+                wizard.SetText("textBoxUserName", "Dora Hansen");
+                wizard.SetText("textBoxUserUserName", "dora");
+                wizard.SetText("textBoxUserPassword", "password13");
+                wizard.SetText("textBoxUserEmail", "dora@mail.example");
+                var countries = wizard.Find<ComboBox>("countryCodes_ComboBox");
+                countries.SelectedItem = countries.Items.Cast<object>().Single(c => c.ToString() == "DK +45");
+                wizard.SetText("textBoxUserCellPhone", "12345678");
+                wizard.Click("buttonCreateSystem");
+                wizard.WaitFor(() => wizard.Find<Label>("labelAllCreated").Visible);
+
+                Assert.False(wizard.Wizard.ActiveWizard);
+                Assert.Equal(wizard.System.instId.ToString(), Access("dora").Single());
+            }
+        }
+
+        [Fact]
+        public void GiveAccess_AnExistingUserGetsTheCreatedInstallation()
+        {
+            WizardDriver.UseAccount(server, 37, 1000);
+            server.AddUser("erik", "password14", 1);
+            using (var wizard = new WizardDriver())
+            {
+                wizard.CreateInstallation(RegisteredMac(), "Street 14");
+                wizard.SetText("textBoxExistingUserName", "ERIK");
+                using (Ui.When<Form>(box => { }))
+                {
+                    wizard.Click("button1");
+                    wizard.WaitFor(() => wizard.Find<Label>("labelAllCreated").Visible);
+                }
+                Assert.Contains(wizard.System.instId.ToString(), Access("erik"));
+            }
+        }
+
+        /// <summary>
+        /// The installations a user of the account service has access to.
+        /// </summary>
+        static List<string> Access(string userName)
+        {
+            UserDTO user = Task.Run(() => ManageAccount.SearchUserAsync(new UserSearchDTO { Username = userName })).Result.Data.Single(u => u.Username == userName);
+            return user.ServiceIds.Select(s => s.Identifier).ToList();
+        }
+
+        [Fact]
+        public void HiddenTestPage_CreateG120RegistersTheController()
+        {
+            using (var wizard = new WizardDriver())
+            {
+                ToolStripItem sc = wizard.Find<ToolStrip>("toolStrip").Items["toolStripButtonSC"];
+                Assert.False(sc.Visible);
+                wizard.Click("toolStripButtonSC");
+                Assert.Equal("tabPageTest", wizard.Find<TabControl>("tabControlWizard").SelectedTab.Name);
+                string mac = NewMac();
+                wizard.SetText("textBoxCreateMac", mac);
+                wizard.Click("buttonCreateG120");
+                Assert.Equal(1, CloudCom.CheckMacAtServer(mac));
+            }
+        }
+    }
+}
