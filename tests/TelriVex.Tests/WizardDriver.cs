@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -96,10 +97,18 @@ namespace TelriVex.Tests
             }
             else
             {
-                ToolStripItem item = Form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Find(name, true)).First();
+                ToolStripItem item = Form.Controls.OfType<ToolStrip>().SelectMany(s => Items(s.Items)).First(i => i.Name == name);
                 item.PerformClick();
             }
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The items of a toolbar or menu, those of its drop-downs included.
+        /// </summary>
+        static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem d ? Items(d.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
         }
 
         public void SetText(string name, string text)

@@ -64,6 +64,8 @@ namespace TelriVex.Tests
                 wizard.Click("buttonWizZoe");
                 wizard.NextTo(WizardPage.IM04);
                 wizard.Click("buttonIM04Add");
+                wizard.NextTo(WizardPage.HEAT_ZONES);
+                wizard.Click("buttonHeatCtrlAdd");
                 wizard.NextTo(WizardPage.CREATE_INST);
                 wizard.Create();
 
@@ -71,6 +73,7 @@ namespace TelriVex.Tests
                 Assert.Equal("Street 5", (string)server.Stored("Installations", inst).Single()["Name"]);
                 Assert.Equal(mac, (string)server.Stored("SccG120", inst).Single()["MacAddress"]);
                 Assert.Single(server.Stored("SccIoModules", inst));
+                Assert.Single(server.Stored("HeatCtrls", inst));
             }
         }
 
@@ -119,6 +122,24 @@ namespace TelriVex.Tests
                 Assert.Equal(31, (int)server.Stored("PowerMeters", inst).Single()["type"]);
                 Assert.Equal(4000, (int)server.Stored("VirtualPowerPlants", inst).Single()["ExportLimit"]);
                 Assert.Single(server.Stored("PowerInverters", inst));
+            }
+        }
+
+        [Fact]
+        public void About_TheHelpMenuShowsTheProgramAndItsVersion()
+        {
+            using (var wizard = new WizardDriver())
+            {
+                string text = null;
+                using (Ui.When<AboutBox>(box =>
+                {
+                    text = Ui.Find<Label>(box, "labelProductName").Text + " " + Ui.Find<Label>(box, "labelVersion").Text;
+                    Ui.Click(box, "buttonOk");
+                }))
+                {
+                    wizard.Click("aboutToolStripMenuItem");
+                }
+                Assert.StartsWith("TelriVex Version ", text);
             }
         }
 
@@ -249,6 +270,92 @@ namespace TelriVex.Tests
                 wizard.NextTo(WizardPage.CREATE_INST);
                 wizard.Create();
                 Assert.Single(server.Stored("SccIoModules", wizard.System.instId));
+            }
+        }
+
+        /// <summary>
+        /// An installation in the cloud with one IO module, whose installer logs in as userName
+        /// with the password "pw".
+        /// </summary>
+        ValmeRaSystem Created(string userName)
+        {
+            var sys = new ValmeRaSystem { macAddress = RegisteredMac(), instName = "Street 20", instCountry = "DK", instCity = "Town", wizType = WizardType.ADVANCED };
+            ModelTests.AddModule(sys, CloudSccIoModuleType.SC_RM_01, 1, "IM");
+            Assert.True(new ValmeRaSystemCtrl().CreateSystem(sys));
+            server.AddUser(userName, "pw", sys.instId, "installer");
+            return sys;
+        }
+
+        /// <summary>
+        /// Open installation from the toolbar and log in on OPEN_INST, on to INSTALLATION.
+        /// </summary>
+        static void Open(WizardDriver wizard, string userName)
+        {
+            wizard.Click("toolStripButtonOpenInstallation");
+            Assert.Equal(WizardPage.OPEN_INST, wizard.Page);
+            wizard.SetText("TBUsername", userName);
+            wizard.SetText("TBPassword", "pw");
+            wizard.Click("BtnLogin");
+            wizard.WaitFor(() => wizard.Page == WizardPage.INSTALLATION);
+        }
+
+        [Fact]
+        public void OpenInstallation_LoggedInTheCloudsInstallationIsEdited()
+        {
+            WizardDriver.UseAccount(server, 38, 0);
+            ValmeRaSystem created = Created("ivan");
+            using (var wizard = new WizardDriver())
+            {
+                Open(wizard, "ivan");
+                Assert.Equal(WizCtrl.WizMode.EDIT, wizard.Wizard.mode);
+                Assert.Equal(created.instId, wizard.System.instId);
+                Assert.Equal("Street 20", wizard.Find<TextBox>("textBoxInstName").Text);
+                Assert.True(wizard.Find<Panel>("panel2").Enabled);
+                wizard.Next();
+                wizard.Next();
+                Assert.Equal(WizardPage.EDIT_INST, wizard.Page);
+                Assert.Equal(created.macAddress, wizard.Find<TextBox>("textBoxEditMac").Text);
+                wizard.NextTo(WizardPage.IM04);
+                Assert.Equal("IM", ((IM04GUI)wizard.Find<FlowLayoutPanel>("flowLayoutPanelIM04").Controls[0]).IM04.Name);
+            }
+        }
+
+        [Fact]
+        public void EditMac_AnotherControllerIsCheckedAndKept()
+        {
+            WizardDriver.UseAccount(server, 39, 0);
+            Created("jens");
+            string mac = RegisteredMac();
+            using (var wizard = new WizardDriver())
+            {
+                Open(wizard, "jens");
+                wizard.NextTo(WizardPage.EDIT_INST);
+                wizard.SetText("textBoxEditMac", mac.Replace('-', ':').ToLower());
+                wizard.Click("buttonCheckEditMac");
+                Assert.Equal("MAC address validated ok at server", wizard.Find<Label>("labelEditMacResult").Text);
+                wizard.Next();
+                Assert.Equal(mac, wizard.System.macAddress);
+            }
+        }
+
+        [Fact]
+        public void Publish_TheChangesReachTheCloud()
+        {
+            WizardDriver.UseAccount(server, 40, 1000);
+            int inst = Created("karl").instId;
+            using (var wizard = new WizardDriver())
+            {
+                Open(wizard, "karl");
+                wizard.SetText("textBoxInstName", "Street 21");
+                wizard.NextTo(WizardPage.IM04);
+                wizard.Click("buttonIM04Add");
+                wizard.NextTo(WizardPage.UPDATE_INST);
+                wizard.Click("buttonPublishInst");
+                wizard.WaitFor(() => wizard.Find<Label>("labelPublishInst").Visible);
+
+                Assert.True(wizard.Wizard.publishedOk);
+                Assert.Equal("Street 21", (string)server.Stored("Installations", inst).Single()["Name"]);
+                Assert.Equal(2, server.Stored("SccIoModules", inst).Count);
             }
         }
 
