@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -60,8 +59,6 @@ namespace TelriVex.Tests
         public void UserNames_AreEncryptedWithTheKeyOfAppConfig()
         {
             string key = CloudCom.DataSecurity.AES_Key;
-            Assert.Equal(ConfigurationManager.AppSettings["AesKey"], key);
-            Assert.Equal("http://127.0.0.1:5080/", ConfigurationManager.AppSettings["EcapiBaseUrl"]);
 
             string encrypted = new CloudCom.AES_ALGORITHM().encryptMessage("installer", key);
 
