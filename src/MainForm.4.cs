@@ -611,7 +611,7 @@ namespace TelriVex
             // New heat pumps get address 100 plus their position; after a delete, a later add can
             // reuse an address still held by another pump.
             pnl.adr = 100 + heatPumpCnt;
-            pnl.hpName = string.Format("Zone {0}", heatPumpCnt + 1);
+            pnl.hpName = string.Format("Heat pump {0}", heatPumpCnt + 1);
             pnl.SetType(types, 0);
             pnl.DockChanged += new System.EventHandler(DeleteHeatPumpCtrl);
             pnl.Location = new Point(10, 10 + heatPumpCnt * 150);
