@@ -1,0 +1,296 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using TelriVex.Cloud;
+using TelriVex.GuiComponents;
+using TelriVex.Models;
+using TelriVex.Models.Enums;
+using TelriVex.Stubs;
+using TelriVex.Windows;
+using Xunit;
+
+namespace TelriVex.Tests
+{
+    /// <summary>
+    /// The device pages from the auxiliary measured values to the surplus controllers, which a
+    /// controller's wizard passes, and the car chargers, power meters and virtual power plant of
+    /// a virtual installation: add, edit, delete, kept on leaving the page and created in the
+    /// cloud, through the real main window against the cloud stand-in.
+    /// </summary>
+    [Collection("Cloud")]
+    public class PageTestsC : IClassFixture<CloudFixture>
+    {
+        static int lastMac;
+        readonly CloudServer server;
+
+        public PageTestsC(CloudFixture fixture)
+        {
+            server = fixture.Server;
+            Commonsettings.EcapiBaseUrl = Commonsettings.PointsBaseUrl = server.BaseUrl;
+        }
+
+        /// <summary>
+        /// A new installation of a registered controller, with the ADVANCED wizard, on the page
+        /// given.
+        /// </summary>
+        WizardDriver NewInstallationOn(WizardPage page)
+        {
+            WizardDriver.UseAccount(server, 50, 1000);
+            string mac = string.Format("02-00-00-00-0C-{0:X2}", ++lastMac);
+            Assert.True(CloudCom.CreateG120(mac));
+            var wizard = new WizardDriver();
+            wizard.NewInstallation(0, mac);
+            wizard.InstallationData("Street " + lastMac, "Town");
+            wizard.Click("buttonWizAdv");
+            wizard.NextTo(page);
+            return wizard;
+        }
+
+        /// <summary>
+        /// On to CREATE_INST and Create; what the stand-in holds of the kind given.
+        /// </summary>
+        JObject[] Created(WizardDriver wizard, string kind)
+        {
+            wizard.NextTo(WizardPage.CREATE_INST);
+            wizard.Create();
+            return server.Stored(kind, wizard.System.instId).ToArray();
+        }
+
+        static T[] Panels<T>(WizardDriver wizard, string flowPanel)
+        {
+            return wizard.Find<FlowLayoutPanel>(flowPanel).Controls.OfType<T>().ToArray();
+        }
+
+        /// <summary>
+        /// The page's Delete button for the items selected, confirmed.
+        /// </summary>
+        static void DeleteSelected(WizardDriver wizard, string button)
+        {
+            using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
+            {
+                wizard.Click(button);
+            }
+        }
+
+        /// <summary>
+        /// A panel's trash button, confirmed.
+        /// </summary>
+        static void Trash(Control panel)
+        {
+            using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
+            {
+                panel.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("Delete")).PerformClick();
+            }
+        }
+
+        [Fact]
+        public void AuxMeasuredValues_AddEditDeleteKeptAndCreated()
+        {
+            using (var wizard = NewInstallationOn(WizardPage.AUX_MEAS_VAL))
+            {
+                wizard.Click("buttonAddAuxMeasVal");
+                wizard.Click("buttonAddAuxMeasVal");
+                AuxMeasValGUI[] values = Panels<AuxMeasValGUI>(wizard, "flowLayoutPanelAuxMeasVal");
+                Ui.Find<TextBox>(values[0], "textBoxName").Text = "Bathroom";
+                Ui.Find<ComboBox>(values[0], "comboBoxHumidity").SelectedIndex = 1;
+                values[1].selected = true;
+                DeleteSelected(wizard, "buttonDeleteAuxMeasVal");
+                wizard.Next();
+
+                CloudAuxMeasuredValue kept = Assert.Single(wizard.System.auxMeasuredValues);
+                Assert.Equal(("Bathroom", 53), (kept.Device.Name, kept.Type));
+                JObject created = Assert.Single(Created(wizard, "AuxMeasuredValues"));
+                Assert.Equal(("Bathroom", 53), ((string)created["Device"]["Name"], (int)created["Type"]));
+            }
+        }
+
+        /// <summary>
+        /// The car charger dialog, answered with the type, address and name given.
+        /// </summary>
+        static IDisposable ChargerDialog(CarChargerDevTypes.CarChargerDevType type, string address, string name)
+        {
+            return Ui.When<FormCarCharger>(dialog =>
+            {
+                dialog.Type = type;
+                dialog.Address = address;
+                dialog.ChargerName1 = name;
+                Ui.Click(dialog, "buttonOk");
+            });
+        }
+
+        [Fact]
+        public void CarChargers_AddEditDeleteKeptAndCreated()
+        {
+            using (var wizard = NewInstallationOn(WizardPage.CAR_CHARGER))
+            {
+                CarChargerDevTypes.CarChargerDevType abb = CarChargerDevTypes.CarChargerTypes[3];
+                using (ChargerDialog(abb, "5", "Garage"))
+                {
+                    wizard.Click("buttonAddCarCharger");
+                }
+                using (ChargerDialog(abb, "6", "Carport"))
+                {
+                    wizard.Click("buttonAddCarCharger");
+                }
+                var grid = wizard.Find<DataGridView>("dataGridViewCarCharger");
+                Assert.Equal(2, grid.Rows.Count);
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                using (ChargerDialog(abb, "7", "Drive"))
+                {
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                }
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                using (Ui.When<Form>(box => box.DialogResult = DialogResult.Yes))
+                {
+                    wizard.Click("buttonDeleteCarCharger");
+                }
+                wizard.Next();
+
+                CarCharger kept = Assert.Single(wizard.System.carChargers);
+                Assert.Equal(("Drive", 7), (kept.Name, kept.Address));
+                JObject created = Assert.Single(Created(wizard, "CarChargers"));
+                Assert.Equal(("Drive", 7, (int)CarChargerType.ABB), ((string)created["Device"]["Name"], (int)created["Device"]["Address"], (int)created["Type"]));
+            }
+        }
+
+        [Fact]
+        public void PowerMeters_AddEditDeleteKeptAndCreated()
+        {
+            using (var wizard = NewInstallationOn(WizardPage.POWER_METER))
+            {
+                wizard.Click("AddPowerMeter");
+                wizard.Click("AddPowerMeter");
+                PowerMeterGUI[] meters = Panels<PowerMeterGUI>(wizard, "flowLayoutPanelPowerMeter");
+                Ui.Find<TextBox>(meters[1], "textBoxName").Text = "Grid";
+                Ui.Find<ComboBox>(meters[1], "comboBoxType").SelectedIndex = 2;
+                Ui.Find<TextBox>(meters[1], "textBoxAddress").Text = "7";
+                Ui.Find<NumericUpDown>(meters[1], "numericUpDownIndex").Value = 3;
+                Trash(meters[0]);
+                wizard.Next();
+
+                PowerMeter kept = Assert.Single(wizard.System.powerMeters);
+                Assert.Equal(("Grid", 15, 7, 3), (kept.name, kept.type, kept.adr, kept.cnf1));
+                JObject created = Assert.Single(Created(wizard, "PowerMeters"));
+                Assert.Equal(("Grid", 15, 7, 3), ((string)created["Device"]["Name"], (int)created["type"], (int)created["Device"]["Address"], (int)created["Cnf1"]));
+            }
+        }
+
+        [Fact]
+        public void VirtualPowerPlant_InvertersAddEditDeleteWithAdvancedSettingsKeptAndCreated()
+        {
+            WizardDriver.UseAccount(server, 51, 1000);
+            using (var wizard = new WizardDriver())
+            {
+                wizard.NewInstallation(1);
+                wizard.InstallationData("Virtual street", "Town");
+                wizard.NextTo(WizardPage.VIRTUAL_POWER_PLANT);
+                wizard.Click("buttonAddPowerInverter");
+                wizard.Click("buttonAddPowerInverter");
+                VirtualPowerPlantGUI[] inverters = Panels<VirtualPowerPlantGUI>(wizard, "flowLayoutPanelVirtualPowerPlants");
+                InverterTypeOption growatt = wizard.System.inverterTypes.First(t => t.Type == INVERTER_TYPE.GROWATT_MOD_13KTL3_X);
+                inverters[0].Controls.OfType<ComboBox>().Single().SelectedItem = growatt.Name;
+                Ui.Find<TextBox>(inverters[0], "textBoxName").Text = "Roof";
+                // The type list bears the address box's name too.
+                inverters[0].Controls.OfType<TextBox>().Single(t => t.Name == "textBoxAddress").Text = "4";
+                inverters[0].MacAddress = "A9:B7:C5:D3:E1:F0";
+                using (Ui.When<FormVPPGuiAdvancedSettings>(dialog =>
+                {
+                    Ui.Find<NumericUpDown>(dialog, "numericUpDownPowerLimit").Value = 60;
+                    Ui.Click(dialog, "buttonOk");
+                }))
+                {
+                    Ui.Find<ToolStrip>(inverters[0], "toolStrip").Items["toolStripButtonAdv"].PerformClick();
+                }
+                inverters[1].Selected = true;
+                DeleteSelected(wizard, "buttonDeletePowerInverter");
+                using (Ui.When<FormAdvancedVPPConfig>(dialog =>
+                {
+                    Ui.Find<CheckBox>(dialog, "checkBoxUseImportLimit").Checked = true;
+                    Ui.Find<NumericUpDown>(dialog, "numericUpDownImportLimit").Value = 11;
+                    Ui.Click(dialog, "buttonOk");
+                }))
+                {
+                    wizard.Click("buttonVirtualPowerPlantSettings");
+                }
+                wizard.Next();
+
+                CloudPowerInverter kept = Assert.Single(wizard.System.virtualPowerPlant.PowerInverters);
+                Assert.Equal(("Roof", 4L, 60f), (kept.Name, kept.Address, kept.UserDefinedPowerOutputLimit));
+                JObject plant = Assert.Single(Created(wizard, "VirtualPowerPlants"));
+                Assert.Equal((11000, true), ((int)plant["ImportLimit"], (bool)plant["ImportLimitEnabled"]));
+                JObject inverter = Assert.Single(server.Stored("PowerInverters", wizard.System.instId));
+                Assert.Equal(("Roof", 4, (int)INVERTER_TYPE.GROWATT_MOD_13KTL3_X, 60f, "A9B7C5D3E1F0"),
+                    ((string)inverter["Name"], (int)inverter["Address"], (int)inverter["Type"], (float)inverter["UserDefinedPowerOutputLimit"], (string)inverter["RS485"]["MacAddress"]));
+            }
+        }
+
+        [Fact]
+        public void EnergyMeters_AddEditDeleteKeptAndCreated()
+        {
+            using (var wizard = NewInstallationOn(WizardPage.ENERGY_METER))
+            {
+                wizard.Click("button30");
+                wizard.Click("button30");
+                EnergyMeterGUI[] meters = Panels<EnergyMeterGUI>(wizard, "flowLayoutPanelEnergyMeters");
+                Ui.Find<TextBox>(meters[0], "textBoxName").Text = "Heating";
+                Ui.Find<ComboBox>(meters[0], "comboBoxType").SelectedIndex = 5;
+                Ui.Find<TextBox>(meters[0], "textBoxSerial").Text = "1234";
+                meters[1].selected = true;
+                DeleteSelected(wizard, "buttonDeleteEnergyMeter");
+                wizard.Next();
+
+                EnergyMeter kept = Assert.Single(wizard.System.energyMeters);
+                Assert.Equal(("Heating", 10, 1234u), (kept.name, kept.type, kept.serial));
+                JObject created = Assert.Single(Created(wizard, "HeatMeters"));
+                Assert.Equal(("Heating", 10, 1234), ((string)created["Device"]["Name"], (int)created["type"], (int)created["Device"]["Address"]));
+            }
+        }
+
+        [Fact]
+        public void WaterMeters_AddEditDeleteKeptAndCreated()
+        {
+            using (var wizard = NewInstallationOn(WizardPage.WATER_METER))
+            {
+                wizard.Click("buttonAddWaterMeter");
+                wizard.Click("buttonAddWaterMeter");
+                WaterMeterGUI[] meters = Panels<WaterMeterGUI>(wizard, "flowLayoutPanelWaterMeter");
+                Ui.Find<TextBox>(meters[1], "textBoxName").Text = "Hot tap";
+                Ui.Find<ComboBox>(meters[1], "comboBoxType").SelectedIndex = 1;
+                Ui.Find<NumericUpDown>(meters[1], "numericUpDownPulseScale").Value = 0.5m;
+                Ui.Find<TextBox>(meters[1], "textBoxSerial").Text = "4321";
+                Trash(meters[0]);
+                wizard.Next();
+
+                WaterMeter kept = Assert.Single(wizard.System.waterMeters);
+                Assert.Equal(("Hot tap", 1, 0.5, 4321u), (kept.name, kept.type, kept.pulseScale, kept.serial));
+                JObject created = Assert.Single(Created(wizard, "WaterMeters"));
+                Assert.Equal(("Hot tap", 2, 0.5, 4321), ((string)created["Device"]["Name"], (int)created["type"], (double)created["pulseScale"], (int)created["Device"]["Address"]));
+            }
+        }
+
+        [Fact]
+        public void StageComponents_AddEditDeleteKeptAndCreated()
+        {
+            using (var wizard = NewInstallationOn(WizardPage.STAGE_COMPONENT))
+            {
+                wizard.Click("buttonAddStageComponent");
+                wizard.Click("buttonAddStageComponent");
+                StageComponentGUI[] components = Panels<StageComponentGUI>(wizard, "flowLayoutPanelStageComponent");
+                Ui.Find<TextBox>(components[1], "textBoxName").Text = "Front door";
+                Ui.Find<ComboBox>(components[1], "comboBoxType").SelectedIndex = 1;
+                components[0].selected = true;
+                DeleteSelected(wizard, "buttonDeleteStageComponent");
+                wizard.Next();
+
+                StageComponent kept = Assert.Single(wizard.System.stageComponents);
+                Assert.Equal(("Front door", 1), (kept.Name, kept.Type));
+                JObject created = Assert.Single(Created(wizard, "StageComponents"));
+                Assert.Equal(("Front door", 1), ((string)created["Device"]["Name"], (int)created["Type"]));
+            }
+        }
+    }
+}
