@@ -1,6 +1,7 @@
 using System;
 using TelriVex.Models;
 using TelriVex.Cloud;
+using TelriVex.Helpers;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -450,7 +451,9 @@ namespace TelriVex.GuiComponents
         private void SetSurplusData(CloudSurplusLoad surplusLoad)
         {
             SetDigOut(surplusLoad.Output);
-            numericUpDownEffect.Text = surplusLoad.Effect.ToString();
+            // Set as a value: Mono's NumericUpDown does not read a Text set before the panel is
+            // shown back into Value, which the getter writes into the load.
+            numericUpDownEffect.Value = ((decimal)surplusLoad.Effect).Clamp(numericUpDownEffect.Minimum, numericUpDownEffect.Maximum);
         }
 
         private void UpdateFirstSurplusLoad(CloudSurplusLoad surplusLoad)

@@ -292,5 +292,60 @@ namespace TelriVex.Tests
                 Assert.Equal(("Front door", 1), ((string)created["Device"]["Name"], (int)created["Type"]));
             }
         }
+
+        [Fact]
+        public void SurplusControllers_AddEditWithLoadAndConstraintDeleteKeptAndCreated()
+        {
+            using (var wizard = NewInstallationOn(WizardPage.POWER_METER))
+            {
+                wizard.Click("AddPowerMeter");
+                wizard.NextTo(WizardPage.SURPLUS_CTRL);
+                wizard.Click("buttonAddSurplusCtrl");
+                wizard.Click("buttonAddSurplusCtrl");
+                SurplusCtrlGUI[] controllers = Panels<SurplusCtrlGUI>(wizard, "flowLayoutPanelSurplusCtrl");
+                Ui.Find<TextBox>(controllers[0], "textBoxName").Text = "Solar";
+                Ui.Find<ComboBox>(controllers[0], "comboboxPowerMeter").SelectedIndex = 0;
+                Ui.Find<NumericUpDown>(controllers[0], "numericUpDownEffect").Value = 1500;
+                using (Ui.When<FormSurplusCtrl>(dialog =>
+                {
+                    using (Ui.When<FormAddSurplusLoad>(load =>
+                    {
+                        Ui.Find<TextBox>(load, "textBoxName").Text = "Boiler";
+                        Ui.Find<NumericUpDown>(load, "numericUpDownEffect").Value = 800;
+                        Ui.Click(load, "buttonConfiguration");
+                        Ui.Click(load, "buttonSave");
+                    }))
+                    using (Ui.When<FormAddSurplusConstraint>(constraint =>
+                    {
+                        Ui.Find<ComboBox>(constraint, "comboBoxType").SelectedItem = "Temperature";
+                        Ui.Find<ComboBox>(constraint, "comboBoxConstraint").SelectedItem = "Above";
+                        Ui.Find<NumericUpDown>(constraint, "numericUpDownSetpoint").Value = 22;
+                        Ui.Click(constraint, "buttonSave");
+                    }))
+                    {
+                        Ui.Click(dialog, "buttonAddLoad");
+                    }
+                    Ui.Click(dialog, "buttonSave");
+                }))
+                {
+                    Ui.Find<ToolStrip>(controllers[0], "toolStrip").Items["toolStripButtonAdv"].PerformClick();
+                }
+                Trash(controllers[1]);
+                wizard.Next();
+                // Shown again, the page keeps what it shows.
+                wizard.Click("buttonWizBack");
+                wizard.Next();
+
+                SurplusCtrl kept = Assert.Single(wizard.System.surplusCtrls);
+                Assert.Equal("Solar", kept.Name);
+                Assert.Equal(new[] { "Surplus 1", "Boiler" }, kept.SurplusLoads.Select(l => l.Name));
+                JObject created = Assert.Single(Created(wizard, "SurplusCtrls"));
+                Assert.Equal("Solar", (string)created["Device"]["Name"]);
+                Assert.Equal(new[] { 1500f, 800f }, created["SurplusLoads"].Select(l => (float)l["Effect"]));
+                JToken constraintCreated = created["SurplusLoads"][1]["SurplusConstraints"].Single();
+                Assert.Equal(((int)SurplusConstraintType.Temperature, (int)SurplusConstraints.Above, 295.15f), ((int)constraintCreated["Type"], (int)constraintCreated["Constraints"], (float)constraintCreated["Setpoint"]));
+                Assert.Equal(wizard.System.powerMeters.Single().cloudId, (int)created["PowerMeter"]["Id"]);
+            }
+        }
     }
 }
