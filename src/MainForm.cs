@@ -79,6 +79,10 @@ namespace TelriVex
                     }
                     // store mac used for template or this installation
                     wizSys.macAddress = textBoxMac.Text;
+                    // Creating charges the controller of a real installation as well as its
+                    // devices, so the points used start from the installation's whole cost.
+                    GlobalFeaturePoints.PointUsed = GlobalFeaturePoints.PointInstallation = GetInstalltionCost();
+                    initializefromapoint();
                     break;
                 // This case does not select a tab, unlike the others, so message boxes here show
                 // over whichever tab is open.

@@ -201,8 +201,8 @@ namespace TelriVex.Tests
                 Assert.Equal(("Street 7", "Town", WizardType.COP), (sys.instName, sys.instCity, sys.wizType));
                 Assert.Equal("Hall", sys.im04Modules.Single().Name);
                 Assert.Equal("Door", sys.cardReaders.Single().Name);
-                // The template's devices are charged as if added one by one.
-                Assert.Equal(10 + 5, GlobalFeaturePoints.PointUsed);
+                // The template's devices are charged as if added one by one, beside the controller.
+                Assert.Equal(50 + 10 + 5, GlobalFeaturePoints.PointUsed);
                 wizard.NextTo(WizardPage.IM04);
                 Assert.Single(wizard.Find<FlowLayoutPanel>("flowLayoutPanelIM04").Controls);
             }
@@ -240,17 +240,18 @@ namespace TelriVex.Tests
         [Fact]
         public void Points_EachAddChargesEachDeleteRefundsAndCreateChecksTheBalance()
         {
-            WizardDriver.UseAccount(server, 35, 15);
+            WizardDriver.UseAccount(server, 35, 65);
             string mac = RegisteredMac();
             using (var wizard = new WizardDriver())
             {
                 wizard.NewInstallation(0, mac);
-                Assert.Equal((15, 0), (GlobalFeaturePoints.PointsAvailable, GlobalFeaturePoints.PointUsed));
+                Assert.Equal((65, 0), (GlobalFeaturePoints.PointsAvailable, GlobalFeaturePoints.PointUsed));
                 wizard.InstallationData("Street 11", "Town");
+                Assert.Equal(50, GlobalFeaturePoints.PointUsed);
                 wizard.NextTo(WizardPage.IM04);
                 wizard.Click("buttonIM04Add");
                 wizard.Click("buttonIM04Add");
-                Assert.Equal(20, GlobalFeaturePoints.PointUsed);
+                Assert.Equal(70, GlobalFeaturePoints.PointUsed);
                 wizard.NextTo(WizardPage.CREATE_INST);
                 using (Ui.When<Form>(box => { }))
                 {
@@ -266,7 +267,7 @@ namespace TelriVex.Tests
                 {
                     wizard.Click("buttonIM04Del");
                 }
-                Assert.Equal(10, GlobalFeaturePoints.PointUsed);
+                Assert.Equal(60, GlobalFeaturePoints.PointUsed);
                 wizard.NextTo(WizardPage.CREATE_INST);
                 wizard.Create();
                 Assert.Single(server.Stored("SccIoModules", wizard.System.instId));
