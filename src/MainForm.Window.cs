@@ -1570,6 +1570,7 @@ namespace TelriVex
             this.buttonEnoEdit.Name = "buttonEnoEdit";
             this.buttonEnoEdit.Size = new System.Drawing.Size(80, 26);
             this.buttonEnoEdit.Text = "Edit";
+            this.buttonEnoEdit.Click += new System.EventHandler(this.buttonEnoEdit_Click);
             //
             // buttonEnoDelete
             //

@@ -631,6 +631,16 @@ namespace TelriVex
             wizCtrl.enoState = WizCtrl.EnoState.DELETE;
             EnOceanUpdateButtonsAndInfo();
         }
+
+        /// <summary>
+        /// Only switches state here. The row the user then selects fills the fields, and Apply
+        /// writes them back into it.
+        /// </summary>
+        private void buttonEnoEdit_Click(object sender, EventArgs e)
+        {
+            wizCtrl.enoState = WizCtrl.EnoState.EDIT;
+            EnOceanUpdateButtonsAndInfo();
+        }
         /// <summary>
         /// Deducts the points for one EnOcean device and then removes the row under the current
         /// cell. If there is no current cell, the access throws and the exception is swallowed.
