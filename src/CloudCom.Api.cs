@@ -16,6 +16,15 @@ namespace TelriVex.Cloud
         }
 
         /// <summary>
+        /// Create an EnOcean relay output of the installation's controller
+        /// </summary>
+        /// <returns>0 if ok, -2 if the server refused, -1 on exception</returns>
+        public static int PostEnOceanRelay(int instId, CloudEnOceanRelay r)
+        {
+            return Send(HttpMethod.Post, "api/EnOceanRelays?instId=" + instId, r, "PostEnOceanRelay");
+        }
+
+        /// <summary>
         /// Create an SC.GH.04 gateway
         /// </summary>
         /// <returns>0 if ok, -2 if the server refused, -1 on exception</returns>

@@ -331,6 +331,16 @@ namespace TelriVex
                 }
             }
 
+            // EnOcean relays cost no points.
+            foreach (EnOceanRelay relay in cs.enOceanRelays.Where(r => ToCreate(r.id)))
+            {
+                if (CloudCom.PostEnOceanRelay(cid, new CloudEnOceanRelay { idx = relay.idx, Name = relay.name }) != 0)
+                {
+                    Log.log.Error("[ValmeRaSystemCtrl] CreateSystem() Failed creating EnOcean relay name: " + relay.name);
+                    returnVal = false;
+                }
+            }
+
             List<CloudDeviceEvent> tCfg = new List<CloudDeviceEvent>();
             // When publishing, the events the cloud holds already are not posted again.
             if (publishing)
