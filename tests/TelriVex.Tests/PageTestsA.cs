@@ -1,0 +1,204 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using TelriVex.Cloud;
+using TelriVex.GuiComponents;
+using TelriVex.Models;
+using TelriVex.Stubs;
+using Xunit;
+
+namespace TelriVex.Tests
+{
+    /// <summary>
+    /// The device pages from the I/O modules to the hot water through the real main window:
+    /// add, edit, delete, kept on leaving the page and created in the cloud.
+    /// </summary>
+    [Collection("Cloud")]
+    public class PageTestsA : IClassFixture<CloudFixture>
+    {
+        static int lastMac;
+        readonly CloudServer server;
+
+        public PageTestsA(CloudFixture fixture)
+        {
+            server = fixture.Server;
+            Commonsettings.EcapiBaseUrl = Commonsettings.PointsBaseUrl = server.BaseUrl;
+        }
+
+        /// <summary>
+        /// A new installation of a registered controller of the wizard type given, on the page.
+        /// </summary>
+        WizardDriver OnPage(WizardPage page, string wizTypeButton = "buttonWizAdv")
+        {
+            WizardDriver.UseAccount(server, 40, 1000);
+            string mac = string.Format("02-00-00-00-0A-{0:X2}", ++lastMac);
+            Assert.True(CloudCom.CreateG120(mac));
+            var wizard = new WizardDriver();
+            wizard.NewInstallation(0, mac);
+            wizard.InstallationData("Street " + lastMac, "Town");
+            wizard.Click(wizTypeButton);
+            wizard.NextTo(page);
+            return wizard;
+        }
+
+        /// <summary>
+        /// On to CREATE_INST and Create; what the stand-in holds of the kind given.
+        /// </summary>
+        JObject[] Created(WizardDriver wizard, string kind)
+        {
+            wizard.NextTo(WizardPage.CREATE_INST);
+            wizard.Create();
+            return server.Stored(kind, wizard.System.instId).ToArray();
+        }
+
+        static T[] Panels<T>(WizardDriver wizard, string flowPanel)
+        {
+            return wizard.Find<FlowLayoutPanel>(flowPanel).Controls.OfType<T>().ToArray();
+        }
+
+        /// <summary>
+        /// A panel's trash button, answering its confirmation with OK.
+        /// </summary>
+        static void Trash(Control panel)
+        {
+            using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
+            {
+                panel.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Last().PerformClick();
+            }
+        }
+
+        [Fact]
+        public void IoModules_AddEditNameIosDeleteAndCreate()
+        {
+            using (var wizard = OnPage(WizardPage.IM04))
+            {
+                wizard.Click("buttonIM04Add");
+                wizard.Click("buttonIM04Add");
+                IM04GUI[] modules = Panels<IM04GUI>(wizard, "flowLayoutPanelIM04");
+                Ui.Find<ComboBox>(modules[0], "comboBoxType").SelectedIndex = 1;
+                Ui.Find<TextBox>(modules[0], "textBoxName").Text = "Hall";
+                using (Ui.When<FormIONaming>(dialog =>
+                {
+                    Ui.Find<DataGridView>(dialog, "dataGridViewIO").Rows[0].Cells[1].Value = "Lamp";
+                    Ui.Click(dialog, "buttonOk");
+                }))
+                {
+                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(modules[0], new object[] { EventArgs.Empty });
+                }
+                Trash(modules[1]);
+                wizard.Next();
+
+                CloudSccIoModules kept = wizard.System.im04Modules.Single();
+                Assert.Equal(("Hall", 2, "Lamp"), (kept.Name, kept.Type, kept.SccIOList[0].Name));
+                JObject created = Created(wizard, "SccIoModules").Single();
+                Assert.Equal(("Hall", 2, "Lamp"), ((string)created["Name"], (int)created["Type"], (string)created["SccIOList"][0]["Name"]));
+            }
+        }
+
+        /// <summary>
+        /// Selects the panel and deletes it with the page's delete button, answering OK.
+        /// </summary>
+        static void DeleteSelected(WizardDriver wizard, Control panel, string deleteButton)
+        {
+            panel.GetType().GetProperty("Selected").SetValue(panel, true);
+            using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
+            {
+                wizard.Click(deleteButton);
+            }
+        }
+
+        [Fact]
+        public void Gateways_AddEditDeleteAndCreate()
+        {
+            using (var wizard = OnPage(WizardPage.GH04))
+            {
+                wizard.Click("buttonSCGH04Add");
+                wizard.Click("buttonSCGH04Add");
+                SquidLinkGUI[] gateways = Panels<SquidLinkGUI>(wizard, "flowLayoutPanelSCGH04");
+                Ui.Find<TextBox>(gateways[0], "textBoxName").Text = "Attic";
+                Ui.Find<MaskedTextBox>(gateways[0], "textBoxAdr").Text = "00158D0001A2B3C4";
+                DeleteSelected(wizard, gateways[1], "buttonSCGH04Delete");
+                wizard.Next();
+
+                CloudSquidLink kept = wizard.System.squidLinks.Single();
+                Assert.Equal(("Attic", "00158D0001A2B3C4"), (kept.Device.Name, kept.Eui));
+                JObject created = Created(wizard, "SquidLinks").Single();
+                Assert.Equal(("Attic", "00158D0001A2B3C4"), ((string)created["Device"]["Name"], (string)created["Eui"]));
+            }
+        }
+
+        [Fact]
+        public void CardReaders_AddEditDeleteAndCreate()
+        {
+            using (var wizard = OnPage(WizardPage.CARD_READER))
+            {
+                wizard.Click("buttonCardReaderAdd");
+                wizard.Click("buttonCardReaderAdd");
+                CardReaderGUI[] readers = Panels<CardReaderGUI>(wizard, "flowLayoutPanelCardReader");
+                Ui.Find<TextBox>(readers[1], "textBoxName").Text = "Front door";
+                Ui.Find<TextBox>(readers[1], "textBoxAdr").Text = "7";
+                DeleteSelected(wizard, readers[0], "buttonCardReaderDelete");
+                wizard.Next();
+
+                CloudCardReader kept = wizard.System.cardReaders.Single();
+                Assert.Equal(("Front door", 7), (kept.Name, kept.Address));
+                JObject created = Created(wizard, "CardReaders").Single();
+                Assert.Equal(("Front door", 7, 1), ((string)created["Name"], (int)created["Address"], (int)created["Type"]));
+            }
+        }
+
+        static void AddEnOcean(WizardDriver wizard, string id, string name, int typeIdx)
+        {
+            wizard.Click("buttonEnoAdd");
+            wizard.Find<ComboBox>("comboBoxEnoType").SelectedIndex = typeIdx;
+            wizard.SetText("textBoxEnoId", id);
+            wizard.SetText("textBoxEnoName", name);
+            wizard.Click("buttonEnoApply");
+        }
+
+        static void SelectRow(WizardDriver wizard, string grid, int row)
+        {
+            DataGridView view = wizard.Find<DataGridView>(grid);
+            view.CurrentCell = view.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+        }
+
+        [Fact]
+        public void EnOcean_DevicesAndRelaysAddEditDeleteAndCreate()
+        {
+            using (var wizard = OnPage(WizardPage.ENOCEAN))
+            {
+                AddEnOcean(wizard, "0181A2B3", "Kitchen", 0);
+                AddEnOcean(wizard, "0181A2B4", "Bath", 4);
+                wizard.Click("buttonEnoEdit");
+                SelectRow(wizard, "dataGridViewEno", 0);
+                Assert.Equal("Kitchen", wizard.Find<TextBox>("textBoxEnoName").Text);
+                wizard.SetText("textBoxEnoName", "Kitchen wall");
+                wizard.Click("buttonEnoApply");
+                wizard.Click("buttonEnoDelete");
+                SelectRow(wizard, "dataGridViewEno", 1);
+                wizard.Click("buttonEnoApply");
+                wizard.SetText("textBoxEnoRelayName", "Pump");
+                wizard.Click("buttonEnoRelayAdd");
+                wizard.SetText("textBoxEnoRelayName", "Valve");
+                wizard.Click("buttonEnoRelayAdd");
+                SelectRow(wizard, "dataGridViewEnoRelays", 0);
+                wizard.Click("buttonEnoRelayDelete");
+                wizard.SetText("textBoxEnoRelayName", "Floor valve");
+                SelectRow(wizard, "dataGridViewEnoRelays", 0);
+                wizard.Click("buttonEnoRelayApply");
+                wizard.Next();
+
+                EnOceanDevices kept = wizard.System.enOceans.Single();
+                Assert.Equal(("Kitchen wall", 0x0181A2B3, 1), (kept.name, kept.enoId, kept.type));
+                EnOceanRelay relay = wizard.System.enOceanRelays.Single();
+                Assert.Equal(("Floor valve", 1001), (relay.name, relay.idx));
+                JObject created = Created(wizard, "EnoceanScc").Single();
+                Assert.Equal(("Kitchen wall", 0x0181A2B3, 1), ((string)created["Name"], (int)created["enoceanId"], (int)created["type"]));
+                JObject createdRelay = server.Stored("EnOceanRelays", wizard.System.instId).Single();
+                Assert.Equal(("Floor valve", 1001), ((string)createdRelay["Name"], (int)createdRelay["idx"]));
+            }
+        }
+    }
+}
