@@ -461,7 +461,7 @@ namespace TelriVex
             }
 
             // update sqidlink children
-            foreach (CloudSquidLink sl in cs.squidLinks.Where(c => c.Device.Id < 0))
+            foreach (CloudSquidLink sl in cs.squidLinks.Where(c => c.Id < 0))
             {
                 // Eui is the match key. If no cloud link has the same Eui, the local link
                 // keeps its negative id.
