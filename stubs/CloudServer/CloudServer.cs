@@ -237,7 +237,8 @@ namespace TelriVex.Stubs
         {
             Item item = new Item { Id = ++lastId, InstId = instId, Body = body };
             body["Id"] = item.Id;
-            foreach (JObject device in body.SelectTokens("$..Device").OfType<JObject>().ToList())
+            // A ZigBee device (SquidLinkDevice) is a device of its own, which groups name by id.
+            foreach (JObject device in body.SelectTokens("$..Device").Concat(body.SelectTokens("SquidLinkDevice")).OfType<JObject>().ToList())
             {
                 if (!deviceInst.ContainsKey((int?)device["Id"] ?? 0))
                 {
