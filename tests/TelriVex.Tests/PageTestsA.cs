@@ -59,6 +59,14 @@ namespace TelriVex.Tests
         }
 
         /// <summary>
+        /// Raises an event of a control as the user's mouse does, through its On method.
+        /// </summary>
+        static void Raise(Control control, string onEvent, EventArgs e)
+        {
+            control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>
         /// A panel's trash button, answering its confirmation with OK.
         /// </summary>
         static void Trash(Control panel)
@@ -85,7 +93,7 @@ namespace TelriVex.Tests
                     Ui.Click(dialog, "buttonOk");
                 }))
                 {
-                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(modules[0], new object[] { EventArgs.Empty });
+                    Raise(modules[0], "OnDoubleClick", EventArgs.Empty);
                 }
                 Trash(modules[1]);
                 wizard.Next();
@@ -198,6 +206,68 @@ namespace TelriVex.Tests
                 Assert.Equal(("Kitchen wall", 0x0181A2B3, 1), ((string)created["Name"], (int)created["enoceanId"], (int)created["type"]));
                 JObject createdRelay = server.Stored("EnOceanRelays", wizard.System.instId).Single();
                 Assert.Equal(("Floor valve", 1001), ((string)createdRelay["Name"], (int)createdRelay["idx"]));
+            }
+        }
+
+        static void AddZigBee(WizardDriver wizard, string eui, string name)
+        {
+            using (Ui.When<FormZigBeeDev>(dialog =>
+            {
+                dialog.type = ZigBeeDevTypes.zbDevTypes[(int)ZigBeeDevTypes.ZbType.EASY_AIR_SNS210];
+                dialog.eui = eui;
+                dialog.name = name;
+                dialog.SetSquidlinkId(0);
+                Ui.Click(dialog, "buttonOk");
+            }))
+            {
+                wizard.Click("buttonZigBeeDevAdd");
+            }
+        }
+
+        [Fact]
+        public void ZigBee_DevicesAndGroupsAddEditDeleteAndCreate()
+        {
+            using (var wizard = OnPage(WizardPage.GH04))
+            {
+                wizard.Click("buttonSCGH04Add");
+                Ui.Find<MaskedTextBox>(Panels<SquidLinkGUI>(wizard, "flowLayoutPanelSCGH04")[0], "textBoxAdr").Text = "00158D0001A2B3C4";
+                wizard.NextTo(WizardPage.ZIGBEEDEV);
+                AddZigBee(wizard, "00158D0002000001", "Living");
+                AddZigBee(wizard, "00158D0002000002", "Bedroom");
+                SelectRow(wizard, "dataGridViewZigBeeDev", 0);
+                using (Ui.When<FormZigBeeDev>(dialog =>
+                {
+                    dialog.name = "Living room";
+                    Ui.Click(dialog, "buttonOk");
+                }))
+                {
+                    Raise(wizard.Find<DataGridView>("dataGridViewZigBeeDev"), "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+                }
+                SelectRow(wizard, "dataGridViewZigBeeDev", 1);
+                using (Ui.When<Form>(box => box.DialogResult = DialogResult.Yes))
+                {
+                    wizard.Click("buttonZigBeeDevDelete");
+                }
+                using (Ui.When<FormZigbeeGroup>(dialog =>
+                {
+                    Ui.Click(dialog, "buttonNewGroup");
+                    Ui.Find<TextBox>(dialog, "textBoxName").Text = "Ground floor";
+                    Ui.Find<CheckedListBox>(dialog, "checkedListBoxDevices").SetItemChecked(0, true);
+                    Ui.Click(dialog, "buttonOk");
+                }))
+                {
+                    wizard.Click("buttonZigbeeGroups");
+                }
+                wizard.Next();
+
+                ZigBeeDevice kept = wizard.System.zbDevices.Single();
+                Assert.Equal(("Living room", "00158D0002000001"), (kept.name, kept.eui));
+                ZigBeeGroup group = wizard.System.zbGroups.Single();
+                Assert.Equal(("Ground floor", kept), (group.Name, group.SquidLinkDevice.Single()));
+                JToken created = Created(wizard, "SldEasyAirSns210s").Single()["SquidLinkDevice"];
+                Assert.Equal(("Living room", "00158D0002000001"), ((string)created["Name"], (string)created["Eui"]));
+                JObject createdGroup = server.Stored("SquidlinkGroups", wizard.System.instId).Single();
+                Assert.Equal(("Ground floor", (int)created["Id"]), ((string)createdGroup["Name"], (int)createdGroup["squidlinkDevices"].Single()));
             }
         }
     }
