@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -110,7 +111,7 @@ namespace TelriVex.Tests
         /// </summary>
         static void DeleteSelected(WizardDriver wizard, Control panel, string deleteButton)
         {
-            panel.GetType().GetProperty("Selected").SetValue(panel, true);
+            panel.GetType().GetProperty("selected", BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance).SetValue(panel, true);
             using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
             {
                 wizard.Click(deleteButton);
@@ -269,6 +270,99 @@ namespace TelriVex.Tests
                 JObject createdGroup = server.Stored("SquidlinkGroups", wizard.System.instId).Single();
                 Assert.Equal(("Ground floor", (int)created["Id"]), ((string)createdGroup["Name"], (int)createdGroup["squidlinkDevices"].Single()));
             }
+        }
+
+        [Fact]
+        public void HeatZones_AddEditDeleteAndCreate()
+        {
+            using (var wizard = OnPage(WizardPage.HEAT_ZONES))
+            {
+                wizard.Click("buttonHeatCtrlAdd");
+                wizard.Click("buttonHeatCtrlAdd");
+                HeatCtrl1[] zones = Panels<HeatCtrl1>(wizard, "flowLayoutPanelHeatCtrl1");
+                zones[1].hcName = "Kitchen";
+                DeleteSelected(wizard, zones[0], "buttonDeleteTemperatureZone");
+                wizard.Next();
+
+                HeatCtrl kept = wizard.System.heatCtrls.Single();
+                Assert.Equal(("Kitchen", 2002, 2002), (kept.name, kept.tempInput, kept.tempOutput));
+                JObject created = Created(wizard, "HeatCtrls").Single();
+                Assert.Equal(("Kitchen", 2002, 2002), ((string)created["Device"]["Name"], (int)created["TemperatureInput"], (int)created["ActuatorOutput"]));
+            }
+        }
+
+        [Fact]
+        public void Mixers_AddEditDeleteAndCreate()
+        {
+            using (var wizard = OnPage(WizardPage.MIXER))
+            {
+                wizard.Click("buttonMixerAdd");
+                wizard.Click("buttonMixerAdd");
+                MixerGUI[] mixers = Panels<MixerGUI>(wizard, "flowLayoutPanelMixer");
+                mixers[0].mcName = "Floor heating";
+                Ui.Find<ComboBox>(mixers[0], "comboBoxType").SelectedIndex = 1;
+                Trash(mixers[1]);
+                wizard.Next();
+
+                CloudMixerCfg kept = wizard.System.mixers.Single();
+                Assert.Equal(("Floor heating", 6), (kept.mixerPump.Device.Name, kept.mixerPump.Type));
+                JObject created = Created(wizard, "Mixers").Single();
+                Assert.Equal(("Floor heating", 6), ((string)created["mixerPump"]["Device"]["Name"], (int)created["mixerPump"]["Type"]));
+            }
+        }
+
+        [Fact]
+        public void HotWater_NameKeptAndCreated()
+        {
+            using (var wizard = OnPage(WizardPage.HOT_WATER, "buttonWizZoe"))
+            {
+                wizard.SetText("textBoxHotWaterName", "Boiler");
+                wizard.Next();
+
+                Assert.Equal("Boiler", wizard.System.hotWaterName);
+                Assert.Equal("Boiler", (string)Created(wizard, "HotWaterCtrls").Single()["Device"]["Name"]);
+            }
+        }
+
+        /// <summary>
+        /// The spreadsheet export: two header lines, then a heat zone a line with its actuator,
+        /// temperature sensor and window contact (EnOcean, or ZigBee behind an SC.GH.04).
+        /// </summary>
+        [Fact]
+        public void CsvImport_EnOceanAndZigBeeDevicesThenTheirHeatZones()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
+            File.WriteAllLines(path, new[]
+            {
+                "Building;Zone;Group;Ctrl;GH04;Actuator;Id;Temperature;Id;Contact;Id;Notes;GH04 EUI;Inst;Type;Type;Type",
+                "",
+                "House;Living;1;1;;Living valve;01A2B3C4;Living sensor;01A2B3C5;--;--;;;0;E5;E1;",
+                "House;Bedroom;2;2;GH 1;Bed valve;00158D0002000003;--;--;--;--;;0015-8D00-01A2-B3C4;0;Z2;;",
+            });
+            using (var wizard = OnPage(WizardPage.ENOCEAN))
+            {
+                using (Ui.ChooseFile(path))
+                using (Ui.When<Form>(box => { }))
+                {
+                    wizard.Click("buttonEnoAddCSV");
+                }
+                Assert.Equal(2, wizard.Find<DataGridView>("dataGridViewEno").Rows.Count);
+                using (Ui.When<Form>(box => box.DialogResult = DialogResult.Yes))
+                {
+                    wizard.NextTo(WizardPage.HEAT_ZONES);
+                }
+                wizard.Next();
+
+                ValmeRaSystem sys = wizard.System;
+                Assert.Equal(new[] { "Living valve", "Living sensor" }, sys.enOceans.Select(e => e.name));
+                ZigBeeDevice valve = sys.zbDevices.Single();
+                Assert.Equal(("Bed valve", "00158D0001A2B3C4"), (valve.name, valve.cloudSquidLink.Eui));
+                Assert.Equal(new[] { ("Living", 1002, 3001), ("Bedroom", 2000100, 2000100) }, sys.heatCtrls.Select(h => (h.name, h.tempInput, h.tempOutput)));
+                Assert.Equal(2, Created(wizard, "HeatCtrls").Length);
+                Assert.Equal(2, server.Stored("EnoceanScc", sys.instId).Count);
+                Assert.Equal("Bed valve", (string)server.Stored("SldDanfossAllies", sys.instId).Single()["SquidLinkDevice"]["Name"]);
+            }
+            File.Delete(path);
         }
     }
 }
