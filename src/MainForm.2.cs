@@ -620,7 +620,7 @@ public partial class MainForm : Form {
             if (MessageBox.Show("Do you want to delete the selected device: " + ctl.SquidLink?.DeviceName + "?", "Information", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK) {
                 // A gateway that still has Zigbee devices attached cannot be removed, and no
                 // refund is made.
-                if (wizSys.zbDevices.Exists(z => z.cloudSquidLink.Device.Id == ctl.SquidLink.Device.Id)) {
+                if (wizSys.zbDevices.Exists(z => z.cloudSquidLink?.Id == ctl.SquidLink.Id)) {
                     MessageBox.Show("Unable to Remove SC.GH.04, because it has Zigbee devices attached");
                     return;
                 }
@@ -679,7 +679,7 @@ public partial class MainForm : Form {
                     var squidLink = uc as SquidLinkGUI;
                     // Gateways with attached Zigbee devices are skipped with a message while the
                     // rest of the selection is still deleted and refunded.
-                    if (wizSys.zbDevices.Exists(z => z.cloudSquidLink.Device.Id == squidLink.SquidLink.Device.Id)) {
+                    if (wizSys.zbDevices.Exists(z => z.cloudSquidLink?.Id == squidLink.SquidLink.Id)) {
                         MessageBox.Show("Unable to Remove SC.GH.04, because it has Zigbee devices attached");
                         continue;
                     }
