@@ -68,14 +68,26 @@ namespace TelriVex.Tests
         }
 
         /// <summary>
-        /// A panel's trash button, answering its confirmation with OK.
+        /// A panel's trash button, answering its confirmation and any other message box with OK;
+        /// how many there were.
         /// </summary>
-        static void Trash(Control panel)
+        static int Trash(Control panel)
         {
-            using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
+            int boxes = 0;
+            using (var timer = new Timer { Interval = 20 })
             {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.OfType<Form>().Where(f => f.Visible && f.Modal && f.DialogResult == DialogResult.None).ToList())
+                    {
+                        boxes++;
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
                 panel.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Last().PerformClick();
             }
+            return boxes;
         }
 
         [Fact]
@@ -118,16 +130,26 @@ namespace TelriVex.Tests
             }
         }
 
+        /// <summary>
+        /// A gateway on the SC.GH.04 page for each serial number given.
+        /// </summary>
+        static SquidLinkGUI[] AddGateways(WizardDriver wizard, params string[] euis)
+        {
+            foreach (string eui in euis)
+                wizard.Click("buttonSCGH04Add");
+            SquidLinkGUI[] gateways = Panels<SquidLinkGUI>(wizard, "flowLayoutPanelSCGH04");
+            for (int n = 0; n < euis.Length; n++)
+                Ui.Find<MaskedTextBox>(gateways[n], "textBoxAdr").Text = euis[n];
+            return gateways;
+        }
+
         [Fact]
         public void Gateways_AddEditDeleteAndCreate()
         {
             using (var wizard = OnPage(WizardPage.GH04))
             {
-                wizard.Click("buttonSCGH04Add");
-                wizard.Click("buttonSCGH04Add");
-                SquidLinkGUI[] gateways = Panels<SquidLinkGUI>(wizard, "flowLayoutPanelSCGH04");
+                SquidLinkGUI[] gateways = AddGateways(wizard, "00158D0001A2B3C4", "");
                 Ui.Find<TextBox>(gateways[0], "textBoxName").Text = "Attic";
-                Ui.Find<MaskedTextBox>(gateways[0], "textBoxAdr").Text = "00158D0001A2B3C4";
                 DeleteSelected(wizard, gateways[1], "buttonSCGH04Delete");
                 wizard.Next();
 
@@ -135,6 +157,27 @@ namespace TelriVex.Tests
                 Assert.Equal(("Attic", "00158D0001A2B3C4"), (kept.Device.Name, kept.Eui));
                 JObject created = Created(wizard, "SquidLinks").Single();
                 Assert.Equal(("Attic", "00158D0001A2B3C4"), ((string)created["Device"]["Name"], (string)created["Eui"]));
+            }
+        }
+
+        [Fact]
+        public void Gateways_OnlyThoseWithoutZigBeeDevicesAreDeleted()
+        {
+            using (var wizard = OnPage(WizardPage.GH04))
+            {
+                AddGateways(wizard, "00158D0001A2B3C4", "00158D0001A2B3C5");
+                wizard.NextTo(WizardPage.ZIGBEEDEV);
+                AddZigBee(wizard, "00158D0002000001", "Living");
+                AddZigBee(wizard, "00158D0002000002", "Hall", -1);
+                while (wizard.Page != WizardPage.GH04)
+                    wizard.Click("buttonWizBack");
+                SquidLinkGUI[] gateways = Panels<SquidLinkGUI>(wizard, "flowLayoutPanelSCGH04");
+                // The confirmation, then "Unable to Remove SC.GH.04".
+                Assert.Equal(2, Trash(gateways[0]));
+                Assert.Equal(1, Trash(gateways[1]));
+                wizard.Next();
+
+                Assert.Equal("00158D0001A2B3C4", wizard.System.squidLinks.Single().Eui);
             }
         }
 
@@ -210,14 +253,17 @@ namespace TelriVex.Tests
             }
         }
 
-        static void AddZigBee(WizardDriver wizard, string eui, string name)
+        /// <summary>
+        /// A ZigBee device through the gateway of the index given, -1 none.
+        /// </summary>
+        static void AddZigBee(WizardDriver wizard, string eui, string name, int gateway = 0)
         {
             using (Ui.When<FormZigBeeDev>(dialog =>
             {
                 dialog.type = ZigBeeDevTypes.zbDevTypes[(int)ZigBeeDevTypes.ZbType.EASY_AIR_SNS210];
                 dialog.eui = eui;
                 dialog.name = name;
-                dialog.SetSquidlinkId(0);
+                dialog.SetSquidlinkId(gateway);
                 Ui.Click(dialog, "buttonOk");
             }))
             {
@@ -230,8 +276,7 @@ namespace TelriVex.Tests
         {
             using (var wizard = OnPage(WizardPage.GH04))
             {
-                wizard.Click("buttonSCGH04Add");
-                Ui.Find<MaskedTextBox>(Panels<SquidLinkGUI>(wizard, "flowLayoutPanelSCGH04")[0], "textBoxAdr").Text = "00158D0001A2B3C4";
+                AddGateways(wizard, "00158D0001A2B3C4");
                 wizard.NextTo(WizardPage.ZIGBEEDEV);
                 AddZigBee(wizard, "00158D0002000001", "Living");
                 AddZigBee(wizard, "00158D0002000002", "Bedroom");
