@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using TelriVex.Cloud;
 using TelriVex.GuiComponents;
 using TelriVex.Helpers;
@@ -146,15 +147,34 @@ namespace TelriVex.Tests
         [Fact]
         public void SaveAndOpen_TheChsFileGivesTheSameSystemOnTheSamePage()
         {
-            WizardDriver.UseAccount(server, 32, 0);
+            WizardDriver.UseAccount(server, 32, 1000);
             string path = TempFile();
             using (var wizard = new WizardDriver())
             {
-                wizard.NewInstallation(2);
-                wizard.InstallationData("Template street", "Town");
-                wizard.NextTo(WizardPage.IM04);
-                wizard.Click("buttonIM04Add");
-                wizard.Next();
+                wizard.NewInstallation(0, RegisteredMac());
+                wizard.InstallationData("Saved street", "Town");
+                wizard.Click("buttonWizAdv");
+                wizard.NextTo(WizardPage.GH04);
+                wizard.Click("buttonSCGH04Add");
+                Ui.Find<MaskedTextBox>(wizard.Find<FlowLayoutPanel>("flowLayoutPanelSCGH04"), "textBoxAdr").Text = "AB12CD34EF56AB78";
+                wizard.NextTo(WizardPage.ZIGBEEDEV);
+                using (Ui.When<FormZigBeeDev>(dialog =>
+                {
+                    dialog.type = ZigBeeDevTypes.zbDevTypes[(int)ZigBeeDevTypes.ZbType.EASY_AIR_SNS210];
+                    dialog.eui = "00158D0002000001";
+                    dialog.name = "Living";
+                    dialog.SetSquidlinkId(0);
+                    Ui.Click(dialog, "buttonOk");
+                }))
+                {
+                    wizard.Click("buttonZigBeeDevAdd");
+                }
+                wizard.NextTo(WizardPage.POWER_METER);
+                wizard.Click("AddPowerMeter");
+                wizard.NextTo(WizardPage.SURPLUS_CTRL);
+                wizard.Click("buttonAddSurplusCtrl");
+                Ui.Find<ComboBox>(wizard.Find<FlowLayoutPanel>("flowLayoutPanelSurplusCtrl"), "comboboxPowerMeter").SelectedIndex = 0;
+                wizard.NextTo(WizardPage.CREATE_INST);
                 string saved = JsonConvert.SerializeObject(wizard.System);
                 using (Ui.ChooseFile(path))
                 {
@@ -168,11 +188,16 @@ namespace TelriVex.Tests
                     {
                         opened.Click("toolStripButtonOpenSavedSystem");
                     }
-                    Assert.Equal(saved, JsonConvert.SerializeObject(opened.System));
-                    Assert.Equal(WizardPage.GH04, opened.Page);
-                    Assert.Same(opened.Find<TabControl>("tabControlWizard").SelectedTab, opened.Find<TabPage>("tabPageSCGH04"));
-                    opened.Next();
-                    Assert.Equal(WizardPage.CARD_READER, opened.Page);
+                    ValmeRaSystem sys = opened.System;
+                    Assert.Equal(saved, JsonConvert.SerializeObject(sys));
+                    Assert.Equal(WizardPage.CREATE_INST, opened.Page);
+                    Assert.Same(opened.Find<TabControl>("tabControlWizard").SelectedTab, opened.Find<TabPage>("tabPageCreateInst"));
+                    // Shared objects come back shared: the device's gateway and the controller's meter.
+                    Assert.Same(sys.squidLinks.Single(), sys.zbDevices.Single().cloudSquidLink);
+                    Assert.Same(sys.powerMeters.Single(), sys.surplusCtrls.Single().PowerMeter);
+                    opened.Create();
+                    JToken device = server.Stored("SldEasyAirSns210s", sys.instId).Single()["SquidLinkDevice"];
+                    Assert.Equal(("Living", (int)server.Stored("SquidLinks", sys.instId).Single()["Id"]), ((string)device["Name"], (int)device["SquidLink"]["Id"]));
                 }
             }
             File.Delete(path);
