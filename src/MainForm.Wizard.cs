@@ -127,6 +127,7 @@ namespace TelriVex
                     tabControlWizard.SelectedTab = tabPageInst;
                     textBoxInstName.Text = wizSys.instName;
                     txtcityname.Text = wizSys.instCity;
+                    textBoxInstallationInformation.Text = wizSys.ExtraInformation;
                     // A country code not listed here leaves the combo on its previous selection.
                     // Null falls back to index 0, which is "DK". Keep this order the same as the
                     // mapping in LeaveWizardPage for INSTALLATION.

@@ -300,12 +300,12 @@ namespace TelriVex.Tests
         }
 
         /// <summary>
-        /// An installation in the cloud with one IO module, whose installer logs in as userName
-        /// with the password "pw".
+        /// An installation in the cloud with one IO module and extra information, whose installer
+        /// logs in as userName with the password "pw".
         /// </summary>
         ValmeRaSystem Created(string userName)
         {
-            var sys = new ValmeRaSystem { macAddress = RegisteredMac(), instName = "Street 20", instCountry = "DK", instCity = "Town", wizType = WizardType.ADVANCED };
+            var sys = new ValmeRaSystem { macAddress = RegisteredMac(), instName = "Street 20", instCountry = "DK", instCity = "Town", ExtraInformation = "Two floors", wizType = WizardType.ADVANCED };
             ModelTests.AddModule(sys, CloudSccIoModuleType.SC_RM_01, 1, "IM");
             Assert.True(new ValmeRaSystemCtrl().CreateSystem(sys));
             server.AddUser(userName, "pw", sys.instId, "installer");
@@ -380,7 +380,8 @@ namespace TelriVex.Tests
                 wizard.WaitFor(() => wizard.Find<Label>("labelPublishInst").Visible);
 
                 Assert.True(wizard.Wizard.publishedOk);
-                Assert.Equal("Street 21", (string)server.Stored("Installations", inst).Single()["Name"]);
+                JObject installation = server.Stored("Installations", inst).Single();
+                Assert.Equal(("Street 21", "Two floors"), ((string)installation["Name"], (string)installation["ExtraInformation"]));
                 Assert.Equal(2, server.Stored("SccIoModules", inst).Count);
             }
         }
