@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using TelriVex.Cloud;
 using TelriVex.Model.Authorization;
 using TelriVex.Model.Authorization.DTO;
 using TelriVex.Models.Other;
@@ -39,11 +37,6 @@ namespace TelriVex.Tests
             return new ScServiceDTO { ServiceId = ZenvaZaRoles.ValmeRa.ToString().ToLower(), Identifier = instId.ToString(), Role = 2, Parameters = new List<ParameterDTO>() };
         }
 
-        static string Encrypted(string text)
-        {
-            return WebUtility.UrlDecode(new CloudCom.AES_ALGORITHM().encryptMessage(text, CloudCom.DataSecurity.AES_Key));
-        }
-
         static Task<ResultDTO<UserDTO>> CreateUser(string userName, string password, int instId)
         {
             return ManageAccount.CreateUserAsync(new UserCreateDTO
@@ -60,36 +53,12 @@ namespace TelriVex.Tests
         }
 
         [Fact]
-        public async Task CreateUser_UserCreatedForInstallationCanLogIn()
-        {
-            Assert.True((await CreateUser("anna", "password1", 7)).Success);
-            CloudUser user = null;
-            Assert.Equal(0, CloudCom.LogInUser(ref user, Encrypted("anna"), Encrypted("password1")));
-            Assert.Equal(7, user.InstallationId);
-        }
-
-        [Fact]
         public async Task CreateUser_TakenUserNameIsRefusedWithItsRuleViolation()
         {
             Assert.True((await CreateUser("bo", "password1", 1)).Success);
             var result = await CreateUser("Bo", "password2", 2);
             Assert.False(result.Success);
             Assert.Contains(result.RuleViolation, v => v.Language == Languages.EN && v.HumanReadable.Contains("already taken"));
-        }
-
-        [Fact]
-        public async Task GiveExistingUserAccess_UserFoundByNameGetsASecondInstallation()
-        {
-            await CreateUser("carl", "password1", 1);
-            await CreateUser("carla", "password1", 5);
-            var found = (await ManageAccount.SearchUserAsync(new UserSearchDTO { Username = "CARL" })).Data
-                .FirstOrDefault(x => x.Username.ToLower() == "carl");
-            var edit = new UserEditDTO { UserId = found.UserId, ServiceIds = found.ServiceIds };
-            edit.ServiceIds.Add(Access(2));
-            Assert.True((await ManageAccount.EditUserAsync(edit)).Success);
-
-            var carl = (await ManageAccount.SearchUserAsync(new UserSearchDTO { Username = "carl" })).Data.Single(x => x.Username == "carl");
-            Assert.Equal(new[] { "1", "2" }, carl.ServiceIds.Select(s => s.Identifier));
         }
 
         [Fact]

@@ -39,65 +39,6 @@ namespace TelriVex.Tests
         }
 
         [Fact]
-        public void SurplusCtrl_LoadWithTemperatureConstraintKeepsSetpointInKelvin()
-        {
-            var sys = new ValmeRaSystem();
-            ModelTests.AddModule(sys, CloudSccIoModuleType.SC_RM_01, 2, "IM");
-            int sensor = 10000 + 100 + 3 * 5;
-            var ctrl = new SurplusCtrl { Name = "Solar", SurplusLoads = new List<CloudSurplusLoad> { new CloudSurplusLoad { Name = "Heater", Priority = 0 } } };
-            using (var form = new FormSurplusCtrl())
-            {
-                form.SetValmeRaSystem(sys);
-                form.SetDigOuts(sys.GetDigOuts(DigOutType.SurplusController));
-                form.SetSurplusCtrl(ctrl);
-                form.SetPowerMeters(new List<PowerMeter>(), null);
-                form.Show();
-
-                using (Ui.When<FormAddSurplusLoad>(load =>
-                {
-                    Ui.Find<TextBox>(load, "textBoxName").Text = "Boiler";
-                    Ui.Find<NumericUpDown>(load, "numericUpDownPriority").Value = 2;
-                    Ui.Click(load, "buttonConfiguration");
-                    Ui.Click(load, "buttonSave");
-                }))
-                using (Ui.When<FormAddSurplusConstraint>(constraint =>
-                {
-                    Ui.Find<ComboBox>(constraint, "comboBoxType").SelectedItem = "Temperature";
-                    Ui.Click(constraint, "buttonInput");
-                    Ui.Find<ComboBox>(constraint, "comboBoxConstraint").SelectedItem = "Above";
-                    Ui.Find<NumericUpDown>(constraint, "numericUpDownSetpoint").Value = 22;
-                    Ui.Click(constraint, "buttonSave");
-                }))
-                using (Ui.When<FormSensorSelect>(select =>
-                {
-                    Ui.SelectNode(Ui.Find<TreeView>(select, "treeViewSensors"), tag => IsSensor(tag, sensor));
-                    Ui.Click(select, "buttonOk");
-                }))
-                {
-                    Ui.Click(form, "buttonAddLoad");
-                }
-
-                SurplusCtrl result = form.GetSurplusCtrl();
-                CloudSurplusLoad boiler = result.SurplusLoads.Single(l => l.Name == "Boiler");
-                Assert.Equal(1, boiler.Priority);
-                CloudSurplusConstraint temperature = Assert.Single(boiler.SurplusConstraints);
-                Assert.Equal((SurplusConstraintType.Temperature, SurplusConstraints.Above, sensor), (temperature.Type, temperature.Constraints, temperature.Input));
-                Assert.Equal(295.15f, temperature.Setpoint, 2);
-                Assert.Equal(new[] { "Heater", "Boiler" }, Ui.Find<DataGridView>(form, "dataGridViewLoads").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
-
-                // Opened again, the constraint shows the setpoint in °C.
-                decimal shown = 0;
-                Ui.Find<DataGridView>(form, "dataGridViewLoads").Rows[1].Selected = true;
-                using (Ui.When<FormAddSurplusLoad>(load => Ui.Click(load, "buttonConfiguration")))
-                using (Ui.When<FormAddSurplusConstraint>(constraint => shown = Ui.Find<NumericUpDown>(constraint, "numericUpDownSetpoint").Value))
-                {
-                    Ui.Click(form, "buttonEditLoad");
-                }
-                Assert.Equal(22m, shown);
-            }
-        }
-
-        [Fact]
         public void SurplusConstraint_EventKeepsOnlyTheLastChosenTrigger()
         {
             var sys = new ValmeRaSystem();
@@ -267,73 +208,6 @@ namespace TelriVex.Tests
 
             Assert.Same(zone, panel.GetHeatCtrl());
             Assert.Equal((10400, 10400), (zone.tempInput, zone.humidInput));
-        }
-
-        [Fact]
-        public void IM04_InputsAndOutputsNamed()
-        {
-            var sys = new ValmeRaSystem();
-            CloudSccIoModules module = ModelTests.AddModule(sys, CloudSccIoModuleType.SC_RM_01, 1, "Kitchen");
-            var panel = new IM04GUI { isEnter = true };
-            panel.IM04 = module;
-            panel.isEnter = false;
-            using (Ui.Host(panel))
-            using (Ui.When<FormIONaming>(dialog =>
-            {
-                var grid = Ui.Find<DataGridView>(dialog, "dataGridViewIO");
-                Assert.Equal(new object[] { "Out 3", "3" }, new[] { grid.Rows[2].Cells[0].Value, grid.Rows[2].Cells[1].Value });
-                grid.Rows[2].Cells[1].Value = "Lamp";
-                grid.Rows[8].Cells[1].Value = "Door";
-                Ui.Click(dialog, "buttonOk");
-            }))
-            {
-                DoubleClick(panel);
-            }
-
-            Assert.Same(module, panel.IM04);
-            Assert.Contains(sys.GetDigOuts(), d => d.idx == 10002 && d.name == "SC.IM.04: Kitchen Out Lamp");
-            Assert.Equal("SC.IM.04: Kitchen -> In Door", sys.GetTriggerName(10000));
-        }
-
-        [Fact]
-        public void Vpp_PlantLimitsAndInverterPowerLimit()
-        {
-            var meter = new PowerMeter { name = "Main" };
-            var plant = new VirtualPowerPlant { ExportLimit = 2500, ExportLimitEnabled = true };
-            using (var form = new FormAdvancedVPPConfig())
-            {
-                form.PowerMeters = new List<PowerMeter> { meter };
-                form.VirtualPowerPlant = plant;
-                form.Show();
-                Assert.Equal(2.5m, Ui.Find<NumericUpDown>(form, "numericUpDownExportLimit").Value);
-                Ui.Find<ComboBox>(form, "comboBoxPowerMeters").SelectedItem = meter;
-                Ui.Find<CheckBox>(form, "checkBoxUseImportLimit").Checked = true;
-                Ui.Find<NumericUpDown>(form, "numericUpDownImportLimit").Value = 11;
-                Ui.Click(form, "buttonOk");
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-                Assert.Same(plant, form.VirtualPowerPlant);
-            }
-            Assert.Equal((meter, 2500, true, 11000, true), (plant.MainPowerMeter, plant.ExportLimit, plant.ExportLimitEnabled, plant.ImportLimit, plant.ImportLimitEnabled));
-
-            // A Growatt inverter's power limit, through its panel's advanced button.
-            var sys = new ValmeRaSystem();
-            sys.LoadInverterTypes();
-            var panel = new VirtualPowerPlantGUI(sys);
-            panel.PowerInverter = new CloudPowerInverter { Name = "Roof", Type = (int)INVERTER_TYPE.GROWATT_MOD_13KTL3_X, Address = 1, UserDefinedPowerOutputLimit = 80 };
-            decimal shown = 0;
-            using (Ui.Host(panel))
-            using (Ui.When<FormVPPGuiAdvancedSettings>(dialog =>
-            {
-                var limit = Ui.Find<NumericUpDown>(dialog, "numericUpDownPowerLimit");
-                shown = limit.Value;
-                limit.Value = 60;
-                Ui.Click(dialog, "buttonOk");
-            }))
-            {
-                Ui.Find<ToolStrip>(panel, "toolStrip").Items["toolStripButtonAdv"].PerformClick();
-            }
-            Assert.Equal(80m, shown);
-            Assert.Equal(60f, panel.PowerInverter.UserDefinedPowerOutputLimit);
         }
     }
 }

@@ -102,7 +102,9 @@ namespace TelriVex.Tests
                 Ui.Find<TextBox>(modules[0], "textBoxName").Text = "Hall";
                 using (Ui.When<FormIONaming>(dialog =>
                 {
-                    Ui.Find<DataGridView>(dialog, "dataGridViewIO").Rows[0].Cells[1].Value = "Lamp";
+                    var grid = Ui.Find<DataGridView>(dialog, "dataGridViewIO");
+                    Assert.Equal(new object[] { "In 3", "3" }, new[] { grid.Rows[2].Cells[0].Value, grid.Rows[2].Cells[1].Value });
+                    grid.Rows[0].Cells[1].Value = "Lamp";
                     Ui.Click(dialog, "buttonOk");
                 }))
                 {
@@ -113,6 +115,8 @@ namespace TelriVex.Tests
 
                 CloudSccIoModules kept = wizard.System.im04Modules.Single();
                 Assert.Equal(("Hall", 2, "Lamp"), (kept.Name, kept.Type, kept.SccIOList[0].Name));
+                Assert.Same(kept, modules[0].IM04);
+                Assert.Equal("SC.SS.01: Hall -> Button Lamp -> Press", wizard.System.GetTriggerName(10000));
                 JObject created = Created(wizard, "SccIoModules").Single();
                 Assert.Equal(("Hall", 2, "Lamp"), ((string)created["Name"], (int)created["Type"], (string)created["SccIOList"][0]["Name"]));
             }

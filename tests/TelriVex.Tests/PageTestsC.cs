@@ -187,6 +187,10 @@ namespace TelriVex.Tests
             {
                 wizard.NewInstallation(1);
                 wizard.InstallationData("Virtual street", "Town");
+                wizard.NextTo(WizardPage.POWER_METER);
+                wizard.Click("AddPowerMeter");
+                // A virtual installation's meter reads on an RS485 of its own.
+                Ui.Find<TextBox>(wizard.Find<FlowLayoutPanel>("flowLayoutPanelPowerMeter"), "textBoxMacAddress").Text = "A9:B7:C5:D3:E1:F1";
                 wizard.NextTo(WizardPage.VIRTUAL_POWER_PLANT);
                 wizard.Click("buttonAddPowerInverter");
                 wizard.Click("buttonAddPowerInverter");
@@ -207,8 +211,10 @@ namespace TelriVex.Tests
                 }
                 inverters[1].Selected = true;
                 DeleteSelected(wizard, "buttonDeletePowerInverter");
+                PowerMeter meter = wizard.System.powerMeters.Single();
                 using (Ui.When<FormAdvancedVPPConfig>(dialog =>
                 {
+                    Ui.Find<ComboBox>(dialog, "comboBoxPowerMeters").SelectedItem = meter;
                     Ui.Find<CheckBox>(dialog, "checkBoxUseImportLimit").Checked = true;
                     Ui.Find<NumericUpDown>(dialog, "numericUpDownImportLimit").Value = 11;
                     Ui.Click(dialog, "buttonOk");
@@ -216,12 +222,24 @@ namespace TelriVex.Tests
                 {
                     wizard.Click("buttonVirtualPowerPlantSettings");
                 }
+                // Opened again, the dialogs show the limits in kW and in %.
+                decimal importShown = 0, powerShown = 0;
+                using (Ui.When<FormAdvancedVPPConfig>(dialog => importShown = Ui.Find<NumericUpDown>(dialog, "numericUpDownImportLimit").Value))
+                {
+                    wizard.Click("buttonVirtualPowerPlantSettings");
+                }
+                using (Ui.When<FormVPPGuiAdvancedSettings>(dialog => powerShown = Ui.Find<NumericUpDown>(dialog, "numericUpDownPowerLimit").Value))
+                {
+                    Ui.Find<ToolStrip>(inverters[0], "toolStrip").Items["toolStripButtonAdv"].PerformClick();
+                }
+                Assert.Equal((11m, 60m), (importShown, powerShown));
                 wizard.Next();
 
                 CloudPowerInverter kept = Assert.Single(wizard.System.virtualPowerPlant.PowerInverters);
                 Assert.Equal(("Roof", 4L, 60f), (kept.Name, kept.Address, kept.UserDefinedPowerOutputLimit));
+                Assert.Same(meter, wizard.System.virtualPowerPlant.MainPowerMeter);
                 JObject plant = Assert.Single(Created(wizard, "VirtualPowerPlants"));
-                Assert.Equal((11000, true), ((int)plant["ImportLimit"], (bool)plant["ImportLimitEnabled"]));
+                Assert.Equal((11000, true, meter.cloudId), ((int)plant["ImportLimit"], (bool)plant["ImportLimitEnabled"], (int)plant["MainPowerMeter"]["Id"]));
                 JObject inverter = Assert.Single(server.Stored("PowerInverters", wizard.System.instId));
                 Assert.Equal(("Roof", 4, (int)INVERTER_TYPE.GROWATT_MOD_13KTL3_X, 60f, "A9B7C5D3E1F0"),
                     ((string)inverter["Name"], (int)inverter["Address"], (int)inverter["Type"], (float)inverter["UserDefinedPowerOutputLimit"], (string)inverter["RS485"]["MacAddress"]));
@@ -296,8 +314,12 @@ namespace TelriVex.Tests
         [Fact]
         public void SurplusControllers_AddEditWithLoadAndConstraintDeleteKeptAndCreated()
         {
-            using (var wizard = NewInstallationOn(WizardPage.POWER_METER))
+            using (var wizard = NewInstallationOn(WizardPage.IM04))
             {
+                // An I/O module, whose T4 is the constraint's temperature sensor.
+                wizard.Click("buttonIM04Add");
+                int sensor = 10000 + 3 * 5;
+                wizard.NextTo(WizardPage.POWER_METER);
                 wizard.Click("AddPowerMeter");
                 wizard.NextTo(WizardPage.SURPLUS_CTRL);
                 wizard.Click("buttonAddSurplusCtrl");
@@ -312,18 +334,32 @@ namespace TelriVex.Tests
                     {
                         Ui.Find<TextBox>(load, "textBoxName").Text = "Boiler";
                         Ui.Find<NumericUpDown>(load, "numericUpDownEffect").Value = 800;
+                        Ui.Find<NumericUpDown>(load, "numericUpDownPriority").Value = 2;
                         Ui.Click(load, "buttonConfiguration");
                         Ui.Click(load, "buttonSave");
                     }))
                     using (Ui.When<FormAddSurplusConstraint>(constraint =>
                     {
                         Ui.Find<ComboBox>(constraint, "comboBoxType").SelectedItem = "Temperature";
+                        Ui.Click(constraint, "buttonInput");
                         Ui.Find<ComboBox>(constraint, "comboBoxConstraint").SelectedItem = "Above";
                         Ui.Find<NumericUpDown>(constraint, "numericUpDownSetpoint").Value = 22;
                         Ui.Click(constraint, "buttonSave");
                     }))
+                    using (Ui.When<FormSensorSelect>(select =>
+                    {
+                        Ui.SelectNode(Ui.Find<TreeView>(select, "treeViewSensors"), tag => tag is TempSensNode node && node.type == 1 && node.idx == sensor);
+                        Ui.Click(select, "buttonOk");
+                    }))
                     {
                         Ui.Click(dialog, "buttonAddLoad");
+                    }
+                    // Opened again, the constraint shows the setpoint in °C.
+                    Ui.Find<DataGridView>(dialog, "dataGridViewLoads").Rows[1].Selected = true;
+                    using (Ui.When<FormAddSurplusLoad>(load => Ui.Click(load, "buttonConfiguration")))
+                    using (Ui.When<FormAddSurplusConstraint>(constraint => Assert.Equal(22m, Ui.Find<NumericUpDown>(constraint, "numericUpDownSetpoint").Value)))
+                    {
+                        Ui.Click(dialog, "buttonEditLoad");
                     }
                     Ui.Click(dialog, "buttonSave");
                 }))
@@ -338,12 +374,12 @@ namespace TelriVex.Tests
 
                 SurplusCtrl kept = Assert.Single(wizard.System.surplusCtrls);
                 Assert.Equal("Solar", kept.Name);
-                Assert.Equal(new[] { "Surplus 1", "Boiler" }, kept.SurplusLoads.Select(l => l.Name));
+                Assert.Equal(new[] { ("Surplus 1", 0), ("Boiler", 1) }, kept.SurplusLoads.Select(l => (l.Name, l.Priority)));
                 JObject created = Assert.Single(Created(wizard, "SurplusCtrls"));
                 Assert.Equal("Solar", (string)created["Device"]["Name"]);
                 Assert.Equal(new[] { 1500f, 800f }, created["SurplusLoads"].Select(l => (float)l["Effect"]));
                 JToken constraintCreated = created["SurplusLoads"][1]["SurplusConstraints"].Single();
-                Assert.Equal(((int)SurplusConstraintType.Temperature, (int)SurplusConstraints.Above, 295.15f), ((int)constraintCreated["Type"], (int)constraintCreated["Constraints"], (float)constraintCreated["Setpoint"]));
+                Assert.Equal(((int)SurplusConstraintType.Temperature, (int)SurplusConstraints.Above, 295.15f, sensor), ((int)constraintCreated["Type"], (int)constraintCreated["Constraints"], (float)constraintCreated["Setpoint"], (int)constraintCreated["Input"]));
                 Assert.Equal(wizard.System.powerMeters.Single().cloudId, (int)created["PowerMeter"]["Id"]);
             }
         }

@@ -72,6 +72,8 @@ namespace TelriVex.Tests
 
         public WizCtrl Wizard => (WizCtrl)Field("wizCtrl");
 
+        public CloudSys Cloud => (CloudSys)Field("myCloudSys");
+
         public WizardPage Page => Wizard.pageAct;
 
         object Field(string name)

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json;
@@ -244,21 +246,37 @@ namespace TelriVex.Tests
                 wizard.InstallationData("Street 9", "Town");
                 wizard.NextTo(WizardPage.IM04);
                 wizard.Click("buttonIM04Add");
-                IM04GUI module = (IM04GUI)wizard.Find<FlowLayoutPanel>("flowLayoutPanelIM04").Controls[0];
-                Ui.Find<ComboBox>(module, "comboBoxType").SelectedIndex = 1;
-                Ui.Find<TextBox>(module, "textBoxName").Text = "Hall";
+                wizard.Click("buttonIM04Add");
+                var modules = wizard.Find<FlowLayoutPanel>("flowLayoutPanelIM04").Controls;
+                for (int n = 0; n < 2; n++)
+                {
+                    Ui.Find<ComboBox>(modules[n], "comboBoxType").SelectedIndex = 1;
+                    Ui.Find<TextBox>(modules[n], "textBoxName").Text = new[] { "Hall", "Stairs" }[n];
+                }
                 wizard.Next();
+                // Hall's first button: a press toggles the lamp, a long press sets the alarm.
+                wizard.System.onOffCtrls.Add(new OnOffCtrl { name = "Lamp", triggerEventCfg = new List<TriggerEventCnf> { new TriggerEventCnf { idx = 10000, fnc = TriggerFunction.TOGGLE } } });
+                wizard.System.securityAlarmCtrls.Add(new SecurityAlarmCtrl { name = "Alarm", triggerEventCfg = new List<TriggerEventCnf> { new TriggerEventCnf { idx = 10011, fnc = TriggerFunction.ON } } });
 
                 List<string> rows = null;
+                string message = null;
                 using (Ui.When<CustomerRdlc>(report =>
                 {
+                    message = Ui.Find<Label>(report, "labelMessage").Text;
                     rows = Ui.Find<DataGridView>(report, "dataGridViewReport").Rows.Cast<DataGridViewRow>()
-                        .Select(r => r.Cells["Report"].Value + "|" + r.Cells["name"].Value).ToList();
+                        .Select(r => string.Join("|", new[] { "Report", "Id", "name", "Event_One", "Event_Two" }.Select(c => Convert.ToString(r.Cells[c].Value)))).ToList();
                 }))
                 {
                     wizard.Click("toolStripButtonPrint");
                 }
-                Assert.Equal(new[] { "CustomerReport|Hall" }, rows);
+                Assert.Equal("", message);
+                Assert.Equal(new[]
+                {
+                    "CustomerReport|1|Hall||",
+                    "EventsList|1||Press -> Toggle : Lamp|nodata",
+                    "EventsList|1||nodata|Long press -> On : Alarm",
+                    "CustomerReport|2|Stairs||"
+                }, rows);
             }
         }
 
@@ -300,13 +318,31 @@ namespace TelriVex.Tests
         }
 
         /// <summary>
-        /// An installation in the cloud with one IO module and extra information, whose installer
-        /// logs in as userName with the password "pw".
+        /// A real installation made by CreateSystem, whose installer logs in as userName with the
+        /// password "pw".
         /// </summary>
         ValmeRaSystem Created(string userName)
         {
-            var sys = new ValmeRaSystem { macAddress = RegisteredMac(), instName = "Street 20", instCountry = "DK", instCity = "Town", ExtraInformation = "Two floors", wizType = WizardType.ADVANCED };
+            var sys = new ValmeRaSystem { macAddress = RegisteredMac(), instName = "Street 20", instCountry = "SE", instCity = "Town", hc5mCnt = 1, wizType = WizardType.ADVANCED, ExtraInformation = "Gate 7" };
+            sys.SetConfiguration("19200,2,8,1");
+            sys.LoadPowerNetworks();
+            sys.LoadPowerTariffs();
+            sys.powerNetwork = sys.powerNetworks[1];
+            sys.powerTariff = sys.powerTariffs[0];
+            sys.customerType = CloudCustomerType.C;
             ModelTests.AddModule(sys, CloudSccIoModuleType.SC_RM_01, 1, "IM");
+            sys.cardReaders.Add(new CloudCardReader { Idx = 1, Name = "Door", Address = 4 });
+            var zone = new HeatCtrl { name = "Living", tempInput = 5, tempOutput = 7, type = 1, regMode = 2 };
+            zone.triggerEventCfg.Add(new TriggerEventCnf { idx = 10003, name = "In 4", fnc = TriggerFunction.BOOST });
+            sys.heatCtrls.Add(zone);
+            sys.heatPumps.Add(new HeatPump { idx = 3, name = "HP1" });
+            sys.onOffCtrls.Add(new OnOffCtrl { name = "Lamp", output1 = 3, type = 1 });
+            var main = new PowerMeter { name = "Main", type = 1, adr = 2, pulseScale = 1 };
+            sys.powerMeters.Add(main);
+            var stage = new StageComponent { Name = "Stage", Type = 2 };
+            stage.TriggerEventCfg.Add(new TriggerEventCnf { idx = 10002, fnc = TriggerFunction.BOOST });
+            sys.stageComponents.Add(stage);
+            sys.surplusCtrls.Add(new SurplusCtrl { Id = -1, Name = "Sun", AllowedPurchase = 2, PowerMeter = main });
             Assert.True(new ValmeRaSystemCtrl().CreateSystem(sys));
             server.AddUser(userName, "pw", sys.instId, "installer");
             return sys;
@@ -328,13 +364,32 @@ namespace TelriVex.Tests
         [Fact]
         public void OpenInstallation_LoggedInTheCloudsInstallationIsEdited()
         {
-            WizardDriver.UseAccount(server, 38, 0);
+            WizardDriver.UseAccount(server, 38, 1000);
             ValmeRaSystem created = Created("ivan");
             using (var wizard = new WizardDriver())
             {
                 Open(wizard, "ivan");
                 Assert.Equal(WizCtrl.WizMode.EDIT, wizard.Wizard.mode);
-                Assert.Equal(created.instId, wizard.System.instId);
+                ValmeRaSystem sys = wizard.System;
+                Assert.Equal((created.instId, "Street 20", "SE", "Town", created.macAddress, 1), (sys.instId, sys.instName, sys.instCountry, sys.instCity, sys.macAddress, sys.hc5mCnt));
+                Assert.Equal(created.macAddress, wizard.Cloud.g120.MacAddress);
+                Assert.Equal(("Door", 4), (sys.cardReaders.Single().Name, sys.cardReaders.Single().Address));
+                HeatCtrl zone = sys.heatCtrls.Single();
+                Assert.Equal(("Living", 5, 7, 2), (zone.name, zone.tempInput, zone.tempOutput, zone.regMode));
+                Assert.Equal((10003, TriggerFunction.BOOST), (zone.triggerEventCfg.Single().idx, zone.triggerEventCfg.Single().fnc));
+                Assert.Equal(("HP1", 3), (sys.heatPumps.Single().name, sys.heatPumps.Single().idx));
+                Assert.Equal(("Lamp", 3), (sys.onOffCtrls.Single().name, sys.onOffCtrls.Single().output1));
+                Assert.Equal(("Main", 2), (sys.powerMeters.Single().name, sys.powerMeters.Single().adr));
+                // What the newer pages edit.
+                Assert.Equal(("Gate 7", true, 19200, 2, 1), (sys.ExtraInformation, sys.HasRs485Config, sys.BaudRate, sys.Parity, sys.StopBit));
+                Assert.Equal((created.powerNetwork.Id, created.powerTariff.Id, CloudCustomerType.C), (sys.powerNetwork.Id, sys.powerTariff.Id, sys.customerType));
+                Assert.Equal(("Stage", 2, 10002), (sys.stageComponents.Single().Name, sys.stageComponents.Single().Type, sys.stageComponents.Single().TriggerEventCfg.Single().idx));
+                Assert.Equal(("Sun", 2f), (sys.surplusCtrls.Single().Name, sys.surplusCtrls.Single().AllowedPurchase));
+                Assert.Same(sys.powerMeters.Single(), sys.surplusCtrls.Single().PowerMeter);
+                Assert.False(sys.isVirtualInstallation);
+                // Each loaded device carries its cloud id.
+                Assert.All(new[] { sys.im04Modules[0].Id, sys.cardReaders[0].Id, zone.cloudId, sys.heatPumps[0].cloudId, sys.onOffCtrls[0].cloudId, sys.powerMeters[0].cloudId }, id => Assert.True(id > 0));
+
                 Assert.Equal("Street 20", wizard.Find<TextBox>("textBoxInstName").Text);
                 Assert.True(wizard.Find<Panel>("panel2").Enabled);
                 wizard.Next();
@@ -369,20 +424,51 @@ namespace TelriVex.Tests
         {
             WizardDriver.UseAccount(server, 40, 1000);
             int inst = Created("karl").instId;
+            int subscriptions = server.Stored("DeviceEventSubscribes", inst).Count;
+            int debits = server.PointTransactions.Count(t => (int)t["PointAccountId"] == 40);
             using (var wizard = new WizardDriver())
             {
                 Open(wizard, "karl");
                 wizard.SetText("textBoxInstName", "Street 21");
-                wizard.NextTo(WizardPage.IM04);
-                wizard.Click("buttonIM04Add");
+                wizard.NextTo(WizardPage.HEAT_ZONES);
+                wizard.Click("buttonHeatCtrlAdd");
+                // The new zone's boost comes from input 2 of the module.
+                using (Ui.When<FormEventTriggers1>(dialog =>
+                {
+                    Ui.SelectNode(Ui.Find<TreeView>(dialog, "treeViewTriggers"), tag => ((TriggerEvent)tag).idx == 10001);
+                    Ui.Find<ComboBox>(dialog, "comboBoxFunction").SelectedItem = TriggerFunction.BOOST;
+                    Ui.Click(dialog, "buttonAdd");
+                    Ui.Click(dialog, "buttonOk");
+                }))
+                {
+                    ListBox triggers = Ui.Find<ListBox>(wizard.Find<FlowLayoutPanel>("flowLayoutPanelHeatCtrl1").Controls[1], "listBoxTriggers");
+                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(triggers, new object[] { EventArgs.Empty });
+                }
+                wizard.NextTo(WizardPage.HEAT_PUMP);
+                wizard.Click("buttonAddHeatPump");
                 wizard.NextTo(WizardPage.UPDATE_INST);
                 wizard.Click("buttonPublishInst");
                 wizard.WaitFor(() => wizard.Find<Label>("labelPublishInst").Visible);
 
                 Assert.True(wizard.Wizard.publishedOk);
+                ValmeRaSystem sys = wizard.System;
                 JObject installation = server.Stored("Installations", inst).Single();
-                Assert.Equal(("Street 21", "Two floors"), ((string)installation["Name"], (string)installation["ExtraInformation"]));
-                Assert.Equal(2, server.Stored("SccIoModules", inst).Count);
+                Assert.Equal(("Street 21", "Gate 7"), ((string)installation["Name"], (string)installation["ExtraInformation"]));
+                Assert.Equal((sys.powerNetwork.Id, sys.powerTariff.Id), ((int)installation["PowerNetworkId"], (int)installation["PowerTariffId"]));
+                string zone = sys.heatCtrls[1].name, pump = sys.heatPumps[1].name;
+                Assert.Equal(new[] { "Living", zone }, server.Stored("HeatCtrls", inst).Select(h => (string)h.SelectToken("Device.Name")));
+                // The new heat pump takes the next bus address, the new zone subscribes to input 2.
+                Assert.Equal(new[] { "HP1:100", pump + ":101" }, server.Stored("HeatPumps", inst).Select(h => h.SelectToken("Device.Name") + ":" + h.SelectToken("Device.Address")));
+                Assert.Equal(subscriptions + 1, server.Stored("DeviceEventSubscribes", inst).Count);
+                JObject subscription = server.Stored("DeviceEventSubscribes", inst).Last();
+                Assert.Equal((zone, 10001), (subscription.SelectToken("Device.Name").ToString(), (int)subscription.SelectToken("dEvent.Event")));
+                Assert.Equal(new[] { "Added -HeatCtrl1", "Added - HeatPump" }, server.PointTransactions.Where(t => (int)t["PointAccountId"] == 40).Skip(debits).Select(t => (string)t["Note"]));
+                // Nothing else is created again, and nothing the cloud held is lost.
+                foreach (string kind in new[] { "SccIoModules", "CardReaders", "OnOffCtrls", "PowerMeters", "StageComponents", "SurplusCtrls" })
+                    Assert.Single(server.Stored(kind, inst));
+                Assert.Equal(13, server.Stored("DeviceEvents", inst).Count);
+                Assert.Equal("19200,2,8,1", (string)server.Stored("SccCnf", inst).Single()["Rs485Config"]);
+                Assert.Equal(2, (int)server.Stored("PowerMeters", inst).Single().SelectToken("Device.Address"));
             }
         }
 
