@@ -1,13 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using TelriVex.Cloud;
 using TelriVex.GuiComponents;
 using TelriVex.Models;
-using TelriVex.Models.Enums;
-using TelriVex.Windows;
 using Xunit;
 
 namespace TelriVex.Tests
@@ -18,26 +14,6 @@ namespace TelriVex.Tests
     [Collection("Dialogs")]
     public class DialogTests
     {
-        static bool IsSensor(object tag, int idx)
-        {
-            return tag is TempSensNode node && node.type == 1 && node.idx == idx;
-        }
-
-        static void ChooseTrigger(Form dialog, int idx, TriggerFunction function)
-        {
-            Ui.SelectNode(Ui.Find<TreeView>(dialog, "treeViewTriggers"), tag => ((TriggerEvent)tag).idx == idx);
-            Ui.Find<ComboBox>(dialog, "comboBoxFunction").SelectedItem = function;
-            Ui.Click(dialog, "buttonAdd");
-        }
-
-        /// <summary>
-        /// A user's double-click on the control.
-        /// </summary>
-        static void DoubleClick(Control control)
-        {
-            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
         [Fact]
         public void SurplusConstraint_EventKeepsOnlyTheLastChosenTrigger()
         {
@@ -51,8 +27,8 @@ namespace TelriVex.Tests
                 Ui.Find<ComboBox>(form, "comboBoxType").SelectedItem = "Event";
                 using (Ui.When<FormEventTriggers1>(dialog =>
                 {
-                    ChooseTrigger(dialog, 10000, TriggerFunction.ON);
-                    ChooseTrigger(dialog, 10010, TriggerFunction.ON);
+                    Ui.ChooseTrigger(dialog, 10000, TriggerFunction.ON);
+                    Ui.ChooseTrigger(dialog, 10010, TriggerFunction.ON);
                     Assert.Single(Ui.Find<ListBox>(dialog, "listBoxChosen").Items);
                     Ui.Click(dialog, "buttonOk");
                 }))
@@ -82,7 +58,7 @@ namespace TelriVex.Tests
                 panel.Init();
                 using (Ui.When<FormSensorSelect>(select =>
                 {
-                    Ui.SelectNode(Ui.Find<TreeView>(select, "treeViewSensors"), tag => IsSensor(tag, sensor));
+                    Ui.SelectNode(Ui.Find<TreeView>(select, "treeViewSensors"), tag => Ui.IsSensor(tag, sensor));
                     Ui.Click(select, "buttonOk");
                 }))
                 {
@@ -121,22 +97,22 @@ namespace TelriVex.Tests
                 var list = Ui.Find<ListBox>(panel, "listBoxTriggers");
                 using (Ui.When<FormEventTriggers1>(dialog =>
                 {
-                    ChooseTrigger(dialog, 10111, TriggerFunction.APPLICATION_EVENT_UNLOCK);
+                    Ui.ChooseTrigger(dialog, 10111, TriggerFunction.APPLICATION_EVENT_UNLOCK);
                     Ui.Click(dialog, "buttonOk");
                 }))
                 {
-                    DoubleClick(list);
+                    Ui.DoubleClick(list);
                 }
                 Assert.Single(list.Items);
 
                 // Cancel keeps the choice as it was.
                 using (Ui.When<FormEventTriggers1>(dialog =>
                 {
-                    ChooseTrigger(dialog, 10100, TriggerFunction.ON);
+                    Ui.ChooseTrigger(dialog, 10100, TriggerFunction.ON);
                     Ui.Click(dialog, "buttonCancel");
                 }))
                 {
-                    DoubleClick(list);
+                    Ui.DoubleClick(list);
                 }
             }
 
@@ -194,7 +170,7 @@ namespace TelriVex.Tests
                 {
                     using (Ui.When<FormSensorSelect>(select =>
                     {
-                        Ui.SelectNode(Ui.Find<TreeView>(select, "treeViewSensors"), tag => IsSensor(tag, 10400));
+                        Ui.SelectNode(Ui.Find<TreeView>(select, "treeViewSensors"), tag => Ui.IsSensor(tag, 10400));
                         Ui.Click(select, "buttonOk");
                     }))
                     {

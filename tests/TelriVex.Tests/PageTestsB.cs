@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using TelriVex.Cloud;
@@ -105,22 +104,12 @@ namespace TelriVex.Tests
         {
             using (Ui.When<FormEventTriggers1>(dialog =>
             {
-                Ui.SelectNode(Ui.Find<TreeView>(dialog, "treeViewTriggers"), tag => ((TriggerEvent)tag).idx == 10000);
-                Ui.Find<ComboBox>(dialog, "comboBoxFunction").SelectedItem = TriggerFunction.ON;
-                Ui.Click(dialog, "buttonAdd");
+                Ui.ChooseTrigger(dialog, 10000, TriggerFunction.ON);
                 Ui.Click(dialog, "buttonOk");
             }))
             {
-                DoubleClick(Ui.Find<ListBox>(panel, "listBoxTriggers"));
+                Ui.DoubleClick(Ui.Find<ListBox>(panel, "listBoxTriggers"));
             }
-        }
-
-        /// <summary>
-        /// A user's double-click on the control.
-        /// </summary>
-        static void DoubleClick(Control control)
-        {
-            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         static T Panel<T>(WizardDriver wizard, string panel, int n) where T : Control
@@ -232,7 +221,7 @@ namespace TelriVex.Tests
                     Ui.Click(dialog, "buttonOk");
                 }))
                 {
-                    DoubleClick(doorLock);
+                    Ui.DoubleClick(doorLock);
                 }
                 Trash(Panel<KeyLockCtrlGUI>(wizard, "flowLayoutPanelDoorLocks", 0));
                 wizard.Next();

@@ -348,7 +348,7 @@ namespace TelriVex.Tests
                     }))
                     using (Ui.When<FormSensorSelect>(select =>
                     {
-                        Ui.SelectNode(Ui.Find<TreeView>(select, "treeViewSensors"), tag => tag is TempSensNode node && node.type == 1 && node.idx == sensor);
+                        Ui.SelectNode(Ui.Find<TreeView>(select, "treeViewSensors"), tag => Ui.IsSensor(tag, sensor));
                         Ui.Click(select, "buttonOk");
                     }))
                     {

@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
+using TelriVex.Models;
 
 // Mono's Windows Forms crashes when forms are made on two threads at once: the test classes run
 // one after the other.
@@ -22,6 +24,32 @@ namespace TelriVex.Tests
         internal static void Click(Control parent, string buttonName)
         {
             Find<Button>(parent, buttonName).PerformClick();
+        }
+
+        /// <summary>
+        /// A user's double-click on the control.
+        /// </summary>
+        internal static void DoubleClick(Control control)
+        {
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Adds the trigger of the index given, with the function given, in the event trigger dialog.
+        /// </summary>
+        internal static void ChooseTrigger(Form dialog, int idx, TriggerFunction function)
+        {
+            SelectNode(Find<TreeView>(dialog, "treeViewTriggers"), tag => ((TriggerEvent)tag).idx == idx);
+            Find<ComboBox>(dialog, "comboBoxFunction").SelectedItem = function;
+            Click(dialog, "buttonAdd");
+        }
+
+        /// <summary>
+        /// Whether a sensor tree node is the I/O module sensor of the index given.
+        /// </summary>
+        internal static bool IsSensor(object tag, int idx)
+        {
+            return tag is TempSensNode node && node.type == 1 && node.idx == idx;
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json;
@@ -435,14 +434,11 @@ namespace TelriVex.Tests
                 // The new zone's boost comes from input 2 of the module.
                 using (Ui.When<FormEventTriggers1>(dialog =>
                 {
-                    Ui.SelectNode(Ui.Find<TreeView>(dialog, "treeViewTriggers"), tag => ((TriggerEvent)tag).idx == 10001);
-                    Ui.Find<ComboBox>(dialog, "comboBoxFunction").SelectedItem = TriggerFunction.BOOST;
-                    Ui.Click(dialog, "buttonAdd");
+                    Ui.ChooseTrigger(dialog, 10001, TriggerFunction.BOOST);
                     Ui.Click(dialog, "buttonOk");
                 }))
                 {
-                    ListBox triggers = Ui.Find<ListBox>(wizard.Find<FlowLayoutPanel>("flowLayoutPanelHeatCtrl1").Controls[1], "listBoxTriggers");
-                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(triggers, new object[] { EventArgs.Empty });
+                    Ui.DoubleClick(Ui.Find<ListBox>(wizard.Find<FlowLayoutPanel>("flowLayoutPanelHeatCtrl1").Controls[1], "listBoxTriggers"));
                 }
                 wizard.NextTo(WizardPage.HEAT_PUMP);
                 wizard.Click("buttonAddHeatPump");
