@@ -621,7 +621,7 @@ namespace TelriVex
 
         private void button8_Click(object sender, EventArgs e)
         {
-            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("http://auth-service.example/auth2/CreateUser?InstallationId=46+&UserName=Ged&Name=Fisk&Email=user@mail.example&Phone=00000000&Password=<password>");
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(Commonsettings.EcapiBaseUrl + "auth2/CreateUser?InstallationId=46+&UserName=Ged&Name=Fisk&Email=user@mail.example&Phone=00000000&Password=<password>");
             try
             {
                 using (HttpWebResponse httpWebResponse = (HttpWebResponse)(httpWebRequest.GetResponse()))

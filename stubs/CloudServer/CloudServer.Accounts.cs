@@ -1,5 +1,6 @@
 // The account service part of the cloud stand-in (see CloudServer.cs): the paths ManageAccount
-// calls to create, find and edit user accounts. The accounts it creates are Users, so the cloud's
+// calls to create, find and edit user accounts, and the cloud's GET auth2/CreateUser that the
+// hidden test page's "Create test user" calls. The accounts it creates are Users, so the cloud's
 // login takes them; the services a user has access to are kept beside them.
 using System;
 using System.Collections.Generic;
@@ -37,6 +38,19 @@ namespace TelriVex.Stubs
                 user.Email = (string)r.Body["Email"];
                 user.Phone = (string)r.Body["CountryCode"] + (string)r.Body["PhoneNumber"];
                 return Json(new { Success = true, Data = GiveAccess(user, access) });
+            };
+            routes["GET auth2/CreateUser"] = r =>
+            {
+                string name = r.Query["UserName"] ?? "";
+                if (name.Trim() == "" || Users.Any(u => u.UserName.Equals(name, StringComparison.OrdinalIgnoreCase)))
+                    return Json(false);
+                int instId;
+                int.TryParse(r.Query["InstallationId"], out instId);
+                UserAccount user = AddUser(name, r.Query["Password"], instId);
+                user.Name = r.Query["Name"];
+                user.Email = r.Query["Email"];
+                user.Phone = r.Query["Phone"];
+                return Json(true);
             };
             routes["POST account/SearchUser"] = r =>
             {

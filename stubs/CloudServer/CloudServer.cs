@@ -1,8 +1,10 @@
 // Stand-in for the servers TelriVex talks to: the cloud (ECAPI) server that CloudCom calls, the
 // points service of PointSystemCom and the account service. It is not the real service: one
 // HttpListener keeps in memory what the program sends, gives new ids and answers from what it
-// holds. Each service is a part of this class in its own file (CloudServer.Cloud.cs,
-// CloudServer.Points.cs, CloudServer.Accounts.cs) that registers its routes.
+// holds. Users are created through the account service and through the cloud's GET
+// auth2/CreateUser (the hidden test page's "Create test user"). Each service is a part of this
+// class in its own file (CloudServer.Cloud.cs, CloudServer.Points.cs, CloudServer.Accounts.cs)
+// that registers its routes.
 // Start: mono CloudServer.exe http://127.0.0.1:5080/   (tests use StartOnFreePort)
 using System;
 using System.Collections.Generic;

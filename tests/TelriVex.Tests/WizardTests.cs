@@ -531,6 +531,11 @@ namespace TelriVex.Tests
                 wizard.SetText("textBoxCreateMac", mac);
                 wizard.Click("buttonCreateG120");
                 Assert.Equal(1, CloudCom.CheckMacAtServer(mac));
+
+                wizard.Click("button8");
+                Assert.Equal(46, server.Users.Single(u => u.UserName == "Ged").InstallationId);
+                using (Ui.When<Form>(box => { }))
+                    wizard.Click("button8");
             }
         }
     }
