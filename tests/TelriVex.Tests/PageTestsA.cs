@@ -33,30 +33,9 @@ namespace TelriVex.Tests
         /// </summary>
         WizardDriver OnPage(WizardPage page, string wizTypeButton = "buttonWizAdv")
         {
-            WizardDriver.UseAccount(server, 40, 1000);
-            string mac = string.Format("02-00-00-00-0A-{0:X2}", ++lastMac);
-            Assert.True(CloudCom.CreateG120(mac));
-            var wizard = new WizardDriver();
-            wizard.NewInstallation(0, mac);
-            wizard.InstallationData("Street " + lastMac, "Town");
-            wizard.Click(wizTypeButton);
+            var wizard = WizardDriver.NewInstallationOfRegistered(server, 40, string.Format("02-00-00-00-0A-{0:X2}", ++lastMac), "Street " + lastMac, wizTypeButton);
             wizard.NextTo(page);
             return wizard;
-        }
-
-        /// <summary>
-        /// On to CREATE_INST and Create; what the stand-in holds of the kind given.
-        /// </summary>
-        JObject[] Created(WizardDriver wizard, string kind)
-        {
-            wizard.NextTo(WizardPage.CREATE_INST);
-            wizard.Create();
-            return server.Stored(kind, wizard.System.instId).ToArray();
-        }
-
-        static T[] Panels<T>(WizardDriver wizard, string flowPanel)
-        {
-            return wizard.Find<FlowLayoutPanel>(flowPanel).Controls.OfType<T>().ToArray();
         }
 
         /// <summary>
@@ -97,7 +76,7 @@ namespace TelriVex.Tests
             {
                 wizard.Click("buttonIM04Add");
                 wizard.Click("buttonIM04Add");
-                IM04GUI[] modules = Panels<IM04GUI>(wizard, "flowLayoutPanelIM04");
+                IM04GUI[] modules = wizard.Panels<IM04GUI>("flowLayoutPanelIM04");
                 Ui.Find<ComboBox>(modules[0], "comboBoxType").SelectedIndex = 1;
                 Ui.Find<TextBox>(modules[0], "textBoxName").Text = "Hall";
                 using (Ui.When<FormIONaming>(dialog =>
@@ -117,7 +96,7 @@ namespace TelriVex.Tests
                 Assert.Equal(("Hall", 2, "Lamp"), (kept.Name, kept.Type, kept.SccIOList[0].Name));
                 Assert.Same(kept, modules[0].IM04);
                 Assert.Equal("SC.SS.01: Hall -> Button Lamp -> Press", wizard.System.GetTriggerName(10000));
-                JObject created = Created(wizard, "SccIoModules").Single();
+                JObject created = wizard.Created(server, "SccIoModules").Single();
                 Assert.Equal(("Hall", 2, "Lamp"), ((string)created["Name"], (int)created["Type"], (string)created["SccIOList"][0]["Name"]));
             }
         }
@@ -128,10 +107,7 @@ namespace TelriVex.Tests
         static void DeleteSelected(WizardDriver wizard, Control panel, string deleteButton)
         {
             panel.GetType().GetProperty("selected", BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance).SetValue(panel, true);
-            using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
-            {
-                wizard.Click(deleteButton);
-            }
+            wizard.DeleteSelected(deleteButton);
         }
 
         /// <summary>
@@ -141,7 +117,7 @@ namespace TelriVex.Tests
         {
             foreach (string eui in euis)
                 wizard.Click("buttonSCGH04Add");
-            SquidLinkGUI[] gateways = Panels<SquidLinkGUI>(wizard, "flowLayoutPanelSCGH04");
+            SquidLinkGUI[] gateways = wizard.Panels<SquidLinkGUI>("flowLayoutPanelSCGH04");
             for (int n = 0; n < euis.Length; n++)
                 Ui.Find<MaskedTextBox>(gateways[n], "textBoxAdr").Text = euis[n];
             return gateways;
@@ -159,7 +135,7 @@ namespace TelriVex.Tests
 
                 CloudSquidLink kept = wizard.System.squidLinks.Single();
                 Assert.Equal(("Attic", "00158D0001A2B3C4"), (kept.Device.Name, kept.Eui));
-                JObject created = Created(wizard, "SquidLinks").Single();
+                JObject created = wizard.Created(server, "SquidLinks").Single();
                 Assert.Equal(("Attic", "00158D0001A2B3C4"), ((string)created["Device"]["Name"], (string)created["Eui"]));
             }
         }
@@ -175,7 +151,7 @@ namespace TelriVex.Tests
                 AddZigBee(wizard, "00158D0002000002", "Hall", -1);
                 while (wizard.Page != WizardPage.GH04)
                     wizard.Click("buttonWizBack");
-                SquidLinkGUI[] gateways = Panels<SquidLinkGUI>(wizard, "flowLayoutPanelSCGH04");
+                SquidLinkGUI[] gateways = wizard.Panels<SquidLinkGUI>("flowLayoutPanelSCGH04");
                 // The confirmation, then "Unable to Remove SC.GH.04".
                 Assert.Equal(2, Trash(gateways[0]));
                 Assert.Equal(1, Trash(gateways[1]));
@@ -192,7 +168,7 @@ namespace TelriVex.Tests
             {
                 wizard.Click("buttonCardReaderAdd");
                 wizard.Click("buttonCardReaderAdd");
-                CardReaderGUI[] readers = Panels<CardReaderGUI>(wizard, "flowLayoutPanelCardReader");
+                CardReaderGUI[] readers = wizard.Panels<CardReaderGUI>("flowLayoutPanelCardReader");
                 Ui.Find<TextBox>(readers[1], "textBoxName").Text = "Front door";
                 Ui.Find<TextBox>(readers[1], "textBoxAdr").Text = "7";
                 DeleteSelected(wizard, readers[0], "buttonCardReaderDelete");
@@ -200,7 +176,7 @@ namespace TelriVex.Tests
 
                 CloudCardReader kept = wizard.System.cardReaders.Single();
                 Assert.Equal(("Front door", 7), (kept.Name, kept.Address));
-                JObject created = Created(wizard, "CardReaders").Single();
+                JObject created = wizard.Created(server, "CardReaders").Single();
                 Assert.Equal(("Front door", 7, 1), ((string)created["Name"], (int)created["Address"], (int)created["Type"]));
             }
         }
@@ -250,7 +226,7 @@ namespace TelriVex.Tests
                 Assert.Equal(("Kitchen wall", 0x0181A2B3, 1), (kept.name, kept.enoId, kept.type));
                 EnOceanRelay relay = wizard.System.enOceanRelays.Single();
                 Assert.Equal(("Floor valve", 1001), (relay.name, relay.idx));
-                JObject created = Created(wizard, "EnoceanScc").Single();
+                JObject created = wizard.Created(server, "EnoceanScc").Single();
                 Assert.Equal(("Kitchen wall", 0x0181A2B3, 1), ((string)created["Name"], (int)created["enoceanId"], (int)created["type"]));
                 JObject createdRelay = server.Stored("EnOceanRelays", wizard.System.instId).Single();
                 Assert.Equal(("Floor valve", 1001), ((string)createdRelay["Name"], (int)createdRelay["idx"]));
@@ -314,7 +290,7 @@ namespace TelriVex.Tests
                 Assert.Equal(("Living room", "00158D0002000001"), (kept.name, kept.eui));
                 ZigBeeGroup group = wizard.System.zbGroups.Single();
                 Assert.Equal(("Ground floor", kept), (group.Name, group.SquidLinkDevice.Single()));
-                JToken created = Created(wizard, "SldEasyAirSns210s").Single()["SquidLinkDevice"];
+                JToken created = wizard.Created(server, "SldEasyAirSns210s").Single()["SquidLinkDevice"];
                 Assert.Equal(("Living room", "00158D0002000001"), ((string)created["Name"], (string)created["Eui"]));
                 JObject createdGroup = server.Stored("SquidlinkGroups", wizard.System.instId).Single();
                 Assert.Equal(("Ground floor", (int)created["Id"]), ((string)createdGroup["Name"], (int)createdGroup["squidlinkDevices"].Single()));
@@ -328,14 +304,14 @@ namespace TelriVex.Tests
             {
                 wizard.Click("buttonHeatCtrlAdd");
                 wizard.Click("buttonHeatCtrlAdd");
-                HeatCtrl1[] zones = Panels<HeatCtrl1>(wizard, "flowLayoutPanelHeatCtrl1");
+                HeatCtrl1[] zones = wizard.Panels<HeatCtrl1>("flowLayoutPanelHeatCtrl1");
                 zones[1].hcName = "Kitchen";
                 DeleteSelected(wizard, zones[0], "buttonDeleteTemperatureZone");
                 wizard.Next();
 
                 HeatCtrl kept = wizard.System.heatCtrls.Single();
                 Assert.Equal(("Kitchen", 2002, 2002), (kept.name, kept.tempInput, kept.tempOutput));
-                JObject created = Created(wizard, "HeatCtrls").Single();
+                JObject created = wizard.Created(server, "HeatCtrls").Single();
                 Assert.Equal(("Kitchen", 2002, 2002), ((string)created["Device"]["Name"], (int)created["TemperatureInput"], (int)created["ActuatorOutput"]));
             }
         }
@@ -347,7 +323,7 @@ namespace TelriVex.Tests
             {
                 wizard.Click("buttonMixerAdd");
                 wizard.Click("buttonMixerAdd");
-                MixerGUI[] mixers = Panels<MixerGUI>(wizard, "flowLayoutPanelMixer");
+                MixerGUI[] mixers = wizard.Panels<MixerGUI>("flowLayoutPanelMixer");
                 mixers[0].mcName = "Floor heating";
                 Ui.Find<ComboBox>(mixers[0], "comboBoxType").SelectedIndex = 1;
                 Trash(mixers[1]);
@@ -355,7 +331,7 @@ namespace TelriVex.Tests
 
                 CloudMixerCfg kept = wizard.System.mixers.Single();
                 Assert.Equal(("Floor heating", 6), (kept.mixerPump.Device.Name, kept.mixerPump.Type));
-                JObject created = Created(wizard, "Mixers").Single();
+                JObject created = wizard.Created(server, "Mixers").Single();
                 Assert.Equal(("Floor heating", 6), ((string)created["mixerPump"]["Device"]["Name"], (int)created["mixerPump"]["Type"]));
             }
         }
@@ -369,7 +345,7 @@ namespace TelriVex.Tests
                 wizard.Next();
 
                 Assert.Equal("Boiler", wizard.System.hotWaterName);
-                Assert.Equal("Boiler", (string)Created(wizard, "HotWaterCtrls").Single()["Device"]["Name"]);
+                Assert.Equal("Boiler", (string)wizard.Created(server, "HotWaterCtrls").Single()["Device"]["Name"]);
             }
         }
 
@@ -407,7 +383,7 @@ namespace TelriVex.Tests
                 ZigBeeDevice valve = sys.zbDevices.Single();
                 Assert.Equal(("Bed valve", "00158D0001A2B3C4"), (valve.name, valve.cloudSquidLink.Eui));
                 Assert.Equal(new[] { ("Living", 1002, 3001), ("Bedroom", 2000100, 2000100) }, sys.heatCtrls.Select(h => (h.name, h.tempInput, h.tempOutput)));
-                Assert.Equal(2, Created(wizard, "HeatCtrls").Length);
+                Assert.Equal(2, wizard.Created(server, "HeatCtrls").Count);
                 Assert.Equal(2, server.Stored("EnoceanScc", sys.instId).Count);
                 Assert.Equal("Bed valve", (string)server.Stored("SldDanfossAllies", sys.instId).Single()["SquidLinkDevice"]["Name"]);
             }

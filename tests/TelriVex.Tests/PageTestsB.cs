@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -34,50 +33,12 @@ namespace TelriVex.Tests
         /// </summary>
         WizardDriver NewInstallationOn(WizardPage page, int accountId)
         {
-            WizardDriver.UseAccount(server, accountId, 1000);
-            string mac = string.Format("02-00-00-00-0B-{0:X2}", ++lastMac);
-            Assert.True(CloudCom.CreateG120(mac));
-            var wizard = new WizardDriver();
-            wizard.NewInstallation(0, mac);
-            wizard.InstallationData("Street " + accountId, "Town");
-            wizard.Click("buttonWizAdv");
+            var wizard = WizardDriver.NewInstallationOfRegistered(server, accountId, string.Format("02-00-00-00-0B-{0:X2}", ++lastMac), "Street " + accountId, "buttonWizAdv");
             // An I/O module, whose inputs can trigger and whose outputs can switch.
             wizard.NextTo(WizardPage.IM04);
             wizard.Click("buttonIM04Add");
             wizard.NextTo(page);
             return wizard;
-        }
-
-        /// <summary>
-        /// The page's Delete button for the items selected, confirmed.
-        /// </summary>
-        static void DeleteSelected(WizardDriver wizard, string button)
-        {
-            using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
-            {
-                wizard.Click(button);
-            }
-        }
-
-        /// <summary>
-        /// On to CREATE_INST, Create, and what the stand-in then holds of the kind given.
-        /// </summary>
-        List<JObject> Create(WizardDriver wizard, string kind)
-        {
-            wizard.NextTo(WizardPage.CREATE_INST);
-            wizard.Create();
-            return server.Stored(kind, wizard.System.instId);
-        }
-
-        /// <summary>
-        /// The trash button of an item's panel, confirmed.
-        /// </summary>
-        static void Trash(Control panel)
-        {
-            using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
-            {
-                panel.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("Delete")).PerformClick();
-            }
         }
 
         /// <summary>
@@ -129,12 +90,12 @@ namespace TelriVex.Tests
                 pump.hpName = "Cellar";
                 Ui.Find<ComboBox>(pump, "comboBoxHumidity").SelectedIndex = 1;
                 Panel<HeatPumpGUI>(wizard, "flowLayoutPanelHeatPump", 0).selected = true;
-                DeleteSelected(wizard, "buttonDeleteHeatPump");
+                wizard.DeleteSelected("buttonDeleteHeatPump");
                 wizard.Next();
 
                 HeatPump kept = wizard.System.heatPumps.Single();
                 Assert.Equal(("Cellar", 4), (kept.name, kept.idx));
-                JObject created = Create(wizard, "HeatPumps").Single();
+                JObject created = wizard.Created(server, "HeatPumps").Single();
                 Assert.Equal(("Cellar", 4), ((string)created["Device"]["Name"], (int)created["type"]));
             }
         }
@@ -150,12 +111,12 @@ namespace TelriVex.Tests
                 unit.VentilationName = "Bathroom";
                 Ui.Find<ComboBox>(unit, "comboBoxType").SelectedIndex = 3;
                 Ui.Find<TextBox>(unit, "textBoxAddress").Text = "33";
-                Trash(Panel<VentilationGUI>(wizard, "flowLayoutPanelVentilations", 0));
+                Ui.Trash(Panel<VentilationGUI>(wizard, "flowLayoutPanelVentilations", 0));
                 wizard.Next();
 
                 Ventilation kept = wizard.System.ventilations.Single();
                 Assert.Equal(("Bathroom", 3, 33), (kept.name, kept.type, kept.address));
-                JObject created = Create(wizard, "VentilationCtrls").Single();
+                JObject created = wizard.Created(server, "VentilationCtrls").Single();
                 Assert.Equal(("Bathroom", 3, 33), ((string)created["Device"]["Name"], (int)created["type"], (int)created["Device"]["Address"]));
             }
         }
@@ -172,12 +133,12 @@ namespace TelriVex.Tests
                 ChooseOutput(Ui.Find<Button>(ctrl, "buttonOutput1"), 2);
                 ChooseTrigger(ctrl);
                 Panel<OnOffCtrlGUI>(wizard, "flowLayoutPanelOnOffCtrl", 0).selected = true;
-                DeleteSelected(wizard, "buttonDeleteOnOff");
+                wizard.DeleteSelected("buttonDeleteOnOff");
                 wizard.Next();
 
                 OnOffCtrl kept = wizard.System.onOffCtrls.Single();
                 Assert.Equal(("Garden", 2, 10000), (kept.name, kept.output1, kept.triggerEventCfg.Single().idx));
-                JObject created = Create(wizard, "OnOffCtrls").Single();
+                JObject created = wizard.Created(server, "OnOffCtrls").Single();
                 Assert.Equal(("Garden", 2), ((string)created["Device"]["Name"], (int)created["RelayOutput"]));
                 JObject trigger = server.Stored("DeviceEventSubscribes", wizard.System.instId).Single();
                 Assert.Equal(((int)created["Device"]["Id"], 10000, (int)TriggerFunction.ON), ((int)trigger["Device"]["Id"], (int)trigger["dEvent"]["Event"], (int)trigger["EventFunction"]));
@@ -195,12 +156,12 @@ namespace TelriVex.Tests
                 energySwitch.EnergySwitchName = "Boiler";
                 ChooseOutput(Ui.Find<Button>(energySwitch, "buttonOutput1"), 2);
                 Panel<PriceAwareEnergySwitchGUI>(wizard, "flowLayoutPanelPriceAwareEnergySwitch", 0).Selected = true;
-                DeleteSelected(wizard, "buttonDeletePriceAwareEnergySwitch");
+                wizard.DeleteSelected("buttonDeletePriceAwareEnergySwitch");
                 wizard.Next();
 
                 PriceAwareEnergySwitch kept = wizard.System.priceAwareEnergySwitches.Single();
                 Assert.Equal(("Boiler", 2), (kept.Name, kept.RelayOutput));
-                JObject created = Create(wizard, "PriceAwareEnergySwitches").Single();
+                JObject created = wizard.Created(server, "PriceAwareEnergySwitches").Single();
                 Assert.Equal(("Boiler", 2), ((string)created["Name"], (int)created["RelayOutput"]));
             }
         }
@@ -223,12 +184,12 @@ namespace TelriVex.Tests
                 {
                     Ui.DoubleClick(doorLock);
                 }
-                Trash(Panel<KeyLockCtrlGUI>(wizard, "flowLayoutPanelDoorLocks", 0));
+                Ui.Trash(Panel<KeyLockCtrlGUI>(wizard, "flowLayoutPanelDoorLocks", 0));
                 wizard.Next();
 
                 CloudKeyLockCtrl kept = wizard.System.doorLockCtrls.Single().cloudKeyLockCtrl;
                 Assert.Equal(("Front door", 2, 10f), (kept.Device.Name, kept.RelayOutput, kept.AutoLockTime));
-                JObject created = Create(wizard, "KeyLockCtrls").Single();
+                JObject created = wizard.Created(server, "KeyLockCtrls").Single();
                 Assert.Equal(("Front door", 2, 10f), ((string)created["Device"]["Name"], (int)created["RelayOutput"], (float)created["AutoLockTime"]));
             }
         }
@@ -246,12 +207,12 @@ namespace TelriVex.Tests
                 ChooseOutput(outputs[0], 1);
                 ChooseOutput(outputs[1], 2);
                 Panel<CurtainCtrlGUI>(wizard, "flowLayoutPanelCurtains", 0).selected = true;
-                DeleteSelected(wizard, "buttonCurtainRemove");
+                wizard.DeleteSelected("buttonCurtainRemove");
                 wizard.Next();
 
                 CloudCurtainCtrl kept = wizard.System.curtainCtrls.Single().cloudCurtainCtrl;
                 Assert.Equal(("Living room", 1, 2), (kept.Device.Name, kept.OutputUp, kept.OutputDown));
-                JObject created = Create(wizard, "CurtainCtrls").Single();
+                JObject created = wizard.Created(server, "CurtainCtrls").Single();
                 Assert.Equal(("Living room", 1, 2), ((string)created["Device"]["Name"], (int)created["OutputUp"], (int)created["OutputDown"]));
             }
         }
@@ -267,12 +228,12 @@ namespace TelriVex.Tests
                 alarm.oocName = "Siren";
                 alarm.DelayTime = 45;
                 ChooseOutput(Ui.Find<Button>(alarm, "buttonOutput1"), 2);
-                Trash(Panel<SecurityAlarmGUI>(wizard, "flowLayoutPanelSecurityAlarms", 0));
+                Ui.Trash(Panel<SecurityAlarmGUI>(wizard, "flowLayoutPanelSecurityAlarms", 0));
                 wizard.Next();
 
                 SecurityAlarmCtrl kept = wizard.System.securityAlarmCtrls.Single();
                 Assert.Equal(("Siren", 2, 45), (kept.name, kept.output, kept.DelayTime));
-                JObject created = Create(wizard, "SecurityAlarmCtrls").Single();
+                JObject created = wizard.Created(server, "SecurityAlarmCtrls").Single();
                 Assert.Equal(("Siren", 2, 45), ((string)created["Device"]["Name"], (int)created["RelayOutput"], (int)created["DelayTime"]));
             }
         }
@@ -298,13 +259,13 @@ namespace TelriVex.Tests
                 }
                 sensor.WaterLeakageEnabled = true;
                 Panel<TempSensGUI>(wizard, "flowLayoutPanelTempSens", 0).selected = true;
-                DeleteSelected(wizard, "buttonDeleteTempSens");
+                wizard.DeleteSelected("buttonDeleteTempSens");
                 wizard.Next();
 
                 TempSens5Item kept = wizard.System.tempsens5s.Single().ts5.Single(t => t.active);
                 Assert.Equal(("Cellar", input), (kept.name, kept.tempInput));
                 Assert.Same(kept, wizard.System.waterLeakages.Single().Temperature);
-                JObject created = Create(wizard, "TemperatureSensor5s").Single();
+                JObject created = wizard.Created(server, "TemperatureSensor5s").Single();
                 Assert.Equal(("Cellar", input), ((string)created["Device"]["DataPoints"][0]["NamePlacement"], (int)created["Temperature1Input"]));
                 Assert.Single(server.Stored("WaterLeakages", wizard.System.instId));
             }

@@ -37,52 +37,9 @@ namespace TelriVex.Tests
         /// </summary>
         WizardDriver NewInstallationOn(WizardPage page)
         {
-            WizardDriver.UseAccount(server, 50, 1000);
-            string mac = string.Format("02-00-00-00-0C-{0:X2}", ++lastMac);
-            Assert.True(CloudCom.CreateG120(mac));
-            var wizard = new WizardDriver();
-            wizard.NewInstallation(0, mac);
-            wizard.InstallationData("Street " + lastMac, "Town");
-            wizard.Click("buttonWizAdv");
+            var wizard = WizardDriver.NewInstallationOfRegistered(server, 50, string.Format("02-00-00-00-0C-{0:X2}", ++lastMac), "Street " + lastMac, "buttonWizAdv");
             wizard.NextTo(page);
             return wizard;
-        }
-
-        /// <summary>
-        /// On to CREATE_INST and Create; what the stand-in holds of the kind given.
-        /// </summary>
-        JObject[] Created(WizardDriver wizard, string kind)
-        {
-            wizard.NextTo(WizardPage.CREATE_INST);
-            wizard.Create();
-            return server.Stored(kind, wizard.System.instId).ToArray();
-        }
-
-        static T[] Panels<T>(WizardDriver wizard, string flowPanel)
-        {
-            return wizard.Find<FlowLayoutPanel>(flowPanel).Controls.OfType<T>().ToArray();
-        }
-
-        /// <summary>
-        /// The page's Delete button for the items selected, confirmed.
-        /// </summary>
-        static void DeleteSelected(WizardDriver wizard, string button)
-        {
-            using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
-            {
-                wizard.Click(button);
-            }
-        }
-
-        /// <summary>
-        /// A panel's trash button, confirmed.
-        /// </summary>
-        static void Trash(Control panel)
-        {
-            using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
-            {
-                panel.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("Delete")).PerformClick();
-            }
         }
 
         [Fact]
@@ -92,16 +49,16 @@ namespace TelriVex.Tests
             {
                 wizard.Click("buttonAddAuxMeasVal");
                 wizard.Click("buttonAddAuxMeasVal");
-                AuxMeasValGUI[] values = Panels<AuxMeasValGUI>(wizard, "flowLayoutPanelAuxMeasVal");
+                AuxMeasValGUI[] values = wizard.Panels<AuxMeasValGUI>("flowLayoutPanelAuxMeasVal");
                 Ui.Find<TextBox>(values[0], "textBoxName").Text = "Bathroom";
                 Ui.Find<ComboBox>(values[0], "comboBoxHumidity").SelectedIndex = 1;
                 values[1].selected = true;
-                DeleteSelected(wizard, "buttonDeleteAuxMeasVal");
+                wizard.DeleteSelected("buttonDeleteAuxMeasVal");
                 wizard.Next();
 
                 CloudAuxMeasuredValue kept = Assert.Single(wizard.System.auxMeasuredValues);
                 Assert.Equal(("Bathroom", 53), (kept.Device.Name, kept.Type));
-                JObject created = Assert.Single(Created(wizard, "AuxMeasuredValues"));
+                JObject created = Assert.Single(wizard.Created(server, "AuxMeasuredValues"));
                 Assert.Equal(("Bathroom", 53), ((string)created["Device"]["Name"], (int)created["Type"]));
             }
         }
@@ -152,7 +109,7 @@ namespace TelriVex.Tests
 
                 CarCharger kept = Assert.Single(wizard.System.carChargers);
                 Assert.Equal(("Drive", 7), (kept.Name, kept.Address));
-                JObject created = Assert.Single(Created(wizard, "CarChargers"));
+                JObject created = Assert.Single(wizard.Created(server, "CarChargers"));
                 Assert.Equal(("Drive", 7, (int)CarChargerType.ABB), ((string)created["Device"]["Name"], (int)created["Device"]["Address"], (int)created["Type"]));
             }
         }
@@ -164,17 +121,17 @@ namespace TelriVex.Tests
             {
                 wizard.Click("AddPowerMeter");
                 wizard.Click("AddPowerMeter");
-                PowerMeterGUI[] meters = Panels<PowerMeterGUI>(wizard, "flowLayoutPanelPowerMeter");
+                PowerMeterGUI[] meters = wizard.Panels<PowerMeterGUI>("flowLayoutPanelPowerMeter");
                 Ui.Find<TextBox>(meters[1], "textBoxName").Text = "Grid";
                 Ui.Find<ComboBox>(meters[1], "comboBoxType").SelectedIndex = 2;
                 Ui.Find<TextBox>(meters[1], "textBoxAddress").Text = "7";
                 Ui.Find<NumericUpDown>(meters[1], "numericUpDownIndex").Value = 3;
-                Trash(meters[0]);
+                Ui.Trash(meters[0]);
                 wizard.Next();
 
                 PowerMeter kept = Assert.Single(wizard.System.powerMeters);
                 Assert.Equal(("Grid", 15, 7, 3), (kept.name, kept.type, kept.adr, kept.cnf1));
-                JObject created = Assert.Single(Created(wizard, "PowerMeters"));
+                JObject created = Assert.Single(wizard.Created(server, "PowerMeters"));
                 Assert.Equal(("Grid", 15, 7, 3), ((string)created["Device"]["Name"], (int)created["type"], (int)created["Device"]["Address"], (int)created["Cnf1"]));
             }
         }
@@ -194,7 +151,7 @@ namespace TelriVex.Tests
                 wizard.NextTo(WizardPage.VIRTUAL_POWER_PLANT);
                 wizard.Click("buttonAddPowerInverter");
                 wizard.Click("buttonAddPowerInverter");
-                VirtualPowerPlantGUI[] inverters = Panels<VirtualPowerPlantGUI>(wizard, "flowLayoutPanelVirtualPowerPlants");
+                VirtualPowerPlantGUI[] inverters = wizard.Panels<VirtualPowerPlantGUI>("flowLayoutPanelVirtualPowerPlants");
                 InverterTypeOption growatt = wizard.System.inverterTypes.First(t => t.Type == INVERTER_TYPE.GROWATT_MOD_13KTL3_X);
                 inverters[0].Controls.OfType<ComboBox>().Single().SelectedItem = growatt.Name;
                 Ui.Find<TextBox>(inverters[0], "textBoxName").Text = "Roof";
@@ -210,7 +167,7 @@ namespace TelriVex.Tests
                     Ui.Find<ToolStrip>(inverters[0], "toolStrip").Items["toolStripButtonAdv"].PerformClick();
                 }
                 inverters[1].Selected = true;
-                DeleteSelected(wizard, "buttonDeletePowerInverter");
+                wizard.DeleteSelected("buttonDeletePowerInverter");
                 PowerMeter meter = wizard.System.powerMeters.Single();
                 using (Ui.When<FormAdvancedVPPConfig>(dialog =>
                 {
@@ -238,7 +195,7 @@ namespace TelriVex.Tests
                 CloudPowerInverter kept = Assert.Single(wizard.System.virtualPowerPlant.PowerInverters);
                 Assert.Equal(("Roof", 4L, 60f), (kept.Name, kept.Address, kept.UserDefinedPowerOutputLimit));
                 Assert.Same(meter, wizard.System.virtualPowerPlant.MainPowerMeter);
-                JObject plant = Assert.Single(Created(wizard, "VirtualPowerPlants"));
+                JObject plant = Assert.Single(wizard.Created(server, "VirtualPowerPlants"));
                 Assert.Equal((11000, true, meter.cloudId), ((int)plant["ImportLimit"], (bool)plant["ImportLimitEnabled"], (int)plant["MainPowerMeter"]["Id"]));
                 JObject inverter = Assert.Single(server.Stored("PowerInverters", wizard.System.instId));
                 Assert.Equal(("Roof", 4, (int)INVERTER_TYPE.GROWATT_MOD_13KTL3_X, 60f, "A9B7C5D3E1F0"),
@@ -253,17 +210,17 @@ namespace TelriVex.Tests
             {
                 wizard.Click("button30");
                 wizard.Click("button30");
-                EnergyMeterGUI[] meters = Panels<EnergyMeterGUI>(wizard, "flowLayoutPanelEnergyMeters");
+                EnergyMeterGUI[] meters = wizard.Panels<EnergyMeterGUI>("flowLayoutPanelEnergyMeters");
                 Ui.Find<TextBox>(meters[0], "textBoxName").Text = "Heating";
                 Ui.Find<ComboBox>(meters[0], "comboBoxType").SelectedIndex = 5;
                 Ui.Find<TextBox>(meters[0], "textBoxSerial").Text = "1234";
                 meters[1].selected = true;
-                DeleteSelected(wizard, "buttonDeleteEnergyMeter");
+                wizard.DeleteSelected("buttonDeleteEnergyMeter");
                 wizard.Next();
 
                 EnergyMeter kept = Assert.Single(wizard.System.energyMeters);
                 Assert.Equal(("Heating", 10, 1234u), (kept.name, kept.type, kept.serial));
-                JObject created = Assert.Single(Created(wizard, "HeatMeters"));
+                JObject created = Assert.Single(wizard.Created(server, "HeatMeters"));
                 Assert.Equal(("Heating", 10, 1234), ((string)created["Device"]["Name"], (int)created["type"], (int)created["Device"]["Address"]));
             }
         }
@@ -275,17 +232,17 @@ namespace TelriVex.Tests
             {
                 wizard.Click("buttonAddWaterMeter");
                 wizard.Click("buttonAddWaterMeter");
-                WaterMeterGUI[] meters = Panels<WaterMeterGUI>(wizard, "flowLayoutPanelWaterMeter");
+                WaterMeterGUI[] meters = wizard.Panels<WaterMeterGUI>("flowLayoutPanelWaterMeter");
                 Ui.Find<TextBox>(meters[1], "textBoxName").Text = "Hot tap";
                 Ui.Find<ComboBox>(meters[1], "comboBoxType").SelectedIndex = 1;
                 Ui.Find<NumericUpDown>(meters[1], "numericUpDownPulseScale").Value = 0.5m;
                 Ui.Find<TextBox>(meters[1], "textBoxSerial").Text = "4321";
-                Trash(meters[0]);
+                Ui.Trash(meters[0]);
                 wizard.Next();
 
                 WaterMeter kept = Assert.Single(wizard.System.waterMeters);
                 Assert.Equal(("Hot tap", 1, 0.5, 4321u), (kept.name, kept.type, kept.pulseScale, kept.serial));
-                JObject created = Assert.Single(Created(wizard, "WaterMeters"));
+                JObject created = Assert.Single(wizard.Created(server, "WaterMeters"));
                 Assert.Equal(("Hot tap", 2, 0.5, 4321), ((string)created["Device"]["Name"], (int)created["type"], (double)created["pulseScale"], (int)created["Device"]["Address"]));
             }
         }
@@ -297,16 +254,16 @@ namespace TelriVex.Tests
             {
                 wizard.Click("buttonAddStageComponent");
                 wizard.Click("buttonAddStageComponent");
-                StageComponentGUI[] components = Panels<StageComponentGUI>(wizard, "flowLayoutPanelStageComponent");
+                StageComponentGUI[] components = wizard.Panels<StageComponentGUI>("flowLayoutPanelStageComponent");
                 Ui.Find<TextBox>(components[1], "textBoxName").Text = "Front door";
                 Ui.Find<ComboBox>(components[1], "comboBoxType").SelectedIndex = 1;
                 components[0].selected = true;
-                DeleteSelected(wizard, "buttonDeleteStageComponent");
+                wizard.DeleteSelected("buttonDeleteStageComponent");
                 wizard.Next();
 
                 StageComponent kept = Assert.Single(wizard.System.stageComponents);
                 Assert.Equal(("Front door", 1), (kept.Name, kept.Type));
-                JObject created = Assert.Single(Created(wizard, "StageComponents"));
+                JObject created = Assert.Single(wizard.Created(server, "StageComponents"));
                 Assert.Equal(("Front door", 1), ((string)created["Device"]["Name"], (int)created["Type"]));
             }
         }
@@ -324,7 +281,7 @@ namespace TelriVex.Tests
                 wizard.NextTo(WizardPage.SURPLUS_CTRL);
                 wizard.Click("buttonAddSurplusCtrl");
                 wizard.Click("buttonAddSurplusCtrl");
-                SurplusCtrlGUI[] controllers = Panels<SurplusCtrlGUI>(wizard, "flowLayoutPanelSurplusCtrl");
+                SurplusCtrlGUI[] controllers = wizard.Panels<SurplusCtrlGUI>("flowLayoutPanelSurplusCtrl");
                 Ui.Find<TextBox>(controllers[0], "textBoxName").Text = "Solar";
                 Ui.Find<ComboBox>(controllers[0], "comboboxPowerMeter").SelectedIndex = 0;
                 Ui.Find<NumericUpDown>(controllers[0], "numericUpDownEffect").Value = 1500;
@@ -366,7 +323,7 @@ namespace TelriVex.Tests
                 {
                     Ui.Find<ToolStrip>(controllers[0], "toolStrip").Items["toolStripButtonAdv"].PerformClick();
                 }
-                Trash(controllers[1]);
+                Ui.Trash(controllers[1]);
                 wizard.Next();
                 // Shown again, the page keeps what it shows.
                 wizard.Click("buttonWizBack");
@@ -375,7 +332,7 @@ namespace TelriVex.Tests
                 SurplusCtrl kept = Assert.Single(wizard.System.surplusCtrls);
                 Assert.Equal("Solar", kept.Name);
                 Assert.Equal(new[] { ("Surplus 1", 0), ("Boiler", 1) }, kept.SurplusLoads.Select(l => (l.Name, l.Priority)));
-                JObject created = Assert.Single(Created(wizard, "SurplusCtrls"));
+                JObject created = Assert.Single(wizard.Created(server, "SurplusCtrls"));
                 Assert.Equal("Solar", (string)created["Device"]["Name"]);
                 Assert.Equal(new[] { 1500f, 800f }, created["SurplusLoads"].Select(l => (float)l["Effect"]));
                 JToken constraintCreated = created["SurplusLoads"][1]["SurplusConstraints"].Single();

@@ -53,6 +53,17 @@ namespace TelriVex.Tests
         }
 
         /// <summary>
+        /// A panel's trash button, confirmed.
+        /// </summary>
+        internal static void Trash(Control panel)
+        {
+            using (When<Form>(box => box.DialogResult = DialogResult.OK))
+            {
+                panel.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("Delete")).PerformClick();
+            }
+        }
+
+        /// <summary>
         /// Shows a panel on a form, as the wizard page does, so that its buttons can be clicked.
         /// </summary>
         internal static Form Host(Control panel)

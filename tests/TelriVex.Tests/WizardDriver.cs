@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using TelriVex.Cloud;
 using TelriVex.Models;
 using TelriVex.Stubs;
@@ -66,6 +67,21 @@ namespace TelriVex.Tests
             GlobalFeaturePoints.PointAccountId = accountId;
             if (points > 0)
                 server.GivePoints(accountId, points);
+        }
+
+        /// <summary>
+        /// A new installation, on the account given, of a controller that Create G120 registers,
+        /// with the wizard type given: on the page after the template.
+        /// </summary>
+        public static WizardDriver NewInstallationOfRegistered(CloudServer server, int accountId, string mac, string name, string wizTypeButton)
+        {
+            UseAccount(server, accountId, 1000);
+            Assert.True(CloudCom.CreateG120(mac));
+            var wizard = new WizardDriver();
+            wizard.NewInstallation(0, mac);
+            wizard.InstallationData(name, "Town");
+            wizard.Click(wizTypeButton);
+            return wizard;
         }
 
         public ValmeRaSystem System => (ValmeRaSystem)Field("wizSys");
@@ -187,6 +203,32 @@ namespace TelriVex.Tests
             NextTo(WizardPage.CREATE_INST);
             Create();
             Next();
+        }
+
+        /// <summary>
+        /// On to CREATE_INST and Create; what the stand-in holds of the kind given.
+        /// </summary>
+        public List<JObject> Created(CloudServer server, string kind)
+        {
+            NextTo(WizardPage.CREATE_INST);
+            Create();
+            return server.Stored(kind, System.instId);
+        }
+
+        public T[] Panels<T>(string flowPanel)
+        {
+            return Find<FlowLayoutPanel>(flowPanel).Controls.OfType<T>().ToArray();
+        }
+
+        /// <summary>
+        /// The page's Delete button for the items selected, confirmed.
+        /// </summary>
+        public void DeleteSelected(string button)
+        {
+            using (Ui.When<Form>(box => box.DialogResult = DialogResult.OK))
+            {
+                Click(button);
+            }
         }
 
         /// <summary>
