@@ -427,8 +427,8 @@ namespace TelriVex.Models
             heatCtrlType = (int)HeatCtrlType.WTVENT;
             hc5mCnt = 0;
 
-            // Heat pumps are always cleared, but powerMeters is not. Calling this repeatedly with
-            // ZOE appends another "Power" meter each time.
+            // Heat pumps are always cleared, but powerMeters is not: a meter the installation
+            // already has at address 1 is kept, and ZOE adds none beside it.
             heatPumps.Clear();
 
             switch (wizType)
@@ -440,7 +440,10 @@ namespace TelriVex.Models
                     heatCtrlType = (int)HeatCtrlType.HWPP;
 
                     // ZOE starts with one pulse power meter at address 1 with a scale of 1.0.
-                    powerMeters.Add(new PowerMeter { adr = 1, name = "Power", pulseScale = 1.0, type = 1 });
+                    if (!powerMeters.Exists(m => m.adr == 1))
+                    {
+                        powerMeters.Add(new PowerMeter { adr = 1, name = "Power", pulseScale = 1.0, type = 1 });
+                    }
                     break;
             }
         }

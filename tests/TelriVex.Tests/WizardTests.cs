@@ -64,6 +64,8 @@ namespace TelriVex.Tests
                 wizard.InstallationData("Street 5", "Town");
                 Assert.Equal(WizardPage.TEMPLATE, wizard.Page);
                 wizard.Click("buttonWizZoe");
+                wizard.Click("buttonWizAdv");
+                wizard.Click("buttonWizZoe");
                 wizard.NextTo(WizardPage.IM04);
                 wizard.Click("buttonIM04Add");
                 wizard.NextTo(WizardPage.HEAT_ZONES);
@@ -76,6 +78,7 @@ namespace TelriVex.Tests
                 Assert.Equal(mac, (string)server.Stored("SccG120", inst).Single()["MacAddress"]);
                 Assert.Single(server.Stored("SccIoModules", inst));
                 Assert.Single(server.Stored("HeatCtrls", inst));
+                Assert.Equal(1, (int)server.Stored("PowerMeters", inst).Single()["Device"]["Address"]);
             }
         }
 
