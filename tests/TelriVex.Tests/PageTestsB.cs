@@ -131,6 +131,7 @@ namespace TelriVex.Tests
                 var ctrl = Panel<OnOffCtrlGUI>(wizard, "flowLayoutPanelOnOffCtrl", 1);
                 ctrl.oocName = "Garden";
                 ChooseOutput(Ui.Find<Button>(ctrl, "buttonOutput1"), 2);
+                Ui.Find<ComboBox>(ctrl, "comboBoxDirection").SelectedItem = "Above";
                 ChooseTrigger(ctrl);
                 Panel<OnOffCtrlGUI>(wizard, "flowLayoutPanelOnOffCtrl", 0).selected = true;
                 wizard.DeleteSelected("buttonDeleteOnOff");
@@ -139,7 +140,7 @@ namespace TelriVex.Tests
                 OnOffCtrl kept = wizard.System.onOffCtrls.Single();
                 Assert.Equal(("Garden", 2, 10000), (kept.name, kept.output1, kept.triggerEventCfg.Single().idx));
                 JObject created = wizard.Created(server, "OnOffCtrls").Single();
-                Assert.Equal(("Garden", 2), ((string)created["Device"]["Name"], (int)created["RelayOutput"]));
+                Assert.Equal(("Garden", 2, 1), ((string)created["Device"]["Name"], (int)created["RelayOutput"], (int)created["CfgConditionDirection"]));
                 JObject trigger = server.Stored("DeviceEventSubscribes", wizard.System.instId).Single();
                 Assert.Equal(((int)created["Device"]["Id"], 10000, (int)TriggerFunction.ON), ((int)trigger["Device"]["Id"], (int)trigger["dEvent"]["Event"], (int)trigger["EventFunction"]));
             }
