@@ -650,20 +650,19 @@ namespace TelriVex.Cloud
         public int Temperature5Input { get; set; }
 
         /// <summary>
-        /// Reads Temperature1..5 before Device is replaced, so the source needs at least five data
-        /// points or this throws a null reference. The writes to other.Temperature1..5 land in the
-        /// source's shared DataPoints list, because other still holds that Device at that point.
-        /// The new Device then leaves the copy with no data points.
+        /// The source needs at least five data points or this throws a null reference. The copy
+        /// gets a Device and a DataPoints list of its own, in which Temperature1..5 are new data
+        /// points with the source's names; the source's data points are left as they are.
         /// </summary>
         public CloudTemperatureSensor5 DeepCopy()
         {
             CloudTemperatureSensor5 other = (CloudTemperatureSensor5)MemberwiseClone();
+            other.Device = new CloudDevice() { Name = Device.Name, Id = Device.Id, DataPoints = new List<CloudDataPoint>(Device.DataPoints) };
             other.Temperature1 = new CloudDataPoint() { NamePlacement = Temperature1.NamePlacement };
             other.Temperature2 = new CloudDataPoint() { NamePlacement = Temperature2.NamePlacement };
             other.Temperature3 = new CloudDataPoint() { NamePlacement = Temperature3.NamePlacement };
             other.Temperature4 = new CloudDataPoint() { NamePlacement = Temperature4.NamePlacement };
             other.Temperature5 = new CloudDataPoint() { NamePlacement = Temperature5.NamePlacement };
-            other.Device = new CloudDevice() { Name = Device.Name, Id = Device.Id };
             return other;
         }
 
