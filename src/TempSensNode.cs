@@ -41,12 +41,12 @@ namespace TelriVex
     }
 
     /// <summary>
-    /// A folder child also gets type 1, keeps idx -1, channel 0 and module type none.
+    /// A folder child gets type 0, keeps idx -1, channel 0 and module type none.
     /// </summary>
     public void AddFolderNode(string aName)
     {
       TempSensNode tempSensNode = new TempSensNode(aName);
-      tempSensNode.type = 1;
+      tempSensNode.type = 0;
       this.child.Add(tempSensNode);
     }
   }

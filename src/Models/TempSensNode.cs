@@ -43,13 +43,12 @@ namespace TelriVex.Models
         }
 
         /// <summary>
-        /// The new node gets type 1, the same as a sensor node, and keeps idx -1 from the
-        /// constructor.
+        /// The new node gets type 0, a folder node, and keeps idx -1 from the constructor.
         /// </summary>
         public void AddFolderNode(string aName)
         {
             TempSensNode child = new TempSensNode(aName);
-            child.type = 1;
+            child.type = 0;  // folder-node
             this.child.Add(child);
         }
     }
