@@ -26,7 +26,7 @@ namespace TelriVex.Models
                 else if (TriggerFunction.TOGGLE_1 == fnc) { txt = "Toggle NC"; }
                 else if (TriggerFunction.ACTIVATE == fnc) { txt = "Activate"; }
                 else if (TriggerFunction.BOOST == fnc) { txt = "Boost"; }
-                else if (TriggerFunction.CONDITION == fnc) { txt = "On - NoCondition"; }
+                else if (TriggerFunction.CONDITION == fnc) { txt = "On - Condition"; }
                 else if (TriggerFunction.AUTO_TURN_OFF_ON == fnc) { txt = "On - Timed off"; }
                 else if (TriggerFunction.DIM_DOWN_START == fnc) { txt = "Dim down start"; }
                 else if (TriggerFunction.DIM_DOWN_STOP == fnc) { txt = "Dim down stop"; }
@@ -61,12 +61,12 @@ namespace TelriVex.Models
         {
             get
             {
-                // This list is shorter than the one in text: TOGGLE_1, DELAYED_ACTION, the
-                // application lock events and the positions fall through to "Program fault!".
+                // The same labels as text, without the event name.
                 String txt = "Program fault!";
                 if (TriggerFunction.NONE == fnc) { txt = "Off"; }
                 else if (TriggerFunction.ON == fnc) { txt = "On"; }
                 else if (TriggerFunction.TOGGLE == fnc) { txt = "Toggle"; }
+                else if (TriggerFunction.TOGGLE_1 == fnc) { txt = "Toggle NC"; }
                 else if (TriggerFunction.ACTIVATE == fnc) { txt = "Activate"; }
                 else if (TriggerFunction.BOOST == fnc) { txt = "Boost"; }
                 else if (TriggerFunction.CONDITION == fnc) { txt = "On - Condition"; }
@@ -83,9 +83,14 @@ namespace TelriVex.Models
                 else if (TriggerFunction.SUSPEND == fnc) { txt = "Suspend"; }
                 else if (TriggerFunction.OPENED == fnc) { txt = "Open Event"; }
                 else if (TriggerFunction.CLOSED == fnc) { txt = "Close Event"; }
+                else if (TriggerFunction.DELAYED_ACTION == fnc) { txt = "Delayed Action"; }
                 else if (TriggerFunction.PERSON_IN_ROOM == fnc) { txt = "Motion Event"; }
                 else if (TriggerFunction.AUTO_TURN_OFF_OFF == fnc) { txt = "Off - Timed off"; }
                 else if (TriggerFunction.AUTO_TURN_OFF_TOGGLE == fnc) { txt = "Kip/Toggle - Timed off"; }
+                else if (TriggerFunction.APPLICATION_EVENT_UNLOCK == fnc) { txt = "Off"; }
+                else if (TriggerFunction.APPLICATION_EVENT_LOCK == fnc) { txt = "On"; }
+                else if (TriggerFunction.POSITION1 == fnc) { txt = "Position 1"; }
+                else if (TriggerFunction.POSITION2 == fnc) { txt = "Position 2"; }
                 return txt;
             }
         }
