@@ -99,9 +99,9 @@ namespace TelriVex
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                Log.log.Error("[CustomerRdlc] BindTouchPanel() Exception: " + ex);
             }
         }
 
@@ -197,8 +197,9 @@ namespace TelriVex
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.log.Error("[CustomerRdlc] BindEventCnf() Exception: " + ex);
             }
         }
 
