@@ -34,7 +34,7 @@ namespace TelriVex.Cloud
         }
         /// <summary>
         /// Compares only Device.Name and Eui, so two links with different Ids still count as equal.
-        /// GetHashCode is not overridden to match.
+        /// GetHashCode hashes the same two.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -49,6 +49,11 @@ namespace TelriVex.Cloud
             eq |= Device.Name != other.Device.Name;
             eq |= Eui != other.Eui;
             return !eq;
+        }
+
+        public override int GetHashCode()
+        {
+            return (Device?.Name ?? "").GetHashCode() ^ (Eui ?? "").GetHashCode();
         }
 
         /// <summary>
@@ -96,6 +101,11 @@ namespace TelriVex.Cloud
             eq |= deviceId != other.deviceId;
             eq |= Name != other.Name;
             return !eq;
+        }
+
+        public override int GetHashCode()
+        {
+            return deviceId.GetHashCode() ^ (Name ?? "").GetHashCode();
         }
     }
 
