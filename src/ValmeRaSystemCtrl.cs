@@ -296,8 +296,7 @@ namespace TelriVex
             };
 
             // Each EnOcean device is posted separately and debited only when its post
-            // succeeds. A failure shows a message box but, unlike most other failures,
-            // does not clear the return value.
+            // succeeds. A failure shows a message box and clears the return value.
             foreach (EnOceanDevices enoceanDevice in cs.enOceans.Where(e => ToCreate(e.id)))
             {
                 if (CloudCom.PostEnoceanCnf(new EnoceanScc()
@@ -327,6 +326,7 @@ namespace TelriVex
                 else
                 {
                     Log.log.Error(string.Format("[ValmeRaSystemCtrl] CreateSystem() Failed Posted EnOcean: {0}", enoceanDevice.enoId));
+                    returnVal = false;
                     MessageBox.Show(string.Format("[0x00000003] Created EnOcean failed; id: {0}", enoceanDevice.enoId), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
@@ -653,6 +653,7 @@ namespace TelriVex
                     // The cloud heat control is found by device name, so names must match
                     // the local hc.name. With duplicate names the first match is used.
                     CloudHeatCtrl clcfg = cltmpCfg.Where(c => c.Device.Name == hc.name).FirstOrDefault();
+                    if (clcfg == null) { returnVal = false; continue; }
                     // Finds the cloud event created from the trigger event with the same
                     // idx. If none exists, dEvent is sent as null.
                     CloudDeviceEvent tCfg1 = tCfg.Where(c1 => c1.Event == t.idx).FirstOrDefault();
@@ -717,6 +718,7 @@ namespace TelriVex
                     // The lookup is repeated for each trigger of the same component; the
                     // result is the same every time.
                     CloudStageComponent cloudStageComponent = clStageComponent.Where(c => c.Device.Name == stageComponent.Name).FirstOrDefault();
+                    if (cloudStageComponent == null) { returnVal = false; continue; }
                     CloudDeviceEvent cloudDeviceEvent = tCfg.Where(c1 => c1.Event == triggerEventConfig.idx).FirstOrDefault();
                     ret = CloudCom.PostDeviceEventSubscribe(new CloudDeviceEventSubscribe()
                     {
@@ -848,6 +850,7 @@ namespace TelriVex
                 foreach (TriggerEventCnf t in ventilation.triggerEventCfg)
                 {
                     CloudVentilationCtrl clcfg = clVentCfg.Where(c => c.Device.Name == ventilation.name).FirstOrDefault();
+                    if (clcfg == null) { returnVal = false; continue; }
                     CloudDeviceEvent tCfg1 = tCfg.Where(c1 => c1.Event == t.idx).FirstOrDefault();
                     ret = CloudCom.PostDeviceEventSubscribe(new CloudDeviceEventSubscribe()
                     {
@@ -906,6 +909,7 @@ namespace TelriVex
                 foreach (TriggerEventCnf t in ooc.triggerEventCfg)
                 {
                     CloudOnOffCtrl clcfg = clOnOffCfg.Where(c => c.Device.Name == ooc.name).FirstOrDefault();
+                    if (clcfg == null) { returnVal = false; continue; }
                     CloudDeviceEvent tCfg1 = tCfg.Where(c1 => c1.Event == t.idx).FirstOrDefault();
                     ret = CloudCom.PostDeviceEventSubscribe(new CloudDeviceEventSubscribe()
                     {
@@ -1000,6 +1004,7 @@ namespace TelriVex
                     // The match uses the cloud object's device name, not a separate local
                     // name.
                     CloudKeyLockCtrl clcfg = clLockCfgs.Where(c => c.Device.Name == dlc.cloudKeyLockCtrl.Device.Name).FirstOrDefault();
+                    if (clcfg == null) { returnVal = false; continue; }
                     CloudDeviceEvent tCfg1 = tCfg.Where(c1 => c1.Event == t.idx).FirstOrDefault();
                     ret = CloudCom.PostDeviceEventSubscribe(new CloudDeviceEventSubscribe()
                     {
@@ -1057,6 +1062,7 @@ namespace TelriVex
                 foreach (TriggerEventCnf t in dcc.triggerEventCfg)
                 {
                     CloudCurtainCtrl clcfg = clCurtainCfgs.Where(c => c.Device.Name == dcc.cloudCurtainCtrl.Device.Name).FirstOrDefault();
+                    if (clcfg == null) { returnVal = false; continue; }
                     CloudDeviceEvent tCfg1 = tCfg.Where(c1 => c1.Event == t.idx).FirstOrDefault();
                     ret = CloudCom.PostDeviceEventSubscribe(new CloudDeviceEventSubscribe()
                     {
@@ -1117,6 +1123,7 @@ namespace TelriVex
                     // Alarm subscriptions are matched by sac.name. The log texts below say
                     // KeyLockCtrl for these alarm entries.
                     CloudSecurityAlarmCtrl clcfg = secAlarmCfg.Where(c => c.Device.Name == sac.name).FirstOrDefault();
+                    if (clcfg == null) { returnVal = false; continue; }
                     CloudDeviceEvent tCfg1 = tCfg.Where(c1 => c1.Event == t.idx).FirstOrDefault();
                     ret = CloudCom.PostDeviceEventSubscribe(new CloudDeviceEventSubscribe()
                     {
@@ -1223,9 +1230,9 @@ namespace TelriVex
                         }
                     }
 
-                    // When no channel matched, Device stays null. The entry is then
-                    // neither posted nor counted as a failure, but it now holds an empty
-                    // cloud object.
+                    // When no channel matched, Device stays null: the entry is not posted,
+                    // counts as a failure and is left without a cloud object, to be created
+                    // by a later run.
                     if (WaterLeakage.cloudWaterLeakage.Device != null)
                     {
                         CloudWaterLeakage wl = WaterLeakage.cloudWaterLeakage;
@@ -1253,6 +1260,12 @@ namespace TelriVex
                             Log.log.Error(string.Format("[ValmeRaSystemCtrl] CreateSystem() Error creating waterLeakage for DP: {0}", WaterLeakage.cloudWaterLeakage.Temperature.Id));
                             returnVal = false;
                         }
+                    }
+                    else
+                    {
+                        Log.log.Error("[ValmeRaSystemCtrl] CreateSystem() No sensor channel for waterLeakage: " + WaterLeakage.Temperature?.name);
+                        WaterLeakage.cloudWaterLeakage = null;
+                        returnVal = false;
                     }
                 }
             }
@@ -1791,6 +1804,7 @@ namespace TelriVex
                         // Surplus controls are matched by name against the read-back list, as
                         // for the other controllers.
                         CloudSurplusCtrl clcfg = clSurpCfgs.Where(c => c.Device.Name == surplusCtrl.Name).FirstOrDefault();
+                        if (clcfg == null) { returnVal = false; continue; }
                         CloudDeviceEvent tCfg1 = tCfg2.Where(c1 => c1.Event == triggerEventConfig.idx).FirstOrDefault();
                         ret = CloudCom.PostDeviceEventSubscribe(new CloudDeviceEventSubscribe()
                         {
