@@ -31,7 +31,7 @@ namespace TelriVex
             SquidLinkGUI SLG = sender as SquidLinkGUI;
             // Removal is refused while any Zigbee device still points to this SC.GH.04, so a
             // device is never left without its gateway.
-            if (wizSys.zbDevices.Exists(z => z.cloudSquidLink.Device.Id == SLG.SquidLink.Device.Id))
+            if (wizSys.zbDevices.Exists(z => z.cloudSquidLink?.Id == SLG.SquidLink.Id))
             {
                 MessageBox.Show("Unable to Remove SC.GH.04 because it has Zigbee devices attached");
             }
@@ -73,7 +73,7 @@ namespace TelriVex
                 
                 // Only the last module in the panel is removed.
                 CloudSquidLink dev = ((SquidLinkGUI)flowLayoutPanelSCGH04.Controls[cnt - 1]).SquidLink;
-                if (wizSys.zbDevices.Exists(z => z.cloudSquidLink.Device.Id == dev.Id))
+                if (wizSys.zbDevices.Exists(z => z.cloudSquidLink?.Id == dev.Id))
                 {
                     MessageBox.Show("Unable to Remove SC.GH.04 because it has Zigbee devices attached");
                 }
@@ -81,7 +81,9 @@ namespace TelriVex
                 {
                     var zbGroup = wizSys.zbGroups.Where(z => z.Squidlink.Id == dev.Id).FirstOrDefault();
                     if (zbGroup != null) zbGroup.delete = true;
+                    Control SLG = flowLayoutPanelSCGH04.Controls[cnt - 1];
                     flowLayoutPanelSCGH04.Controls.RemoveAt(cnt - 1);
+                    SLG.Dispose();
                 }
             }
         }
@@ -90,6 +92,8 @@ namespace TelriVex
         {
             // The panel is rebuilt from wizSys.cardReaders on each visit, so
             // LeaveCardReaderWizPage must have run first or unsaved changes are lost.
+            foreach (Control ctl in flowLayoutPanelCardReader.Controls.Cast<Control>().ToList())
+                ctl.Dispose();
             flowLayoutPanelCardReader.Controls.Clear();
 
             foreach (CloudCardReader CR in wizSys.cardReaders)
@@ -147,7 +151,9 @@ namespace TelriVex
             int cnt = flowLayoutPanelCardReader.Controls.Count;
             if (cnt > 0)
             {
+                Control CR = flowLayoutPanelCardReader.Controls[cnt - 1];
                 flowLayoutPanelCardReader.Controls.RemoveAt(cnt - 1);
+                CR.Dispose();
             }
             
         }
@@ -804,7 +810,7 @@ namespace TelriVex
                             CSV_Obj csvp = new CSV_Obj();
                             int grpNr = 0;
 
-                            if (CheckInteger("Gruppe", filerow[2], line))
+                            if (CheckInteger("Gruppe", filerow[2], line+1))
                                 grpNr = Convert.ToInt32(filerow[2]);
                             else
                             {
@@ -823,7 +829,7 @@ namespace TelriVex
                                 csvp.HeatCtrlName = filerow[1];
                                 csvp.grpNr = grpNr;
 
-                                if (CheckInteger("Inst", filerow[13], line))
+                                if (CheckInteger("Inst", filerow[13], line+1))
                                     csvp.instId = Convert.ToInt32(filerow[13]);
                                 else
                                 {
@@ -871,7 +877,7 @@ namespace TelriVex
                                     break;
                                 }
 
-                                if (CheckInteger("EnOceanType", filerow[15], line))
+                                if (CheckInteger("EnOceanType", filerow[15], line+1))
                                     ed.enOceanType = CSV_Obj.ConvertCSV_TypeToEnOceanType(Convert.ToInt32(filerow[15]));
                                 else
                                 {
@@ -895,7 +901,7 @@ namespace TelriVex
                                     allOk = false;
                                     break;
                                 }
-                                if (CheckInteger("EnOceanType", filerow[16], line))
+                                if (CheckInteger("EnOceanType", filerow[16], line+1))
                                     ed.enOceanType = CSV_Obj.ConvertCSV_TypeToEnOceanType(Convert.ToInt32(filerow[16]));
                                 else
                                 {
@@ -911,7 +917,7 @@ namespace TelriVex
                     catch (Exception ex)
                     {
                         allOk = false;
-                        MessageBox.Show(ex.Message, string.Format("Error in line {0}", line), MessageBoxButtons.OK);
+                        MessageBox.Show(ex.Message, string.Format("Error in line {0}", line+1), MessageBoxButtons.OK);
                         break;
                     }
                     line++;

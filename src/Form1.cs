@@ -689,10 +689,13 @@ namespace TelriVex
 
         /// <summary>
         /// Each login starts with a new, reset ValmeRaSystem. The previous installation's data is
-        /// dropped before the background load begins.
+        /// dropped before the background load begins. A login while a load is still running is
+        /// ignored, so the system is not replaced under the running worker.
         /// </summary>
         private void BtnLogin_Click(object sender, EventArgs e)
         {
+            if (backgroundWorkerGetInstallation.IsBusy)
+                return;
             wizSys = new ValmeRaSystem();
             wizSys.Reset();
             ResetOpenInstallation();
