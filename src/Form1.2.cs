@@ -79,13 +79,18 @@ namespace TelriVex
         }
 
         /// <summary>
-        /// Removes the last panel without disposing it. The module only leaves wizSys when the page
-        /// is left.
+        /// Removes and disposes the last panel. The module only leaves wizSys when the page is
+        /// left.
         /// </summary>
         private void buttonIM04Del_Click(object sender, EventArgs e)
         {
             int lastBed = flowLayoutPanelIM04.Controls.Count;
-            if (lastBed > 0) flowLayoutPanelIM04.Controls.RemoveAt(lastBed - 1);
+            if (lastBed > 0)
+            {
+                Control uc = flowLayoutPanelIM04.Controls[lastBed - 1];
+                flowLayoutPanelIM04.Controls.RemoveAt(lastBed - 1);
+                uc.Dispose();
+            }
         }
 
         /// <summary>
