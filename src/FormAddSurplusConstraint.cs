@@ -54,7 +54,7 @@ namespace TelriVex
 
         /// <summary>
         /// Runs when the type changes, including when SetSurplusConstraint sets it. Resets the
-        /// constraint list, setpoint, trigger text and sensor.
+        /// constraint list, setpoint, trigger and sensor.
         /// </summary>
         private void comboBoxType_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -95,6 +95,7 @@ namespace TelriVex
                 }
                 // Reset all fields
                 buttonTrigger.Text = "None";
+                _triggerEventCnf = null;
                 // idx 0 named "None" stands for no sensor chosen.
                 _digOut = new DigOut() { idx = 0, name = "None" };
                 UpdateDigOutButton();
@@ -126,7 +127,7 @@ namespace TelriVex
         public void SetSurplusConstraint(CloudSurplusConstraint surplusConstraint, List<DigOut> digOuts, TriggerEventCnf triggerEventCnf)
         {
             // This can fire comboBoxType_SelectedIndexChanged, which wipes the sensor, trigger
-            // text and constraint choice. The lines below restore them, so they have to stay after
+            // and constraint choice. The lines below restore them, so they have to stay after
             // this one.
             comboBoxType.SelectedItem = EnumHelpers.GetDescription(surplusConstraint.Type);
             var input = surplusConstraint.Input;

@@ -39,6 +39,15 @@ namespace TelriVex.Tests
                 CloudSurplusConstraint constraint = form.GetSurplusConstraint();
                 Assert.Equal((SurplusConstraintType.Event, 10010), (constraint.Type, constraint.Input));
                 Assert.Equal("SC.SS.01: Hall -> Button 2 -> Press", form.GetTriggerEventCnf().name);
+
+                // Temperature chosen and Event again: the trigger shown and saved is None.
+                var type = Ui.Find<ComboBox>(form, "comboBoxType");
+                type.SelectedItem = "Temperature";
+                type.SelectedItem = "Event";
+                Assert.Equal("None", Ui.Find<Button>(form, "buttonTrigger").Text);
+                constraint = form.GetSurplusConstraint();
+                Assert.Equal((SurplusConstraintType.Event, 0), (constraint.Type, constraint.Input));
+                Assert.Null(form.GetTriggerEventCnf());
             }
         }
 
