@@ -109,8 +109,8 @@ namespace TelriVex
                 // the passed object itself.
                 if (surplusLoad.Priority < 0)
                     surplusLoad.Priority = 0;
-                else if (surplusLoad.Priority > numericUpDownPriority.Maximum)
-                    numericUpDownPriority.Maximum = surplusLoad.Priority;
+                else if (surplusLoad.Priority + 1 > numericUpDownPriority.Maximum)
+                    numericUpDownPriority.Maximum = surplusLoad.Priority + 1;
                 numericUpDownPriority.Value = surplusLoad.Priority + 1;
             }
             catch

@@ -56,7 +56,7 @@ namespace TelriVex
                 // Stored in W, shown in kW: 2500 W shows as 2.5. Setting Value outside
                 // Minimum..Maximum throws, and the import box keeps its designer maximum of 1000.
                 var exportLimit = (decimal)(_virtualPowerPlant?.ExportLimit ?? 0) / 1000;
-                numericUpDownExportLimit.Value = exportLimit.Clamp(0, limit);
+                numericUpDownExportLimit.Value = exportLimit.Clamp(0, numericUpDownExportLimit.Maximum);
                 checkBoxUseExportLimit.Checked = _virtualPowerPlant.ExportLimitEnabled;
                 numericUpDownExportLimit.Enabled = _virtualPowerPlant.ExportLimitEnabled;
 

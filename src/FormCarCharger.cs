@@ -184,7 +184,8 @@ namespace TelriVex {
         #region Events
         /// <summary>
         /// Runs on every type change and resets the form for the new type: clears the address,
-        /// hides the connector picker and shows a single name row.
+        /// hides the connector picker and shows a single name row; OCPP shows the picker and a
+        /// name row for each connector it holds.
         /// </summary>
         private void ChangeView() {
             labelInfoAddress.Text = AddressHelpers.GetAddressType(Type.id);
@@ -207,7 +208,7 @@ namespace TelriVex {
                 labelInfoConnectorAmount.Visible = true;
                 comboBoxConnectors.Visible = true;
                 SetViewSize();
-                EditAmountOfChargers(_chargerAmount);
+                EditAmountOfChargers(int.TryParse(Connectors, out int amount) ? amount : 1);
             } else if (Type.id == CarChargerType.GOEE) {
                 SendMessage(textBoxAddress.Handle, EM_SETCUEBANNER, 0, "127.0.0.1");
             } else if (Type.id == CarChargerType.ABB) {

@@ -34,7 +34,17 @@ namespace TelriVex.Tests
                     Ui.Click(form, "buttonOk");
                 }
                 Assert.Equal(DialogResult.None, form.DialogResult);
+                // Two connectors, kept through another type and back: each needs its name.
+                form.Connectors = "2";
+                form.Type = CarChargerDevTypes.VirtualCarChargerTypes[0];
+                form.Type = CarChargerDevTypes.VirtualCarChargerTypes[1];
                 form.Address = "CP-0043";
+                using (Ui.When<Form>(box => { }))
+                {
+                    Ui.Click(form, "buttonOk");
+                }
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                form.ChargerName2 = "Right";
                 Ui.Click(form, "buttonOk");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }

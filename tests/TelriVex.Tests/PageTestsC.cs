@@ -174,14 +174,21 @@ namespace TelriVex.Tests
                     Ui.Find<ComboBox>(dialog, "comboBoxPowerMeters").SelectedItem = meter;
                     Ui.Find<CheckBox>(dialog, "checkBoxUseImportLimit").Checked = true;
                     Ui.Find<NumericUpDown>(dialog, "numericUpDownImportLimit").Value = 11;
+                    Ui.Find<CheckBox>(dialog, "checkBoxUseExportLimit").Checked = true;
+                    Ui.Find<NumericUpDown>(dialog, "numericUpDownExportLimit").Value = 1500;
                     Ui.Click(dialog, "buttonOk");
                 }))
                 {
                     wizard.Click("buttonVirtualPowerPlantSettings");
                 }
-                // Opened again, the dialogs show the limits in kW and in %.
-                decimal importShown = 0, powerShown = 0;
-                using (Ui.When<FormAdvancedVPPConfig>(dialog => importShown = Ui.Find<NumericUpDown>(dialog, "numericUpDownImportLimit").Value))
+                // Opened again and confirmed, the dialogs show the limits in kW and in %.
+                decimal importShown = 0, exportShown = 0, powerShown = 0;
+                using (Ui.When<FormAdvancedVPPConfig>(dialog =>
+                {
+                    importShown = Ui.Find<NumericUpDown>(dialog, "numericUpDownImportLimit").Value;
+                    exportShown = Ui.Find<NumericUpDown>(dialog, "numericUpDownExportLimit").Value;
+                    Ui.Click(dialog, "buttonOk");
+                }))
                 {
                     wizard.Click("buttonVirtualPowerPlantSettings");
                 }
@@ -189,14 +196,14 @@ namespace TelriVex.Tests
                 {
                     Ui.Find<ToolStrip>(inverters[0], "toolStrip").Items["toolStripButtonAdv"].PerformClick();
                 }
-                Assert.Equal((11m, 60m), (importShown, powerShown));
+                Assert.Equal((11m, 1500m, 60m), (importShown, exportShown, powerShown));
                 wizard.Next();
 
                 CloudPowerInverter kept = Assert.Single(wizard.System.virtualPowerPlant.PowerInverters);
                 Assert.Equal(("Roof", 4L, 60f), (kept.Name, kept.Address, kept.UserDefinedPowerOutputLimit));
                 Assert.Same(meter, wizard.System.virtualPowerPlant.MainPowerMeter);
                 JObject plant = Assert.Single(wizard.Created(server, "VirtualPowerPlants"));
-                Assert.Equal((11000, true, meter.cloudId), ((int)plant["ImportLimit"], (bool)plant["ImportLimitEnabled"], (int)plant["MainPowerMeter"]["Id"]));
+                Assert.Equal((11000, true, 1500000, meter.cloudId), ((int)plant["ImportLimit"], (bool)plant["ImportLimitEnabled"], (int)plant["ExportLimit"], (int)plant["MainPowerMeter"]["Id"]));
                 JObject inverter = Assert.Single(server.Stored("PowerInverters", wizard.System.instId));
                 Assert.Equal(("Roof", 4, (int)INVERTER_TYPE.GROWATT_MOD_13KTL3_X, 60f, "A9B7C5D3E1F0"),
                     ((string)inverter["Name"], (int)inverter["Address"], (int)inverter["Type"], (float)inverter["UserDefinedPowerOutputLimit"], (string)inverter["RS485"]["MacAddress"]));
@@ -311,9 +318,17 @@ namespace TelriVex.Tests
                     {
                         Ui.Click(dialog, "buttonAddLoad");
                     }
-                    // Opened again, the constraint shows the setpoint in °C.
-                    Ui.Find<DataGridView>(dialog, "dataGridViewLoads").Rows[1].Selected = true;
-                    using (Ui.When<FormAddSurplusLoad>(load => Ui.Click(load, "buttonConfiguration")))
+                    // Opened again, the constraint shows the setpoint in °C; a priority past the
+                    // box's maximum, as the cloud may hold, is shown and saved as it is.
+                    DataGridViewRow boiler = Ui.Find<DataGridView>(dialog, "dataGridViewLoads").Rows[1];
+                    boiler.Selected = true;
+                    Assert.Equal(1, ((CloudSurplusLoad)boiler.Tag).Priority);
+                    ((CloudSurplusLoad)boiler.Tag).Priority = 120;
+                    using (Ui.When<FormAddSurplusLoad>(load =>
+                    {
+                        Ui.Click(load, "buttonConfiguration");
+                        Ui.Click(load, "buttonSave");
+                    }))
                     using (Ui.When<FormAddSurplusConstraint>(constraint => Assert.Equal(22m, Ui.Find<NumericUpDown>(constraint, "numericUpDownSetpoint").Value)))
                     {
                         Ui.Click(dialog, "buttonEditLoad");
@@ -331,7 +346,7 @@ namespace TelriVex.Tests
 
                 SurplusCtrl kept = Assert.Single(wizard.System.surplusCtrls);
                 Assert.Equal("Solar", kept.Name);
-                Assert.Equal(new[] { ("Surplus 1", 0), ("Boiler", 1) }, kept.SurplusLoads.Select(l => (l.Name, l.Priority)));
+                Assert.Equal(new[] { ("Surplus 1", 0), ("Boiler", 120) }, kept.SurplusLoads.Select(l => (l.Name, l.Priority)));
                 JObject created = Assert.Single(wizard.Created(server, "SurplusCtrls"));
                 Assert.Equal("Solar", (string)created["Device"]["Name"]);
                 Assert.Equal(new[] { 1500f, 800f }, created["SurplusLoads"].Select(l => (float)l["Effect"]));
