@@ -219,6 +219,7 @@ namespace TelriVex
                     _digOut = new DigOut() { idx = formSensor.tempIdx, name = _sys.tempSensHandler.GetTempSensName(formSensor.tempIdx) };
                     UpdateDigOutButton();
                 }
+                formSensor.Dispose();
             }
         }
 

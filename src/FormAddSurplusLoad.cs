@@ -208,11 +208,13 @@ namespace TelriVex
             if (EnumHelpers.GetValues<SurplusLoadType>().FirstOrDefault(x => x.GetDescription() == type) == SurplusLoadType.Variable)
                 selectedItems = _digOuts.Where(x => x.IOMoudelType == IOModuleType.MCMRAOP4).ToList();
 
-            var fo = new FormOutputSelect(selectedItems);
-            fo.StartPosition = FormStartPosition.CenterParent;
-            // Cancelling keeps the current output.
-            if (fo.ShowDialog() != DialogResult.OK) return;
-            _digOut = fo.GetSelection();
+            using (var fo = new FormOutputSelect(selectedItems))
+            {
+                fo.StartPosition = FormStartPosition.CenterParent;
+                // Cancelling keeps the current output.
+                if (fo.ShowDialog() != DialogResult.OK) return;
+                _digOut = fo.GetSelection();
+            }
             UpdateDigOutButton();
         }
 
@@ -314,6 +316,7 @@ namespace TelriVex
                     }
                 }
             }
+            fSurplusConstraint.Dispose();
 
             // The button text is refreshed after Cancel as well.
             UpdateConfigButtonText();

@@ -74,7 +74,7 @@ namespace TelriVex
         public FormAdvancedVPPConfig()
         {
             InitializeComponent();
-            numericUpDownExportLimit.Maximum = Int32.MaxValue;
+            numericUpDownExportLimit.Maximum = Int32.MaxValue / 1000;
             numericUpDownExportPriceLimit.Maximum = Int32.MaxValue;
         }
 
