@@ -109,8 +109,8 @@ namespace TelriVex
                 // the passed object itself.
                 if (surplusLoad.Priority < 0)
                     surplusLoad.Priority = 0;
-                else if (surplusLoad.Priority > numericUpDownPriority.Maximum)
-                    numericUpDownPriority.Maximum = surplusLoad.Priority;
+                else if (surplusLoad.Priority + 1 > numericUpDownPriority.Maximum)
+                    numericUpDownPriority.Maximum = surplusLoad.Priority + 1;
                 numericUpDownPriority.Value = surplusLoad.Priority + 1;
             }
             catch
@@ -208,11 +208,13 @@ namespace TelriVex
             if (EnumHelpers.GetValues<SurplusLoadType>().FirstOrDefault(x => x.GetDescription() == type) == SurplusLoadType.Variable)
                 selectedItems = _digOuts.Where(x => x.IOMoudelType == IOModuleType.MCMRAOP4).ToList();
 
-            var fo = new FormOutputSelect(selectedItems);
-            fo.StartPosition = FormStartPosition.CenterParent;
-            // Cancelling keeps the current output.
-            if (fo.ShowDialog() != DialogResult.OK) return;
-            _digOut = fo.GetSelection();
+            using (var fo = new FormOutputSelect(selectedItems))
+            {
+                fo.StartPosition = FormStartPosition.CenterParent;
+                // Cancelling keeps the current output.
+                if (fo.ShowDialog() != DialogResult.OK) return;
+                _digOut = fo.GetSelection();
+            }
             UpdateDigOutButton();
         }
 
@@ -314,6 +316,7 @@ namespace TelriVex
                     }
                 }
             }
+            fSurplusConstraint.Dispose();
 
             // The button text is refreshed after Cancel as well.
             UpdateConfigButtonText();
