@@ -1056,15 +1056,18 @@ namespace TelriVex
                                 allOk = false;
                             }
 
-                            // The row is written even when a check failed; only the return to IDLE
-                            // waits for valid input, so the user can go on editing.
-                            DataGridViewRow row = dataGridViewEno.Rows[rowIdx];
-                            row.Cells["ColumnEnoId"].Value = textBoxEnoId.Text;
-                            row.Cells["ColumnEnoName"].Value = textBoxEnoName.Text;
-                            row.Cells["ColumnEnoType"].Value = comboBoxEnoType.SelectedItem;
-                            row.Cells["ColumnEnoTypeInt"].Value = EnoceanDefs.idxToType(comboBoxEnoType.SelectedIndex );
+                            // The row is written, and the page returns to IDLE, only when both
+                            // checks pass; otherwise the row stays as it was and the user can go
+                            // on editing.
                             if (allOk)
+                            {
+                                DataGridViewRow row = dataGridViewEno.Rows[rowIdx];
+                                row.Cells["ColumnEnoId"].Value = textBoxEnoId.Text;
+                                row.Cells["ColumnEnoName"].Value = textBoxEnoName.Text;
+                                row.Cells["ColumnEnoType"].Value = comboBoxEnoType.SelectedItem;
+                                row.Cells["ColumnEnoTypeInt"].Value = EnoceanDefs.idxToType(comboBoxEnoType.SelectedIndex );
                                 wizCtrl.enoState = WizCtrl.EnoState.IDLE;
+                            }
 
                         }
                     }

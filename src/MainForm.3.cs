@@ -113,9 +113,8 @@ namespace TelriVex
                         if (idx > -1)
                         {
                             bool update = true;
-                            // The row cells below are written even when a check fails. Only the
-                            // return to IDLE depends on update, so a failed check leaves the page
-                            // in EDIT.
+                            // The row cells are written only when both checks pass; a failed
+                            // check leaves the row as it was and the page in EDIT.
                             if (!ValidateEnoId())
                             {
                                 MessageBox.Show("Not a legal EnOceanId. It has to be a 8 hex digit number eg 123A456B or 0 for devices that has to be paired", "Information", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -128,18 +127,17 @@ namespace TelriVex
                                 update = false;
                             }
 
-                            DataGridViewRow row = dataGridViewEno.Rows[idx];
-                            row.Cells["ColumnEnoId"].Value = textBoxEnoId.Text;
-                            row.Cells["ColumnEnoName"].Value = textBoxEnoName.Text;
-                            row.Cells["ColumnEnoType"].Value = comboBoxEnoType.SelectedItem;
-                            // ColumnEnoTypeInt holds the numeric type derived from the combo
-                            // index. It must be written together with ColumnEnoType so the two
-                            // columns agree.
-                            row.Cells["ColumnEnoTypeInt"].Value = EnoceanDefs.idxToType(comboBoxEnoType.SelectedIndex);
-
                             //New values
                             if (update)
                             {
+                                DataGridViewRow row = dataGridViewEno.Rows[idx];
+                                row.Cells["ColumnEnoId"].Value = textBoxEnoId.Text;
+                                row.Cells["ColumnEnoName"].Value = textBoxEnoName.Text;
+                                row.Cells["ColumnEnoType"].Value = comboBoxEnoType.SelectedItem;
+                                // ColumnEnoTypeInt holds the numeric type derived from the combo
+                                // index. It must be written together with ColumnEnoType so the two
+                                // columns agree.
+                                row.Cells["ColumnEnoTypeInt"].Value = EnoceanDefs.idxToType(comboBoxEnoType.SelectedIndex);
                                 wizCtrl.enoState = WizCtrl.EnoState.IDLE;
                             }
                         }

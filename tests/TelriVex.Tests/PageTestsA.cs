@@ -206,6 +206,13 @@ namespace TelriVex.Tests
                 wizard.Click("buttonEnoEdit");
                 SelectRow(wizard, "dataGridViewEno", 0);
                 Assert.Equal("Kitchen", wizard.Find<TextBox>("textBoxEnoName").Text);
+                // A name too short is refused and leaves the row as it was.
+                wizard.SetText("textBoxEnoName", "K");
+                using (Ui.When<Form>(box => { }))
+                {
+                    wizard.Click("buttonEnoApply");
+                }
+                Assert.Equal("Kitchen", wizard.Find<DataGridView>("dataGridViewEno").Rows[0].Cells["ColumnEnoName"].Value);
                 wizard.SetText("textBoxEnoName", "Kitchen wall");
                 wizard.Click("buttonEnoApply");
                 wizard.Click("buttonEnoDelete");
