@@ -148,9 +148,8 @@ namespace TelriVex
             flowLayoutPanelHeatCtrl1.Controls.Clear();
             foreach (HeatCtrl heatCtrl in wizSys.heatCtrls)
             {
-                // Because HcCnt is fixed, this stops the whole list (no panels at all) once there
-                // are 100 or more zones, instead of capping at 100.
-                if (HcCnt >= 100) break;
+                // Only the first 100 zones get panels, as many as the add button allows.
+                if (flowLayoutPanelHeatCtrl1.Controls.Count >= 100) break;
                 foreach (TriggerEventCnf cnf in heatCtrl.triggerEventCfg)
                 {
                     // Trigger names are refreshed from the system on every entry, so a renamed
@@ -442,9 +441,8 @@ namespace TelriVex
             foreach (CloudMixerCfg mix in wizSys.mixers)
             {
                 cnt++;
-                // MixerCnt is the full count, so with more than 100 mixers no panels are shown at
-                // all.
-                if (MixerCnt > 100) break;
+                // Only the first 100 mixers get panels, as many as the add button allows.
+                if (cnt > 100) break;
                 MixerGUI pnl = new MixerGUI();
                 pnl.cloudId = mix.Id;
                 pnl.SetMixerCtrl(mix);

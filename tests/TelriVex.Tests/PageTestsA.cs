@@ -318,6 +318,16 @@ namespace TelriVex.Tests
 
                 HeatCtrl kept = wizard.System.heatCtrls.Single();
                 Assert.Equal(("Kitchen", 2002, 2002), (kept.name, kept.tempInput, kept.tempOutput));
+                // A system with 100 zones, as an opened one may have, shows them all again.
+                wizard.System.heatCtrls.AddRange(Enumerable.Range(2, 99).Select(n => new HeatCtrl { cloudId = -1, name = "Zone " + n }));
+                wizard.Click("buttonWizBack");
+                zones = wizard.Panels<HeatCtrl1>("flowLayoutPanelHeatCtrl1");
+                Assert.Equal(100, zones.Length);
+                foreach (HeatCtrl1 zone in zones.Skip(1))
+                    zone.selected = true;
+                wizard.DeleteSelected("buttonDeleteTemperatureZone");
+                wizard.Next();
+                Assert.Same(kept, wizard.System.heatCtrls.Single());
                 JObject created = wizard.Created(server, "HeatCtrls").Single();
                 Assert.Equal(("Kitchen", 2002, 2002), ((string)created["Device"]["Name"], (int)created["TemperatureInput"], (int)created["ActuatorOutput"]));
             }
@@ -338,6 +348,16 @@ namespace TelriVex.Tests
 
                 CloudMixerCfg kept = wizard.System.mixers.Single();
                 Assert.Equal(("Floor heating", 6), (kept.mixerPump.Device.Name, kept.mixerPump.Type));
+                // A system with more mixers than the page takes shows the first 100.
+                wizard.System.mixers.AddRange(Enumerable.Range(2, 100).Select(n => new CloudMixerCfg { Id = -1, mixerPump = new CloudMixerPump { Device = new CloudDevice { Name = "Mixer " + n } } }));
+                wizard.Click("buttonWizBack");
+                mixers = wizard.Panels<MixerGUI>("flowLayoutPanelMixer");
+                Assert.Equal(100, mixers.Length);
+                foreach (MixerGUI mixer in mixers.Skip(1))
+                    mixer.selected = true;
+                wizard.DeleteSelected("buttonMixerRemove");
+                wizard.Next();
+                Assert.Same(kept, wizard.System.mixers.Single());
                 JObject created = wizard.Created(server, "Mixers").Single();
                 Assert.Equal(("Floor heating", 6), ((string)created["mixerPump"]["Device"]["Name"], (int)created["mixerPump"]["Type"]));
             }
