@@ -606,9 +606,11 @@ namespace TelriVex
             if (heatPumpCnt >= 100) return;
             HeatPumpGUI pnl = new HeatPumpGUI(heatPumpCnt + 1);
             pnl.cloudId = -1;
-            // New heat pumps get address 100 plus their position; after a delete, a later add can
-            // reuse an address still held by another pump.
+            // New heat pumps get address 100 plus their position, or the next address above it
+            // that no other pump holds, as a delete leaves the others' addresses as they are.
             pnl.adr = 100 + heatPumpCnt;
+            while (flowLayoutPanelHeatPump.Controls.Cast<HeatPumpGUI>().Any(h => h.adr == pnl.adr))
+                pnl.adr++;
             pnl.hpName = string.Format("Heat pump {0}", heatPumpCnt + 1);
             pnl.SetType(types, 0);
             pnl.DockChanged += new System.EventHandler(DeleteHeatPumpCtrl);

@@ -91,6 +91,11 @@ namespace TelriVex.Tests
                 Ui.Find<ComboBox>(pump, "comboBoxHumidity").SelectedIndex = 1;
                 Panel<HeatPumpGUI>(wizard, "flowLayoutPanelHeatPump", 0).selected = true;
                 wizard.DeleteSelected("buttonDeleteHeatPump");
+                // A pump added after the delete takes an address that the kept one does not hold.
+                wizard.Click("buttonAddHeatPump");
+                Assert.Equal(new[] { 101, 102 }, wizard.Panels<HeatPumpGUI>("flowLayoutPanelHeatPump").Select(p => p.adr));
+                Panel<HeatPumpGUI>(wizard, "flowLayoutPanelHeatPump", 1).selected = true;
+                wizard.DeleteSelected("buttonDeleteHeatPump");
                 wizard.Next();
 
                 HeatPump kept = wizard.System.heatPumps.Single();
