@@ -33,22 +33,22 @@ namespace TelriVex
             if (res == DialogResult.OK)
             {
                 // Each returned group is renamed in place when it matches an existing group that
-                // already has a Squidlink device and a fixed selector; otherwise it is added as
-                // new if its Squidlink exists, and is marked delete if not.
+                // already has a Squidlink device and a fixed selector; a new group is added if its
+                // Squidlink exists, and any other is marked delete.
                 foreach (ZigBeeGroup zbg in f.GetZigBeeGroups())
                 {
                     // Matching goes through CompareTo, so any group that compares equal counts as
                     // the same group, whatever its name.
                     ZigBeeGroup group = wizSys.zbGroups.Where(z => z.CompareTo(zbg) == 0).FirstOrDefault();
-                    // A matching group whose Squidlink has no device, or a returned group with the
-                    // automatic selector on, falls through to the add branch, so it can end up
-                    // added a second time with a new index.
+                    // Only a group that matches none is added, so an existing group whose
+                    // Squidlink has no device, or returned with the automatic selector on, is not
+                    // added a second time.
                     if (group != null &&
                         group.Squidlink.Device != null &&
                         !zbg.Squidlink.AutomaticSquidlinkSelector)
                         group.Name = zbg.Name;
 
-                    else if (wizSys.squidLinks.Exists(s => s.Id == zbg.Squidlink.Id))
+                    else if (group == null && wizSys.squidLinks.Exists(s => s.Id == zbg.Squidlink.Id))
                         wizSys.zbGroups.Add(IniteNewZigBeeGroup(zbg));
 
                     else
