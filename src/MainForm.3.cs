@@ -290,8 +290,8 @@ namespace TelriVex
                         ZigBeeDevice zb = new ZigBeeDevice();
                         zb.eui = device.DeviceIdString;
                         zb.name = device.Name;
-                        // devType becomes null when no type has a matching id. ShowZigBeeDevices
-                        // reads devType.name for every device.
+                        // ImportCSV_File refuses a product id that no type has, so a type is
+                        // found.
                         zb.devType = zbDevTypes.Where(a => (int)a.id == device.ProductId).FirstOrDefault();
                         zb.idx = FindNextZbIdx();
                         // Find squidlink

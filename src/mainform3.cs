@@ -882,7 +882,7 @@ namespace TelriVex
                                     // type is checked first because other types get length 0.
                                     int Length = GetDeviceIdLength(ZigBeeDevice.DeviceType);
 
-                                    if (!CheckDeviceType(ZigBeeDevice.DeviceType))
+                                    if (!CheckDeviceType(ZigBeeDevice))
                                     {
                                         MessageBox.Show("A devicetype is unknown", "Unknown device type", MessageBoxButtons.OK);
                                         succeed = false;
@@ -944,7 +944,7 @@ namespace TelriVex
                                     CSV_Obj.Device ZigBeeDevice = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[15]);
                                     int Length = GetDeviceIdLength(ZigBeeDevice.DeviceType);
 
-                                    if (!CheckDeviceType(ZigBeeDevice.DeviceType))
+                                    if (!CheckDeviceType(ZigBeeDevice))
                                     {
                                         MessageBox.Show("A devicetype is unknown", "Unknown device type", MessageBoxButtons.OK);
                                         succeed = false;
@@ -1001,7 +1001,7 @@ namespace TelriVex
                                     CSV_Obj.Device ZigBeeDevice = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[16]);
                                     int Length = GetDeviceIdLength(ZigBeeDevice.DeviceType);
 
-                                    if (!CheckDeviceType(ZigBeeDevice.DeviceType))
+                                    if (!CheckDeviceType(ZigBeeDevice))
                                     {
                                         MessageBox.Show("A devicetype is unknown", "Unknown device type", MessageBoxButtons.OK);
                                         succeed = false;
@@ -1113,10 +1113,15 @@ namespace TelriVex
 
             return Length;
         }
-        private bool CheckDeviceType(CSV_Obj.DeviceType deviceType)
+        /// <summary>
+        /// A device's type is known when it is EnOcean, or ZigBee with a product id that names
+        /// one of the ZigBee device types.
+        /// </summary>
+        private bool CheckDeviceType(CSV_Obj.Device device)
         {
             bool result = false;
-            if (deviceType != CSV_Obj.DeviceType.Unknown)
+            if (device.DeviceType != CSV_Obj.DeviceType.Unknown &&
+                (device.DeviceType != CSV_Obj.DeviceType.ZigBee || ZigBeeDevTypes.zbDevTypes.Any(a => (int)a.id == device.ProductId)))
             {
                 result = true;
             }

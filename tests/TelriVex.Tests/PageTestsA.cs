@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -391,8 +392,30 @@ namespace TelriVex.Tests
                 "House;Living;1;1;;Living valve;01A2B3C4;Living sensor;01A2B3C5;--;--;;;0;E5;E1;",
                 "House;Bedroom;2;2;GH 1;Bed valve;00158D0002000003;--;--;--;--;;0015-8D00-01A2-B3C4;0;Z2;;",
             });
+            // A ZigBee product id that no device type has refuses the file.
+            string unknownType = path + ".csv";
+            File.WriteAllLines(unknownType, File.ReadLines(path).Take(2).Concat(new[] { "House;Hall;3;3;GH 1;Hall sensor;00158D0002000009;--;--;--;--;;0015-8D00-01A2-B3C4;0;Z13;;" }));
             using (var wizard = OnPage(WizardPage.ENOCEAN))
             {
+                var captions = new List<string>();
+                using (var timer = new Timer { Interval = 20 })
+                using (Ui.ChooseFile(unknownType))
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.Modal && f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None);
+                        if (box != null)
+                        {
+                            captions.Add(box.Text);
+                            box.DialogResult = DialogResult.OK;
+                        }
+                    };
+                    timer.Start();
+                    wizard.Click("buttonEnoAddCSV");
+                }
+                Assert.Equal(new[] { "Unknown device type", "Import error" }, captions);
+                Assert.Empty(wizard.System.zbDevices);
+
                 using (Ui.ChooseFile(path))
                 using (Ui.When<Form>(box => { }))
                 {
@@ -415,6 +438,7 @@ namespace TelriVex.Tests
                 Assert.Equal("Bed valve", (string)server.Stored("SldDanfossAllies", sys.instId).Single()["SquidLinkDevice"]["Name"]);
             }
             File.Delete(path);
+            File.Delete(unknownType);
         }
     }
 }
