@@ -804,7 +804,7 @@ namespace TelriVex
                             CSV_Obj csvp = new CSV_Obj();
                             int grpNr = 0;
 
-                            if (CheckInteger("Gruppe", filerow[2], line))
+                            if (CheckInteger("Gruppe", filerow[2], line + 1))
                                 grpNr = Convert.ToInt32(filerow[2]);
                             else
                             {
@@ -823,7 +823,7 @@ namespace TelriVex
                                 csvp.HeatCtrlName = filerow[1];
                                 csvp.grpNr = grpNr;
 
-                                if (CheckInteger("Inst", filerow[13], line))
+                                if (CheckInteger("Inst", filerow[13], line + 1))
                                     csvp.instId = Convert.ToInt32(filerow[13]);
                                 else
                                 {
@@ -871,7 +871,7 @@ namespace TelriVex
                                     break;
                                 }
 
-                                if (CheckInteger("EnOceanType", filerow[15], line))
+                                if (CheckInteger("EnOceanType", filerow[15], line + 1))
                                     ed.enOceanType = CSV_Obj.ConvertCSV_TypeToEnOceanType(Convert.ToInt32(filerow[15]));
                                 else
                                 {
@@ -895,7 +895,7 @@ namespace TelriVex
                                     allOk = false;
                                     break;
                                 }
-                                if (CheckInteger("EnOceanType", filerow[16], line))
+                                if (CheckInteger("EnOceanType", filerow[16], line + 1))
                                     ed.enOceanType = CSV_Obj.ConvertCSV_TypeToEnOceanType(Convert.ToInt32(filerow[16]));
                                 else
                                 {
@@ -911,7 +911,7 @@ namespace TelriVex
                     catch (Exception ex)
                     {
                         allOk = false;
-                        MessageBox.Show(ex.Message, string.Format("Error in line {0}", line), MessageBoxButtons.OK);
+                        MessageBox.Show(ex.Message, string.Format("Error in line {0}", line + 1), MessageBoxButtons.OK);
                         break;
                     }
                     line++;

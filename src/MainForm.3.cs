@@ -371,15 +371,16 @@ namespace TelriVex
 				int idx = dataGridViewEnoRelays.CurrentCell.RowIndex;
 				if (idx > -1)
 				{
-					// The message does not stop the assignment below. The short name is still
-					// written to the row.
+					// A name shorter than 2 characters is refused and the row keeps its name.
 					if (textBoxEnoRelayName.Text.Length < 2)
 					{
 						MessageBox.Show("Not a legal name for the EnOcean device. Name must be at least 2 characters", "Information", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
-
-					DataGridViewRow row = dataGridViewEnoRelays.Rows[idx];
-					row.Cells["ColumnEnoRelayName"].Value = textBoxEnoRelayName.Text;
+					else
+					{
+						DataGridViewRow row = dataGridViewEnoRelays.Rows[idx];
+						row.Cells["ColumnEnoRelayName"].Value = textBoxEnoRelayName.Text;
+					}
 				}
 			}
 			catch (Exception)

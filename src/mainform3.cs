@@ -813,7 +813,7 @@ namespace TelriVex
                         {
                             //checks if a group number is legit or not
                             int grpNr = 0;
-                            if (CheckLong("Gruppe", myParts[2], i))
+                            if (CheckLong("Gruppe", myParts[2], i + 1))
                             {
                                 grpNr = Convert.ToInt32(myParts[2]);
                             }
@@ -832,7 +832,7 @@ namespace TelriVex
                                 temp.HeatCtrlName = myParts[1];
                                 temp.grpNr = grpNr;
 
-                                if (CheckLong("Inst", myParts[13], i))
+                                if (CheckLong("Inst", myParts[13], i + 1))
                                 {
                                     temp.instId = Convert.ToInt32(myParts[13]);
                                 }
@@ -855,7 +855,7 @@ namespace TelriVex
                                 string neutralNr = myParts[12].Replace("-", "");
                                 // The single & makes both checks run, so both error messages can
                                 // appear for one row.
-                                if (CheckGH04Id("SC.GH.04 ID", myParts[4], i, 0) & CheckGH04Id("SC.GH.04 EUI", neutralNr, i, 1))
+                                if (CheckGH04Id("SC.GH.04 ID", myParts[4], i + 1, 0) & CheckGH04Id("SC.GH.04 EUI", neutralNr, i + 1, 1))
                                 {
                                     gh04Id = myParts[4];
                                     gh04SN = neutralNr;
@@ -1054,7 +1054,7 @@ namespace TelriVex
                     catch (Exception e)
                     {
                         succeed = false;
-                        MessageBox.Show(e.Message, $"Error in line {i}", MessageBoxButtons.OK);
+                        MessageBox.Show(e.Message, $"Error in line {i + 1}", MessageBoxButtons.OK);
                         break;
                     }
 
