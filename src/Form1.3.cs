@@ -810,7 +810,7 @@ namespace TelriVex
                             CSV_Obj csvp = new CSV_Obj();
                             int grpNr = 0;
 
-                            if (CheckInteger("Gruppe", filerow[2], line+1))
+                            if (CheckInteger("Gruppe", filerow[2], line + 1))
                                 grpNr = Convert.ToInt32(filerow[2]);
                             else
                             {
@@ -829,7 +829,7 @@ namespace TelriVex
                                 csvp.HeatCtrlName = filerow[1];
                                 csvp.grpNr = grpNr;
 
-                                if (CheckInteger("Inst", filerow[13], line+1))
+                                if (CheckInteger("Inst", filerow[13], line + 1))
                                     csvp.instId = Convert.ToInt32(filerow[13]);
                                 else
                                 {
@@ -877,7 +877,7 @@ namespace TelriVex
                                     break;
                                 }
 
-                                if (CheckInteger("EnOceanType", filerow[15], line+1))
+                                if (CheckInteger("EnOceanType", filerow[15], line + 1))
                                     ed.enOceanType = CSV_Obj.ConvertCSV_TypeToEnOceanType(Convert.ToInt32(filerow[15]));
                                 else
                                 {
@@ -901,7 +901,7 @@ namespace TelriVex
                                     allOk = false;
                                     break;
                                 }
-                                if (CheckInteger("EnOceanType", filerow[16], line+1))
+                                if (CheckInteger("EnOceanType", filerow[16], line + 1))
                                     ed.enOceanType = CSV_Obj.ConvertCSV_TypeToEnOceanType(Convert.ToInt32(filerow[16]));
                                 else
                                 {
@@ -917,7 +917,7 @@ namespace TelriVex
                     catch (Exception ex)
                     {
                         allOk = false;
-                        MessageBox.Show(ex.Message, string.Format("Error in line {0}", line+1), MessageBoxButtons.OK);
+                        MessageBox.Show(ex.Message, string.Format("Error in line {0}", line + 1), MessageBoxButtons.OK);
                         break;
                     }
                     line++;
@@ -1062,15 +1062,18 @@ namespace TelriVex
                                 allOk = false;
                             }
 
-                            // The row is written even when a check failed; only the return to IDLE
-                            // waits for valid input, so the user can go on editing.
-                            DataGridViewRow row = dataGridViewEno.Rows[rowIdx];
-                            row.Cells["ColumnEnoId"].Value = textBoxEnoId.Text;
-                            row.Cells["ColumnEnoName"].Value = textBoxEnoName.Text;
-                            row.Cells["ColumnEnoType"].Value = comboBoxEnoType.SelectedItem;
-                            row.Cells["ColumnEnoTypeInt"].Value = EnoceanDefs.idxToType(comboBoxEnoType.SelectedIndex );
+                            // The row is written, and the page returns to IDLE, only when both
+                            // checks pass; otherwise the row stays as it was and the user can go
+                            // on editing.
                             if (allOk)
+                            {
+                                DataGridViewRow row = dataGridViewEno.Rows[rowIdx];
+                                row.Cells["ColumnEnoId"].Value = textBoxEnoId.Text;
+                                row.Cells["ColumnEnoName"].Value = textBoxEnoName.Text;
+                                row.Cells["ColumnEnoType"].Value = comboBoxEnoType.SelectedItem;
+                                row.Cells["ColumnEnoTypeInt"].Value = EnoceanDefs.idxToType(comboBoxEnoType.SelectedIndex );
                                 wizCtrl.enoState = WizCtrl.EnoState.IDLE;
+                            }
 
                         }
                     }

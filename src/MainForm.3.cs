@@ -113,9 +113,8 @@ namespace TelriVex
                         if (idx > -1)
                         {
                             bool update = true;
-                            // The row cells below are written even when a check fails. Only the
-                            // return to IDLE depends on update, so a failed check leaves the page
-                            // in EDIT.
+                            // The row cells are written only when both checks pass; a failed
+                            // check leaves the row as it was and the page in EDIT.
                             if (!ValidateEnoId())
                             {
                                 MessageBox.Show("Not a legal EnOceanId. It has to be a 8 hex digit number eg 123A456B or 0 for devices that has to be paired", "Information", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -128,18 +127,17 @@ namespace TelriVex
                                 update = false;
                             }
 
-                            DataGridViewRow row = dataGridViewEno.Rows[idx];
-                            row.Cells["ColumnEnoId"].Value = textBoxEnoId.Text;
-                            row.Cells["ColumnEnoName"].Value = textBoxEnoName.Text;
-                            row.Cells["ColumnEnoType"].Value = comboBoxEnoType.SelectedItem;
-                            // ColumnEnoTypeInt holds the numeric type derived from the combo
-                            // index. It must be written together with ColumnEnoType so the two
-                            // columns agree.
-                            row.Cells["ColumnEnoTypeInt"].Value = EnoceanDefs.idxToType(comboBoxEnoType.SelectedIndex);
-
                             //New values
                             if (update)
                             {
+                                DataGridViewRow row = dataGridViewEno.Rows[idx];
+                                row.Cells["ColumnEnoId"].Value = textBoxEnoId.Text;
+                                row.Cells["ColumnEnoName"].Value = textBoxEnoName.Text;
+                                row.Cells["ColumnEnoType"].Value = comboBoxEnoType.SelectedItem;
+                                // ColumnEnoTypeInt holds the numeric type derived from the combo
+                                // index. It must be written together with ColumnEnoType so the two
+                                // columns agree.
+                                row.Cells["ColumnEnoTypeInt"].Value = EnoceanDefs.idxToType(comboBoxEnoType.SelectedIndex);
                                 wizCtrl.enoState = WizCtrl.EnoState.IDLE;
                             }
                         }
@@ -292,8 +290,8 @@ namespace TelriVex
                         ZigBeeDevice zb = new ZigBeeDevice();
                         zb.eui = device.DeviceIdString;
                         zb.name = device.Name;
-                        // devType becomes null when no type has a matching id. ShowZigBeeDevices
-                        // reads devType.name for every device.
+                        // ImportCSV_File refuses a product id that no type has, so a type is
+                        // found.
                         zb.devType = zbDevTypes.Where(a => (int)a.id == device.ProductId).FirstOrDefault();
                         zb.idx = FindNextZbIdx();
                         // Find squidlink
@@ -373,15 +371,16 @@ namespace TelriVex
 				int idx = dataGridViewEnoRelays.CurrentCell.RowIndex;
 				if (idx > -1)
 				{
-					// The message does not stop the assignment below. The short name is still
-					// written to the row.
+					// A name shorter than 2 characters is refused and the row keeps its name.
 					if (textBoxEnoRelayName.Text.Length < 2)
 					{
 						MessageBox.Show("Not a legal name for the EnOcean device. Name must be at least 2 characters", "Information", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
-
-					DataGridViewRow row = dataGridViewEnoRelays.Rows[idx];
-					row.Cells["ColumnEnoRelayName"].Value = textBoxEnoRelayName.Text;
+					else
+					{
+						DataGridViewRow row = dataGridViewEnoRelays.Rows[idx];
+						row.Cells["ColumnEnoRelayName"].Value = textBoxEnoRelayName.Text;
+					}
 				}
 			}
 			catch (Exception)

@@ -33,22 +33,22 @@ namespace TelriVex
             if (res == DialogResult.OK)
             {
                 // Each returned group is renamed in place when it matches an existing group that
-                // already has a Squidlink device and a fixed selector; otherwise it is added as
-                // new if its Squidlink exists, and is marked delete if not.
+                // already has a Squidlink device and a fixed selector; a new group is added if its
+                // Squidlink exists, and any other is marked delete.
                 foreach (ZigBeeGroup zbg in f.GetZigBeeGroups())
                 {
                     // Matching goes through CompareTo, so any group that compares equal counts as
                     // the same group, whatever its name.
                     ZigBeeGroup group = wizSys.zbGroups.Where(z => z.CompareTo(zbg) == 0).FirstOrDefault();
-                    // A matching group whose Squidlink has no device, or a returned group with the
-                    // automatic selector on, falls through to the add branch, so it can end up
-                    // added a second time with a new index.
+                    // Only a group that matches none is added, so an existing group whose
+                    // Squidlink has no device, or returned with the automatic selector on, is not
+                    // added a second time.
                     if (group != null &&
                         group.Squidlink.Device != null &&
                         !zbg.Squidlink.AutomaticSquidlinkSelector)
                         group.Name = zbg.Name;
 
-                    else if (wizSys.squidLinks.Exists(s => s.Id == zbg.Squidlink.Id))
+                    else if (group == null && wizSys.squidLinks.Exists(s => s.Id == zbg.Squidlink.Id))
                         wizSys.zbGroups.Add(IniteNewZigBeeGroup(zbg));
 
                     else
@@ -148,9 +148,8 @@ namespace TelriVex
             flowLayoutPanelHeatCtrl1.Controls.Clear();
             foreach (HeatCtrl heatCtrl in wizSys.heatCtrls)
             {
-                // Because HcCnt is fixed, this stops the whole list (no panels at all) once there
-                // are 100 or more zones, instead of capping at 100.
-                if (HcCnt >= 100) break;
+                // Only the first 100 zones get panels, as many as the add button allows.
+                if (flowLayoutPanelHeatCtrl1.Controls.Count >= 100) break;
                 foreach (TriggerEventCnf cnf in heatCtrl.triggerEventCfg)
                 {
                     // Trigger names are refreshed from the system on every entry, so a renamed
@@ -442,9 +441,8 @@ namespace TelriVex
             foreach (CloudMixerCfg mix in wizSys.mixers)
             {
                 cnt++;
-                // MixerCnt is the full count, so with more than 100 mixers no panels are shown at
-                // all.
-                if (MixerCnt > 100) break;
+                // Only the first 100 mixers get panels, as many as the add button allows.
+                if (cnt > 100) break;
                 MixerGUI pnl = new MixerGUI();
                 pnl.cloudId = mix.Id;
                 pnl.SetMixerCtrl(mix);
@@ -608,9 +606,11 @@ namespace TelriVex
             if (heatPumpCnt >= 100) return;
             HeatPumpGUI pnl = new HeatPumpGUI(heatPumpCnt + 1);
             pnl.cloudId = -1;
-            // New heat pumps get address 100 plus their position; after a delete, a later add can
-            // reuse an address still held by another pump.
+            // New heat pumps get address 100 plus their position, or the next address above it
+            // that no other pump holds, as a delete leaves the others' addresses as they are.
             pnl.adr = 100 + heatPumpCnt;
+            while (flowLayoutPanelHeatPump.Controls.Cast<HeatPumpGUI>().Any(h => h.adr == pnl.adr))
+                pnl.adr++;
             pnl.hpName = string.Format("Heat pump {0}", heatPumpCnt + 1);
             pnl.SetType(types, 0);
             pnl.DockChanged += new System.EventHandler(DeleteHeatPumpCtrl);

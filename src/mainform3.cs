@@ -813,7 +813,7 @@ namespace TelriVex
                         {
                             //checks if a group number is legit or not
                             int grpNr = 0;
-                            if (CheckLong("Gruppe", myParts[2], i))
+                            if (CheckLong("Gruppe", myParts[2], i + 1))
                             {
                                 grpNr = Convert.ToInt32(myParts[2]);
                             }
@@ -832,7 +832,7 @@ namespace TelriVex
                                 temp.HeatCtrlName = myParts[1];
                                 temp.grpNr = grpNr;
 
-                                if (CheckLong("Inst", myParts[13], i))
+                                if (CheckLong("Inst", myParts[13], i + 1))
                                 {
                                     temp.instId = Convert.ToInt32(myParts[13]);
                                 }
@@ -855,7 +855,7 @@ namespace TelriVex
                                 string neutralNr = myParts[12].Replace("-", "");
                                 // The single & makes both checks run, so both error messages can
                                 // appear for one row.
-                                if (CheckGH04Id("SC.GH.04 ID", myParts[4], i, 0) & CheckGH04Id("SC.GH.04 EUI", neutralNr, i, 1))
+                                if (CheckGH04Id("SC.GH.04 ID", myParts[4], i + 1, 0) & CheckGH04Id("SC.GH.04 EUI", neutralNr, i + 1, 1))
                                 {
                                     gh04Id = myParts[4];
                                     gh04SN = neutralNr;
@@ -882,7 +882,7 @@ namespace TelriVex
                                     // type is checked first because other types get length 0.
                                     int Length = GetDeviceIdLength(ZigBeeDevice.DeviceType);
 
-                                    if (!CheckDeviceType(ZigBeeDevice.DeviceType))
+                                    if (!CheckDeviceType(ZigBeeDevice))
                                     {
                                         MessageBox.Show("A devicetype is unknown", "Unknown device type", MessageBoxButtons.OK);
                                         succeed = false;
@@ -944,7 +944,7 @@ namespace TelriVex
                                     CSV_Obj.Device ZigBeeDevice = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[15]);
                                     int Length = GetDeviceIdLength(ZigBeeDevice.DeviceType);
 
-                                    if (!CheckDeviceType(ZigBeeDevice.DeviceType))
+                                    if (!CheckDeviceType(ZigBeeDevice))
                                     {
                                         MessageBox.Show("A devicetype is unknown", "Unknown device type", MessageBoxButtons.OK);
                                         succeed = false;
@@ -1001,7 +1001,7 @@ namespace TelriVex
                                     CSV_Obj.Device ZigBeeDevice = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[16]);
                                     int Length = GetDeviceIdLength(ZigBeeDevice.DeviceType);
 
-                                    if (!CheckDeviceType(ZigBeeDevice.DeviceType))
+                                    if (!CheckDeviceType(ZigBeeDevice))
                                     {
                                         MessageBox.Show("A devicetype is unknown", "Unknown device type", MessageBoxButtons.OK);
                                         succeed = false;
@@ -1054,7 +1054,7 @@ namespace TelriVex
                     catch (Exception e)
                     {
                         succeed = false;
-                        MessageBox.Show(e.Message, $"Error in line {i}", MessageBoxButtons.OK);
+                        MessageBox.Show(e.Message, $"Error in line {i + 1}", MessageBoxButtons.OK);
                         break;
                     }
 
@@ -1113,10 +1113,15 @@ namespace TelriVex
 
             return Length;
         }
-        private bool CheckDeviceType(CSV_Obj.DeviceType deviceType)
+        /// <summary>
+        /// A device's type is known when it is EnOcean, or ZigBee with a product id that names
+        /// one of the ZigBee device types.
+        /// </summary>
+        private bool CheckDeviceType(CSV_Obj.Device device)
         {
             bool result = false;
-            if (deviceType != CSV_Obj.DeviceType.Unknown)
+            if (device.DeviceType != CSV_Obj.DeviceType.Unknown &&
+                (device.DeviceType != CSV_Obj.DeviceType.ZigBee || ZigBeeDevTypes.zbDevTypes.Any(a => (int)a.id == device.ProductId)))
             {
                 result = true;
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -206,6 +207,13 @@ namespace TelriVex.Tests
                 wizard.Click("buttonEnoEdit");
                 SelectRow(wizard, "dataGridViewEno", 0);
                 Assert.Equal("Kitchen", wizard.Find<TextBox>("textBoxEnoName").Text);
+                // A name too short is refused and leaves the row as it was.
+                wizard.SetText("textBoxEnoName", "K");
+                using (Ui.When<Form>(box => { }))
+                {
+                    wizard.Click("buttonEnoApply");
+                }
+                Assert.Equal("Kitchen", wizard.Find<DataGridView>("dataGridViewEno").Rows[0].Cells["ColumnEnoName"].Value);
                 wizard.SetText("textBoxEnoName", "Kitchen wall");
                 wizard.Click("buttonEnoApply");
                 wizard.Click("buttonEnoDelete");
@@ -311,6 +319,16 @@ namespace TelriVex.Tests
 
                 HeatCtrl kept = wizard.System.heatCtrls.Single();
                 Assert.Equal(("Kitchen", 2002, 2002), (kept.name, kept.tempInput, kept.tempOutput));
+                // A system with 100 zones, as an opened one may have, shows them all again.
+                wizard.System.heatCtrls.AddRange(Enumerable.Range(2, 99).Select(n => new HeatCtrl { cloudId = -1, name = "Zone " + n }));
+                wizard.Click("buttonWizBack");
+                zones = wizard.Panels<HeatCtrl1>("flowLayoutPanelHeatCtrl1");
+                Assert.Equal(100, zones.Length);
+                foreach (HeatCtrl1 zone in zones.Skip(1))
+                    zone.selected = true;
+                wizard.DeleteSelected("buttonDeleteTemperatureZone");
+                wizard.Next();
+                Assert.Same(kept, wizard.System.heatCtrls.Single());
                 JObject created = wizard.Created(server, "HeatCtrls").Single();
                 Assert.Equal(("Kitchen", 2002, 2002), ((string)created["Device"]["Name"], (int)created["TemperatureInput"], (int)created["ActuatorOutput"]));
             }
@@ -331,6 +349,16 @@ namespace TelriVex.Tests
 
                 CloudMixerCfg kept = wizard.System.mixers.Single();
                 Assert.Equal(("Floor heating", 6), (kept.mixerPump.Device.Name, kept.mixerPump.Type));
+                // A system with more mixers than the page takes shows the first 100.
+                wizard.System.mixers.AddRange(Enumerable.Range(2, 100).Select(n => new CloudMixerCfg { Id = -1, mixerPump = new CloudMixerPump { Device = new CloudDevice { Name = "Mixer " + n } } }));
+                wizard.Click("buttonWizBack");
+                mixers = wizard.Panels<MixerGUI>("flowLayoutPanelMixer");
+                Assert.Equal(100, mixers.Length);
+                foreach (MixerGUI mixer in mixers.Skip(1))
+                    mixer.selected = true;
+                wizard.DeleteSelected("buttonMixerRemove");
+                wizard.Next();
+                Assert.Same(kept, wizard.System.mixers.Single());
                 JObject created = wizard.Created(server, "Mixers").Single();
                 Assert.Equal(("Floor heating", 6), ((string)created["mixerPump"]["Device"]["Name"], (int)created["mixerPump"]["Type"]));
             }
@@ -364,8 +392,30 @@ namespace TelriVex.Tests
                 "House;Living;1;1;;Living valve;01A2B3C4;Living sensor;01A2B3C5;--;--;;;0;E5;E1;",
                 "House;Bedroom;2;2;GH 1;Bed valve;00158D0002000003;--;--;--;--;;0015-8D00-01A2-B3C4;0;Z2;;",
             });
+            // A ZigBee product id that no device type has refuses the file.
+            string unknownType = path + ".csv";
+            File.WriteAllLines(unknownType, File.ReadLines(path).Take(2).Concat(new[] { "House;Hall;3;3;GH 1;Hall sensor;00158D0002000009;--;--;--;--;;0015-8D00-01A2-B3C4;0;Z13;;" }));
             using (var wizard = OnPage(WizardPage.ENOCEAN))
             {
+                var captions = new List<string>();
+                using (var timer = new Timer { Interval = 20 })
+                using (Ui.ChooseFile(unknownType))
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.Modal && f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None);
+                        if (box != null)
+                        {
+                            captions.Add(box.Text);
+                            box.DialogResult = DialogResult.OK;
+                        }
+                    };
+                    timer.Start();
+                    wizard.Click("buttonEnoAddCSV");
+                }
+                Assert.Equal(new[] { "Unknown device type", "Import error" }, captions);
+                Assert.Empty(wizard.System.zbDevices);
+
                 using (Ui.ChooseFile(path))
                 using (Ui.When<Form>(box => { }))
                 {
@@ -388,6 +438,7 @@ namespace TelriVex.Tests
                 Assert.Equal("Bed valve", (string)server.Stored("SldDanfossAllies", sys.instId).Single()["SquidLinkDevice"]["Name"]);
             }
             File.Delete(path);
+            File.Delete(unknownType);
         }
     }
 }
