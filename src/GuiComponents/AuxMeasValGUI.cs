@@ -330,9 +330,9 @@ namespace TelriVex.GuiComponents
                 if (fss.tempIdx >= 0)
                 {
                     int idx = fss.tempIdx;
-                    // The name is always looked up in the temperature handler, whatever type st
-                    // is.
-                    textBoxSensor.Text = sys.tempSensHandler.GetTempSensName((int)fss.tempIdx);
+                    // The name is looked up in the handler of the type st, as LoadGuiFromCnf does.
+                    textBoxSensor.Text = st == SensorType.Humidity ? sys.humSensHandler.GetSensName(idx)
+                        : st == SensorType.CO2 ? sys.co2SensHandler.GetSensName(idx) : sys.tempSensHandler.GetTempSensName(idx);
                     // Replaces any multi-index list with this single index.
                     camv.Idx = idx.ToString();
                 }

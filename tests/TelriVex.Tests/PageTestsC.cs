@@ -45,19 +45,36 @@ namespace TelriVex.Tests
         [Fact]
         public void AuxMeasuredValues_AddEditDeleteKeptAndCreated()
         {
-            using (var wizard = NewInstallationOn(WizardPage.AUX_MEAS_VAL))
+            using (var wizard = NewInstallationOn(WizardPage.ENOCEAN))
             {
+                // An EnOcean humidity sensor, which the humidity sensors list and the temperature
+                // sensors do not.
+                wizard.Click("buttonEnoAdd");
+                wizard.Find<ComboBox>("comboBoxEnoType").SelectedIndex = 6;
+                wizard.SetText("textBoxEnoId", "0181A2C1");
+                wizard.SetText("textBoxEnoName", "Dry");
+                wizard.Click("buttonEnoApply");
+                wizard.NextTo(WizardPage.AUX_MEAS_VAL);
                 wizard.Click("buttonAddAuxMeasVal");
                 wizard.Click("buttonAddAuxMeasVal");
                 AuxMeasValGUI[] values = wizard.Panels<AuxMeasValGUI>("flowLayoutPanelAuxMeasVal");
                 Ui.Find<TextBox>(values[0], "textBoxName").Text = "Bathroom";
                 Ui.Find<ComboBox>(values[0], "comboBoxHumidity").SelectedIndex = 1;
+                using (Ui.When<FormSensorSelect>(dialog =>
+                {
+                    Ui.SelectNode(Ui.Find<TreeView>(dialog, "treeViewSensors"), tag => ((TempSensNode)tag).name == "Dry");
+                    Ui.Click(dialog, "buttonOk");
+                }))
+                {
+                    Ui.Click(values[0], "buttonSensorSelect");
+                }
+                Assert.Equal("EnOcean: Dry", Ui.Find<TextBox>(values[0], "textBoxSensor").Text);
                 values[1].selected = true;
                 wizard.DeleteSelected("buttonDeleteAuxMeasVal");
                 wizard.Next();
 
                 CloudAuxMeasuredValue kept = Assert.Single(wizard.System.auxMeasuredValues);
-                Assert.Equal(("Bathroom", 53), (kept.Device.Name, kept.Type));
+                Assert.Equal(("Bathroom", 53, (1000 + wizard.System.enOceans.Single().idx).ToString()), (kept.Device.Name, kept.Type, kept.Idx));
                 JObject created = Assert.Single(wizard.Created(server, "AuxMeasuredValues"));
                 Assert.Equal(("Bathroom", 53), ((string)created["Device"]["Name"], (int)created["Type"]));
             }
