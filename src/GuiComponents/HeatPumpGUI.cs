@@ -203,6 +203,9 @@ namespace TelriVex.GuiComponents
             // other control bound to the same list. Without it, changing the type here would move
             // their selection too.
             this.comboBoxType.BindingContext = new System.Windows.Forms.BindingContext();
+            // Each panel binds its own copy of the types, as the unknown type's entry below takes
+            // this device's idx.
+            h = h.ConvertAll((HeatPump c) => { return new HeatPump { idx = c.idx, name = c.name }; });
             this.comboBoxType.DataSource = h;   // All heat pump types
             this.comboBoxType.DisplayMember = "name";
             this.comboBoxType.ValueMember = "idx";
@@ -213,14 +216,12 @@ namespace TelriVex.GuiComponents
 
             if (this.comboBoxType.SelectedValue == null) // If no type matches, select unknown type
             {
-                // FindIndex returns -1 when no item has this name. Because the test below is f >
-                // 0, a match at position 0 also takes the else branch.
+                // FindIndex returns -1 when no item has this name.
                 int f = h.FindIndex((HeatPump c) => { return c.name == "Unkown type"; });
-                if (f > 0)
+                if (f >= 0)
                 {
-                    // The matching list item is modified in place, so GetTypeIdx returns the
-                    // device's original idx rather than the placeholder's. Because the list is
-                    // shared, every other panel bound to h sees the change.
+                    // The matching item of this panel's copy is modified in place, so GetTypeIdx
+                    // returns the device's original idx rather than the placeholder's.
                     h[f].idx = idx;
                     this.comboBoxType.SelectedIndex = f;    // And select comboBox item
                 }

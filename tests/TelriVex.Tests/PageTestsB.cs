@@ -95,8 +95,15 @@ namespace TelriVex.Tests
 
                 HeatPump kept = wizard.System.heatPumps.Single();
                 Assert.Equal(("Cellar", 4), (kept.name, kept.idx));
-                JObject created = wizard.Created(server, "HeatPumps").Single();
-                Assert.Equal(("Cellar", 4), ((string)created["Device"]["Name"], (int)created["type"]));
+                // Two heat pumps of types the list does not name, as an opened installation may
+                // hold, keep each its own type through the page.
+                wizard.System.heatPumps.Add(new HeatPump { cloudId = -1, idx = 2, name = "Loft", address = 101 });
+                wizard.System.heatPumps.Add(new HeatPump { cloudId = -1, idx = 3, name = "Garage", address = 102 });
+                wizard.Click("buttonWizBack");
+                wizard.Next();
+                Assert.Equal(new[] { 4, 2, 3 }, wizard.System.heatPumps.Select(h => h.idx));
+                Assert.Equal(new[] { ("Cellar", 4), ("Loft", 2), ("Garage", 3) },
+                    wizard.Created(server, "HeatPumps").Select(created => ((string)created["Device"]["Name"], (int)created["type"])));
             }
         }
 
