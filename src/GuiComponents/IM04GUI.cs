@@ -257,12 +257,16 @@ namespace TelriVex.GuiComponents
                 }
                 return im04;
             }
-            // Expects a non-null module with a non-null Name. The IO list is taken before the type
-            // is selected, so the change handler below sees the new module.
+            // Expects a non-null module with a non-null Name. The IO list and the boxes are taken
+            // before the type is selected, so the change handler below, which reads the getter,
+            // sees the new module.
             set
             {
                 im04 = value;
                 this.cloudSccIOLists = value.SccIOList;
+                this.textBoxName.Text = im04.Name.ToString();
+                this.textBoxAdr.Text = im04.Address.ToString();
+                this.textBoxIdx.Text = im04.Index.ToString();
 
                 // Inverse of the getter mapping. Unknown codes show item 0, so reading back would
                 // turn them into Type 1.
@@ -282,9 +286,6 @@ namespace TelriVex.GuiComponents
                     case 9: this.comboBoxType.SelectedIndex = 8;    break;
                     default:this.comboBoxType.SelectedIndex = 0;    break;
                 }
-                this.textBoxName.Text = im04.Name.ToString();
-                this.textBoxAdr.Text = im04.Address.ToString();
-                this.textBoxIdx.Text = im04.Index.ToString();
             }
         }
 
