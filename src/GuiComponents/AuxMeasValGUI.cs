@@ -337,6 +337,7 @@ namespace TelriVex.GuiComponents
                     camv.Idx = idx.ToString();
                 }
             }
+            fss.Dispose();
         }
 
         /// <summary>

@@ -317,6 +317,7 @@ namespace TelriVex.GuiComponents
             tr.StartPosition = FormStartPosition.CenterParent;
             tr.ShowDialog();
             tr.Close();
+            tr.Dispose();
             bsCnf.ResetBindings(false);
         }
 
@@ -375,6 +376,7 @@ namespace TelriVex.GuiComponents
                 _digOut1 = fos.GetSelection();
                 UpdateDigOutButtons();
             }
+            fos.Dispose();
         }
 
         private void buttonOutput2_Click(object sender, EventArgs e)
@@ -386,6 +388,7 @@ namespace TelriVex.GuiComponents
                 _digOut2 = fos.GetSelection();
                 UpdateDigOutButtons();
             }
+            fos.Dispose();
         }
 
         /// <summary>

@@ -303,6 +303,7 @@ namespace TelriVex.GuiComponents
                 tempInput = form.tempIdx;
                 ShowTempSens();
             }
+            form.Dispose();
         }
 
         private void buttonHumSelect_Click(object sender, EventArgs e)
@@ -313,6 +314,7 @@ namespace TelriVex.GuiComponents
                 humidInput = form.tempIdx;
                 ShowHumiditySens();
             }
+            form.Dispose();
         }
 
         /// <summary>
@@ -325,6 +327,7 @@ namespace TelriVex.GuiComponents
             form.StartPosition = FormStartPosition.CenterParent;
             form.ShowDialog();
             form.Close();
+            form.Dispose();
             bsCnf.ResetBindings(false);
         }
 

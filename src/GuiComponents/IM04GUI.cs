@@ -365,6 +365,7 @@ namespace TelriVex.GuiComponents
                 FormIONaming form = new FormIONaming(this, im04);
                 form.StartPosition = FormStartPosition.CenterParent;
                 form.ShowDialog();               
+                form.Dispose();
             }         
             else
             {

@@ -307,6 +307,7 @@ namespace TelriVex.GuiComponents
             frm.StartPosition = FormStartPosition.CenterParent;
             frm.ShowDialog();
             frm.Close();
+            frm.Dispose();
             this.bsCnf.ResetBindings(false);
         }
         public bool selected
@@ -356,6 +357,7 @@ namespace TelriVex.GuiComponents
                 LoadGuiFromCnf();
             }
             frm.Close();
+            frm.Dispose();
             this.bsCnf.ResetBindings(false);
         }
         private void buttonOutput1_Click(object sender, EventArgs e)
@@ -370,6 +372,7 @@ namespace TelriVex.GuiComponents
                  this._digOut1 = f.GetSelection();
                  UpdateDigOutButtons();
             }
+            f.Dispose();
         }
         private void UpdateDigOutButtons()
         {

@@ -569,6 +569,7 @@ namespace TelriVex.GuiComponents
                     }
                 }
             }
+            form.Dispose();
         }
 
         private void buttonOutput1_Click(object sender, EventArgs e)
@@ -583,6 +584,7 @@ namespace TelriVex.GuiComponents
                 _digOut1 = form.GetSelection();
                 UpdateDigOutButtons();
             }
+            form.Dispose();
 
         }
 
@@ -595,6 +597,7 @@ namespace TelriVex.GuiComponents
                 _digOut2 = form.GetSelection();
                 UpdateDigOutButtons();
             }
+            form.Dispose();
 
         }
 
@@ -608,6 +611,7 @@ namespace TelriVex.GuiComponents
                 _digOut3 = form.GetSelection();
                 UpdateDigOutButtons();
             }
+            form.Dispose();
 
         }
 

@@ -292,6 +292,7 @@ namespace TelriVex.GuiComponents
             form.StartPosition = FormStartPosition.CenterParent;
             form.ShowDialog();
             form.Close();
+            form.Dispose();
             bsCnf.ResetBindings(false);
         }
 

@@ -60,6 +60,7 @@ namespace TelriVex.GuiComponents
                 Output = form.GetSelection();
                 ShowOutput();
             }
+            form.Dispose();
         }
 
         private void ShowOutput()

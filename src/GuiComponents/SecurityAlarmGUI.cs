@@ -307,6 +307,7 @@ namespace TelriVex.GuiComponents
             FormEventTriggers1 form = new FormEventTriggers1(sys, mode, ref triggerEventsCnf, 0);
             form.ShowDialog();
             form.Close();
+            form.Dispose();
             bsCnf.ResetBindings(false);
         }
         public bool selected
@@ -348,6 +349,7 @@ namespace TelriVex.GuiComponents
                 _digOut1 = form.GetSelection();
                 UpdateDigOutButtons();
             }
+            form.Dispose();
         }
         private void UpdateDigOutButtons()
         {

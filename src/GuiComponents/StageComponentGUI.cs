@@ -270,6 +270,7 @@ namespace TelriVex.GuiComponents
             form.ShowDialog();
 
             form.Close();
+            form.Dispose();
             bsCnf.ResetBindings(false);
         }
 

@@ -365,6 +365,7 @@ namespace TelriVex.GuiComponents
                 _digOut = digOutSelect.GetSelection();
                 UpdateDigOutButtons();
             }
+            digOutSelect.Dispose();
         }
 
         /// <summary>
@@ -414,6 +415,7 @@ namespace TelriVex.GuiComponents
                 LoadGuiFromCnf(frm.GetSurplusCtrl());
             }
             frm.Close();
+            frm.Dispose();
         }
 
         /// <summary>

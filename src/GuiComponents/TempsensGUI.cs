@@ -330,6 +330,7 @@ namespace TelriVex.GuiComponents
                     ts.tempInput = fss.tempIdx;
                 }
             }
+            fss.Dispose();
         }
     }
 }

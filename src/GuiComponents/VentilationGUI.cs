@@ -324,6 +324,7 @@ namespace TelriVex.GuiComponents
             tr.StartPosition = FormStartPosition.CenterParent;
             tr.ShowDialog();
             tr.Close();
+            tr.Dispose();
             bsCnf.ResetBindings(false);
         }
 

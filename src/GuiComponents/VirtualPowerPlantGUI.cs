@@ -647,6 +647,7 @@ namespace TelriVex.GuiComponents
                     _powerLimiterInProcent = form.GetPowerLimit();
                     form.Close();
                 }
+                form.Dispose();
             }
             catch (Exception ex)
             {
