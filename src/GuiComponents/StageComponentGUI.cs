@@ -185,9 +185,8 @@ namespace TelriVex.GuiComponents
 
             ToolTip trigToolTip = new ToolTip();
             trigToolTip.ShowAlways = true;
-            // The tooltip is attached to the panel background only, not to the list box that
-            // handles the double click.
-            trigToolTip.SetToolTip(this, "Dbl. Click to modify triggers");
+            // The tooltip is attached to the list box that handles the double click.
+            trigToolTip.SetToolTip(listBoxTriggers, "Dbl. Click to modify triggers");
         }
 
         public int GetTypeIdx()
@@ -205,18 +204,19 @@ namespace TelriVex.GuiComponents
             comboBoxType.BindingContext = new BindingContext();
 
             // Binding a data source replaces the fixed "Generic/Door/Window" items added in the
-            // constructor.
+            // constructor. Each panel binds its own copy, as the "Generic" entry below may take
+            // this component's id.
+            stageComponents = stageComponents.ConvertAll(f => new StageComponent { Id = f.Id, Name = f.Name });
             comboBoxType.DataSource = stageComponents;
             comboBoxType.DisplayMember = "Name";
             comboBoxType.ValueMember = "Id";
             comboBoxType.SelectedValue = id;
             // Fallback when no component has the requested id: the "Generic" entry is given that
-            // id and selected. "Generic" at index 0 fails the index > 0 test and is selected only
-            // through the else branch, without taking on the id.
+            // id and selected.
             if (comboBoxType.SelectedValue == null)
             {
                 int index = stageComponents.FindIndex(f => f.Name == "Generic");
-                if(index > 0)
+                if(index >= 0)
                 {
                     stageComponents[index].Id = id;
                     comboBoxType.SelectedIndex = index;
