@@ -112,6 +112,7 @@ namespace TelriVex.GuiComponents
             comboboxPowerMeter.Name = "comboboxPowerMeter";
             comboboxPowerMeter.DropDownStyle = ComboBoxStyle.DropDownList;
             comboboxPowerMeter.TabIndex = 4;
+            comboboxPowerMeter.MouseWheel += combobox_MouseWheel;
 
             // 
             // labelOutput
