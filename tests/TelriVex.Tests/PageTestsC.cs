@@ -208,6 +208,9 @@ namespace TelriVex.Tests
                 }
                 Assert.Equal((11m, 60m), (importShown, powerShown));
                 wizard.Next();
+                // Shown again, the page keeps the inverter's limit.
+                wizard.Click("buttonWizBack");
+                wizard.Next();
 
                 CloudPowerInverter kept = Assert.Single(wizard.System.virtualPowerPlant.PowerInverters);
                 Assert.Equal(("Roof", 4L, 60f), (kept.Name, kept.Address, kept.UserDefinedPowerOutputLimit));
