@@ -112,6 +112,7 @@ namespace TelriVex.GuiComponents
             comboboxPowerMeter.Name = "comboboxPowerMeter";
             comboboxPowerMeter.DropDownStyle = ComboBoxStyle.DropDownList;
             comboboxPowerMeter.TabIndex = 4;
+            comboboxPowerMeter.MouseWheel += combobox_MouseWheel;
 
             // 
             // labelOutput
@@ -365,6 +366,7 @@ namespace TelriVex.GuiComponents
                 _digOut = digOutSelect.GetSelection();
                 UpdateDigOutButtons();
             }
+            digOutSelect.Dispose();
         }
 
         /// <summary>
@@ -414,6 +416,7 @@ namespace TelriVex.GuiComponents
                 LoadGuiFromCnf(frm.GetSurplusCtrl());
             }
             frm.Close();
+            frm.Dispose();
         }
 
         /// <summary>
