@@ -44,8 +44,10 @@ namespace TelriVex
                     if (comboBoxCreateInstallType.SelectedIndex == 0)
                     {
                         // Clears a template-only flag that an earlier pass through index 2 may
-                        // have left set.
+                        // have left set, and the virtual flag and worker of index 1.
                         wizCtrl.ignoreMacOnlyTemplate = false;
+                        wizSys.isVirtualInstallation = false;
+                        wizSys.valmeRaWorker = null;
 
                         // macChecked means a check was run, and macOK means it passed. Both must
                         // be true before a real installation can be created.
@@ -66,6 +68,7 @@ namespace TelriVex
                     else if (comboBoxCreateInstallType.SelectedIndex == 1)
                     {
                         // virtual installation
+                        wizCtrl.ignoreMacOnlyTemplate = false;
                         wizSys.isVirtualInstallation = true;
                         // Id -1 marks an installation the server has not created yet. The server
                         // gives it a real id when it is created.
@@ -76,6 +79,8 @@ namespace TelriVex
                         // Index 2 runs no MAC check at all. The MAC text below is still saved, so
                         // it can go with the template.
                         wizCtrl.ignoreMacOnlyTemplate = true;
+                        wizSys.isVirtualInstallation = false;
+                        wizSys.valmeRaWorker = null;
                     }
                     // store mac used for template or this installation
                     wizSys.macAddress = textBoxMac.Text;

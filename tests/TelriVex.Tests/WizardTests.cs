@@ -59,7 +59,16 @@ namespace TelriVex.Tests
             string mac = RegisteredMac();
             using (var wizard = new WizardDriver())
             {
-                wizard.NewInstallation(0, mac);
+                // Virtual first, then back and a real controller: the installation is not virtual.
+                wizard.NewInstallation(1);
+                wizard.InstallationData("Street 5", "Town");
+                Assert.Equal(WizardPage.CAR_CHARGER, wizard.Page);
+                wizard.Click("buttonWizBack");
+                wizard.Click("buttonWizBack");
+                Assert.Equal(1, wizard.Find<ComboBox>("comboBoxCreateInstallType").SelectedIndex);
+                wizard.Find<ComboBox>("comboBoxCreateInstallType").SelectedIndex = 0;
+                wizard.SetText("textBoxMac", mac);
+                wizard.Click("button3");
                 Assert.Equal("MAC address validated ok at server", wizard.Find<Label>("labelMacResult").Text);
                 wizard.InstallationData("Street 5", "Town");
                 Assert.Equal(WizardPage.TEMPLATE, wizard.Page);
@@ -74,6 +83,7 @@ namespace TelriVex.Tests
                 int inst = wizard.System.instId;
                 Assert.Equal("Street 5", (string)server.Stored("Installations", inst).Single()["Name"]);
                 Assert.Equal(mac, (string)server.Stored("SccG120", inst).Single()["MacAddress"]);
+                Assert.Empty(server.Stored("ValmeRaWorkers", inst));
                 Assert.Single(server.Stored("SccIoModules", inst));
                 Assert.Single(server.Stored("HeatCtrls", inst));
             }
