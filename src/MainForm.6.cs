@@ -40,6 +40,14 @@ namespace TelriVex
                         // A non-numeric connector count parses to 0, which removes every existing
                         // connector in the loop below and adds none.
                         int.TryParse(frmCarCharger.Connectors, out int connectors);
+                        // A charger of another type changed to OCPP becomes the first connector
+                        // of its group.
+                        if (carCharger.Type.id != CarChargerType.OCPP)
+                        {
+                            carCharger.Type = frmCarCharger.Type;
+                            carCharger.Address = 1;
+                            chargersOfSelectedType.Add(carCharger);
+                        }
                         // The old connector count is the size of the group before editing. New
                         // connectors are numbered from here, so with 2 existing and 4 requested,
                         // connectors 3 and 4 are added.
@@ -132,8 +140,9 @@ namespace TelriVex
         /// </summary>
         private void ShowCarChargers()
         {
-            // save curent selected row
+            // save curent selected row, and its index, as Rows.Clear below detaches the row
             DataGridViewRow rowSel = dataGridViewCarCharger.CurrentRow;
+            int rowSelIndex = rowSel != null ? rowSel.Index : -1;
             // disable reload at row selected changed ...
             flagdataGridViewCarChargerSelectChange = false;
             // show on form
@@ -169,11 +178,11 @@ namespace TelriVex
                 row.Tag = carChargerObject;
             }
             flagdataGridViewCarChargerSelectChange = true;
-            // Rows.Clear detached the old row object, so this normally finds nothing and the
-            // previous selection is not restored.
-            if ((rowSel != null) && dataGridViewCarCharger.Rows.Contains(rowSel))
+            // The row at the previous index becomes current again, which selects it alone.
+            if ((rowSel != null) && rowSelIndex < dataGridViewCarCharger.Rows.Count)
             {
-                dataGridViewCarCharger.Rows[rowSel.Index].Selected = true;
+                dataGridViewCarCharger.CurrentCell = dataGridViewCarCharger.Rows[rowSelIndex].Cells[0];
+                dataGridViewCarCharger.Rows[rowSelIndex].Selected = true;
             }
         }
 

@@ -91,13 +91,24 @@ namespace TelriVex.Tests
                 {
                     wizard.Click("buttonAddCarCharger");
                 }
+                using (ChargerDialog(abb, "8", "Shed"))
+                {
+                    wizard.Click("buttonAddCarCharger");
+                }
                 var grid = wizard.Find<DataGridView>("dataGridViewCarCharger");
-                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal(3, grid.Rows.Count);
                 grid.ClearSelection();
                 grid.Rows[0].Selected = true;
                 using (ChargerDialog(abb, "7", "Drive"))
                 {
                     typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                }
+                // An ABB charger changed to OCPP becomes its first connector.
+                grid.ClearSelection();
+                grid.Rows[2].Selected = true;
+                using (ChargerDialog(CarChargerDevTypes.CarChargerTypes[1], "CP-0801", "Shed"))
+                {
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 2) });
                 }
                 grid.ClearSelection();
                 grid.Rows[1].Selected = true;
@@ -107,10 +118,10 @@ namespace TelriVex.Tests
                 }
                 wizard.Next();
 
-                CarCharger kept = Assert.Single(wizard.System.carChargers);
-                Assert.Equal(("Drive", 7), (kept.Name, kept.Address));
-                JObject created = Assert.Single(wizard.Created(server, "CarChargers"));
-                Assert.Equal(("Drive", 7, (int)CarChargerType.ABB), ((string)created["Device"]["Name"], (int)created["Device"]["Address"], (int)created["Type"]));
+                Assert.Equal(new[] { ("Drive", 7, CarChargerType.ABB, ""), ("Shed", 1, CarChargerType.OCPP, "CP-0801") },
+                    wizard.System.carChargers.Select(c => (c.Name, c.Address, c.Type.id, c.Identifier)));
+                Assert.Equal(new[] { ("Drive", 7, (int)CarChargerType.ABB, ""), ("Shed", 1, (int)CarChargerType.OCPP, "CP-0801") },
+                    wizard.Created(server, "CarChargers").Select(c => ((string)c["Device"]["Name"], (int)c["Device"]["Address"], (int)c["Type"], (string)c["Identifier"])));
             }
         }
 
