@@ -91,10 +91,12 @@ namespace TelriVex
                 {
                     VentilationGUI ctrl = new GuiComponents.VentilationGUI(cnt + 1);
                     ctrl.cloudId = -1;
-                    // The address is derived from the current count, e.g. with 2 modules present
-                    // the new one gets address 32. Addresses are not renumbered after deletes, so
-                    // a later add can repeat an existing address.
-                    ctrl.Address = 30 + cnt;
+                    // The address is the lowest from 30 up that no module on the page has, e.g.
+                    // with 2 modules present the new one gets address 32, or 30 after 30 was
+                    // deleted.
+                    int address = 30;
+                    while (flowLayoutPanelVentilations.Controls.OfType<VentilationGUI>().Any(v => v.Address == address)) address++;
+                    ctrl.Address = address;
                     ctrl.SetValmeRaSystem(wizSys);
                     ctrl.VentilationName = string.Format("Ventilation {0}", cnt + 1);
                     ctrl.SetType(lstVentilations, 0);

@@ -110,8 +110,12 @@ namespace TelriVex.Tests
                 var unit = Panel<VentilationGUI>(wizard, "flowLayoutPanelVentilations", 1);
                 unit.VentilationName = "Bathroom";
                 Ui.Find<ComboBox>(unit, "comboBoxType").SelectedIndex = 3;
-                Ui.Find<TextBox>(unit, "textBoxAddress").Text = "33";
                 Ui.Trash(Panel<VentilationGUI>(wizard, "flowLayoutPanelVentilations", 0));
+                // A unit added after a delete takes an address that no other unit has.
+                wizard.Click("buttonAddVentilation");
+                Assert.Equal(new[] { 31, 30 }, wizard.Panels<VentilationGUI>("flowLayoutPanelVentilations").Select(v => v.Address));
+                Ui.Trash(Panel<VentilationGUI>(wizard, "flowLayoutPanelVentilations", 1));
+                Ui.Find<TextBox>(unit, "textBoxAddress").Text = "33";
                 wizard.Next();
 
                 Ventilation kept = wizard.System.ventilations.Single();
