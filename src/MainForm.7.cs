@@ -166,9 +166,8 @@ namespace TelriVex
                 });
 
                 var result = await ManageAccount.EditUserAsync(userEditDTO);
-                // Unlike the create path, result is not null-checked here, so a null result
-                // throws.
-                if (result.Success && result.Data != null)
+                // A null result, like a failed one, shows the error message below.
+                if (result?.Success == true && result.Data != null)
                 {
                     MessageBox.Show("The user has now access to the installation!", "Add permission success");
                     labelAllCreated.Visible = true;
