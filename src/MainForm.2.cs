@@ -226,8 +226,15 @@ public partial class MainForm : Form {
                         toolStripButtonApplyTemplate.Enabled = false;
                         if (wizCtrl.mode == WizCtrl.WizMode.EDIT) buttonWizBack.Enabled = false;
                         break;
+                    // A virtual installation came to the edit page straight from INSTALLATION,
+                    // which has no page before it in edit mode.
                     case WizardPage.EDIT_INST:
-                        wizCtrl.pageAct = WizardPage.TEMPLATE;
+                        if (wizSys.isVirtualInstallation) {
+                            wizCtrl.pageAct = WizardPage.INSTALLATION;
+                            buttonWizBack.Enabled = false;
+                        } else {
+                            wizCtrl.pageAct = WizardPage.TEMPLATE;
+                        }
                         break;
                     case WizardPage.HC5M:
                         if (wizCtrl.mode == WizCtrl.WizMode.CREATE) wizCtrl.pageAct = WizardPage.TEMPLATE;
