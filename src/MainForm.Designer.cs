@@ -186,13 +186,13 @@ namespace TelriVex
                     continue;
                 }
 
-                TelriVex.GuiComponents.EnergyMeterGUI energyMeter = new TelriVex.GuiComponents.EnergyMeterGUI(amountOfEnergyMeters+1);
+                TelriVex.GuiComponents.EnergyMeterGUI energyMeter = new TelriVex.GuiComponents.EnergyMeterGUI(index);
                 energyMeter.cloudId = em.cloudId;
                 energyMeter.emName = String.Format(em.name);
                 energyMeter.type = energyMeter.GetListTypeIdx(em.type);
                 energyMeter.serial = em.serial;
                 energyMeter.DockChanged += new EventHandler(DeleteEnergyMeter);
-                energyMeter.Location = new System.Drawing.Point(10, 10 + amountOfEnergyMeters * 150);
+                energyMeter.Location = new System.Drawing.Point(10, 10 + (index - 1) * 150);
                 this.flowLayoutPanelEnergyMeters.Controls.Add(energyMeter);
                 labelAmountOfEnergyMeters.Text = (amountOfEnergyMeters).ToString();
             }
@@ -301,7 +301,7 @@ namespace TelriVex
                     continue;
                 }
 
-                TelriVex.GuiComponents.WaterMeterGUI waterMeter = new TelriVex.GuiComponents.WaterMeterGUI(amountOfWaterMeters+1);
+                TelriVex.GuiComponents.WaterMeterGUI waterMeter = new TelriVex.GuiComponents.WaterMeterGUI(index);
                 waterMeter.cloudId = wm.cloudId;
                 waterMeter.wmName = String.Format(wm.name);
                 waterMeter.input = wm.input;
@@ -309,7 +309,7 @@ namespace TelriVex
                 waterMeter.pulseScale = wm.pulseScale;
                 waterMeter.DockChanged += new EventHandler(DeleteWaterMeter);
                 waterMeter.serial = wm.serial;
-                waterMeter.Location = new System.Drawing.Point(10, 10 + amountOfWaterMeters * 150);
+                waterMeter.Location = new System.Drawing.Point(10, 10 + (index - 1) * 150);
                 this.flowLayoutPanelWaterMeter.Controls.Add(waterMeter);
                 label32.Text = amountOfWaterMeters.ToString();
             }
@@ -416,10 +416,10 @@ namespace TelriVex
                 {
                     triggerEventCnf.name = wizSys.GetTriggerName(triggerEventCnf.idx);
                 }
-                TelriVex.GuiComponents.StageComponentGUI stageComponent = new TelriVex.GuiComponents.StageComponentGUI(index+1);
+                TelriVex.GuiComponents.StageComponentGUI stageComponent = new TelriVex.GuiComponents.StageComponentGUI(this.flowLayoutPanelStageComponent.Controls.Count + 1);
                 stageComponent.CloudId = sc.Id;
                 stageComponent.StageComponentName = sc.Name;
-                stageComponent.Location = new System.Drawing.Point(10, 10 + index * 150);
+                stageComponent.Location = new System.Drawing.Point(10, 10 + this.flowLayoutPanelStageComponent.Controls.Count * 150);
                 stageComponent.SetValmeRaSystem(wizSys);
                 stageComponent.SetType(stageComponentList, sc.Type);
                 stageComponent.SetTriggerEventCnf(sc.TriggerEventCfg);
@@ -531,11 +531,11 @@ namespace TelriVex
                 {
                     triggerEventCnf.name = wizSys.GetTriggerName(triggerEventCnf.idx);
                 }
-                TelriVex.GuiComponents.SurplusCtrlGUI surplusCtl = new TelriVex.GuiComponents.SurplusCtrlGUI(index + 1);
+                TelriVex.GuiComponents.SurplusCtrlGUI surplusCtl = new TelriVex.GuiComponents.SurplusCtrlGUI(this.flowLayoutPanelSurplusCtrl.Controls.Count + 1);
                 surplusCtl.AllowedPurchase = sc.AllowedPurchase;
                 surplusCtl.Id = sc.Id;
                 surplusCtl.DeviceName = sc.Name;
-                surplusCtl.Location = new System.Drawing.Point(10, 10 + index * 150);
+                surplusCtl.Location = new System.Drawing.Point(10, 10 + this.flowLayoutPanelSurplusCtrl.Controls.Count * 150);
                 surplusCtl.TriggerEventCnf = sc.TriggerEventCnf;
                 surplusCtl.Type = sc.Type;
                 surplusCtl.Config = sc.Config;
