@@ -705,6 +705,8 @@ public partial class MainForm : Form {
         /// Enter card reader wiz page.
         /// </summary>
         private void EnterCardReaderWizPage() {
+            foreach (Control ctl in flowLayoutPanelCardReader.Controls.Cast<Control>().ToList())
+                ctl.Dispose();
             flowLayoutPanelCardReader.Controls.Clear();
 
             foreach (CloudCardReader card in wizSys.cardReaders) {
