@@ -48,26 +48,49 @@ namespace TelriVex.Tests
         }
 
         /// <summary>
+        /// Runs the action, answering each message box it shows with OK; their captions.
+        /// </summary>
+        static List<string> AnswerEachBox(Action action)
+        {
+            var captions = new List<string>();
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.OfType<Form>().Where(f => f.Visible && f.Modal && f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None).ToList())
+                    {
+                        captions.Add(box.Text);
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return captions;
+        }
+
+        /// <summary>
         /// A panel's trash button, answering its confirmation and any other message box with OK;
         /// how many there were.
         /// </summary>
         static int Trash(Control panel)
         {
-            int boxes = 0;
-            using (var timer = new Timer { Interval = 20 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.OfType<Form>().Where(f => f.Visible && f.Modal && f.DialogResult == DialogResult.None).ToList())
-                    {
-                        boxes++;
-                        box.DialogResult = DialogResult.OK;
-                    }
-                };
-                timer.Start();
-                panel.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Last().PerformClick();
-            }
-            return boxes;
+            return AnswerEachBox(() => panel.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Last().PerformClick()).Count;
+        }
+
+        /// <summary>
+        /// Back on the page, which shows 100 panels of the system's entries: all but the first are
+        /// deleted and the wizard goes on.
+        /// </summary>
+        static void HundredPanelsShownAllButFirstDeleted<T>(WizardDriver wizard, string panel, Action<T> select, string deleteButton) where T : Control
+        {
+            wizard.Click("buttonWizBack");
+            T[] panels = wizard.Panels<T>(panel);
+            Assert.Equal(100, panels.Length);
+            foreach (T shown in panels.Skip(1))
+                select(shown);
+            wizard.DeleteSelected(deleteButton);
+            wizard.Next();
         }
 
         [Fact]
@@ -321,13 +344,7 @@ namespace TelriVex.Tests
                 Assert.Equal(("Kitchen", 2002, 2002), (kept.name, kept.tempInput, kept.tempOutput));
                 // A system with 100 zones, as an opened one may have, shows them all again.
                 wizard.System.heatCtrls.AddRange(Enumerable.Range(2, 99).Select(n => new HeatCtrl { cloudId = -1, name = "Zone " + n }));
-                wizard.Click("buttonWizBack");
-                zones = wizard.Panels<HeatCtrl1>("flowLayoutPanelHeatCtrl1");
-                Assert.Equal(100, zones.Length);
-                foreach (HeatCtrl1 zone in zones.Skip(1))
-                    zone.selected = true;
-                wizard.DeleteSelected("buttonDeleteTemperatureZone");
-                wizard.Next();
+                HundredPanelsShownAllButFirstDeleted<HeatCtrl1>(wizard, "flowLayoutPanelHeatCtrl1", zone => zone.selected = true, "buttonDeleteTemperatureZone");
                 Assert.Same(kept, wizard.System.heatCtrls.Single());
                 JObject created = wizard.Created(server, "HeatCtrls").Single();
                 Assert.Equal(("Kitchen", 2002, 2002), ((string)created["Device"]["Name"], (int)created["TemperatureInput"], (int)created["ActuatorOutput"]));
@@ -351,13 +368,7 @@ namespace TelriVex.Tests
                 Assert.Equal(("Floor heating", 6), (kept.mixerPump.Device.Name, kept.mixerPump.Type));
                 // A system with more mixers than the page takes shows the first 100.
                 wizard.System.mixers.AddRange(Enumerable.Range(2, 100).Select(n => new CloudMixerCfg { Id = -1, mixerPump = new CloudMixerPump { Device = new CloudDevice { Name = "Mixer " + n } } }));
-                wizard.Click("buttonWizBack");
-                mixers = wizard.Panels<MixerGUI>("flowLayoutPanelMixer");
-                Assert.Equal(100, mixers.Length);
-                foreach (MixerGUI mixer in mixers.Skip(1))
-                    mixer.selected = true;
-                wizard.DeleteSelected("buttonMixerRemove");
-                wizard.Next();
+                HundredPanelsShownAllButFirstDeleted<MixerGUI>(wizard, "flowLayoutPanelMixer", mixer => mixer.selected = true, "buttonMixerRemove");
                 Assert.Same(kept, wizard.System.mixers.Single());
                 JObject created = wizard.Created(server, "Mixers").Single();
                 Assert.Equal(("Floor heating", 6), ((string)created["mixerPump"]["Device"]["Name"], (int)created["mixerPump"]["Type"]));
@@ -397,21 +408,10 @@ namespace TelriVex.Tests
             File.WriteAllLines(unknownType, File.ReadLines(path).Take(2).Concat(new[] { "House;Hall;3;3;GH 1;Hall sensor;00158D0002000009;--;--;--;--;;0015-8D00-01A2-B3C4;0;Z13;;" }));
             using (var wizard = OnPage(WizardPage.ENOCEAN))
             {
-                var captions = new List<string>();
-                using (var timer = new Timer { Interval = 20 })
+                List<string> captions;
                 using (Ui.ChooseFile(unknownType))
                 {
-                    timer.Tick += (s, e) =>
-                    {
-                        Form box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.Modal && f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None);
-                        if (box != null)
-                        {
-                            captions.Add(box.Text);
-                            box.DialogResult = DialogResult.OK;
-                        }
-                    };
-                    timer.Start();
-                    wizard.Click("buttonEnoAddCSV");
+                    captions = AnswerEachBox(() => wizard.Click("buttonEnoAddCSV"));
                 }
                 Assert.Equal(new[] { "Unknown device type", "Import error" }, captions);
                 Assert.Empty(wizard.System.zbDevices);
