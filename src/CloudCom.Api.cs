@@ -294,9 +294,9 @@ namespace TelriVex.Cloud
         /// Delete a water leakage detector
         /// </summary>
         /// <returns>0 if ok, -2 if the server refused, -1 on exception</returns>
-        public static int DeleteWateLeakage(CloudWaterLeakage wl)
+        public static int DeleteWaterLeakage(CloudWaterLeakage wl)
         {
-            return Send(HttpMethod.Delete, "api/WaterLeakages/" + wl.Id, null, "DeleteWateLeakage");
+            return Send(HttpMethod.Delete, "api/WaterLeakages/" + wl.Id, null, "DeleteWaterLeakage");
         }
 
         /// <summary>

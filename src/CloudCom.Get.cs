@@ -103,9 +103,9 @@ namespace TelriVex.Cloud
         /// Get the Aqara weather sensors of an installation
         /// </summary>
         /// <returns>0 if ok, -2 if the server refused, -1 on exception</returns>
-        public static int GetSldAquraWeathers(ref List<CloudSldGeneral> l, int instId)
+        public static int GetSldAqaraWeathers(ref List<CloudSldGeneral> l, int instId)
         {
-            return GetList("api/SldAqaraWeathers?instId=" + instId, "GetSldAquraWeathers", ref l);
+            return GetList("api/SldAqaraWeathers?instId=" + instId, "GetSldAqaraWeathers", ref l);
         }
 
         /// <summary>
@@ -274,9 +274,9 @@ namespace TelriVex.Cloud
         /// Get the water leakage detectors of an installation
         /// </summary>
         /// <returns>0 if ok, -2 if the server refused, -1 on exception</returns>
-        public static int GetwaterLeakage(ref List<CloudWaterLeakage> l, int instId)
+        public static int GetWaterLeakage(ref List<CloudWaterLeakage> l, int instId)
         {
-            return GetList("api/WaterLeakages?instId=" + instId, "GetwaterLeakage", ref l);
+            return GetList("api/WaterLeakages?instId=" + instId, "GetWaterLeakage", ref l);
         }
 
         /// <summary>

@@ -493,7 +493,7 @@ namespace TelriVex.Cloud
         /// </summary>
         /// <param name="relay"></param>
         /// <returns></returns>
-        public static bool CreateSecurityAlarmkCtrl(int instId, int relay, string name)
+        public static bool CreateSecurityAlarmCtrl(int instId, int relay, string name)
         {
             bool ret = false;
             HttpWebRequest httpRequest = (HttpWebRequest)HttpWebRequest.Create(Commonsettings.EcapiBaseUrl + "Util/AddSecurityAlarmCtrl?instId="
@@ -512,19 +512,19 @@ namespace TelriVex.Cloud
                     if (res == "true")
                     {
                         ret = true;
-                        Log.log.Info("[F1_CloudCom] CreateSecurityAlarmkCtrl() Created ok");
+                        Log.log.Info("[F1_CloudCom] CreateSecurityAlarmCtrl() Created ok");
                     }
                     if (res == "false")
                     {
                         ret = false;
-                        Log.log.Error(string.Format("[F1_CloudCom] CreateSecurityAlarmkCtrl() result false, response:{0}", httpResponse.StatusCode));
+                        Log.log.Error(string.Format("[F1_CloudCom] CreateSecurityAlarmCtrl() result false, response:{0}", httpResponse.StatusCode));
                     }
                 }
             }
             catch (Exception ex)
             {
                 ret = false;
-                Log.log.Error(string.Format("[F1_CloudCom] CreateSecurityAlarmkCtrl() Exception:{0}", ex));
+                Log.log.Error(string.Format("[F1_CloudCom] CreateSecurityAlarmCtrl() Exception:{0}", ex));
             }
             return ret;
         }
@@ -712,7 +712,7 @@ namespace TelriVex.Cloud
         /// </summary>
         /// <param name="user"></param>
         /// <returns></returns>
-        public static bool ChecUserAvailableAtServer(string user)
+        public static bool CheckUserAvailableAtServer(string user)
         {
             bool ret = false;
             HttpWebRequest httpRequest = (HttpWebRequest)HttpWebRequest.Create(Commonsettings.EcapiBaseUrl + "auth2/CheckAvailable?UserName=" + HttpUtility.UrlEncode(user));
@@ -732,19 +732,19 @@ namespace TelriVex.Cloud
                     if (res == "true")
                     {
                         ret = true;
-                        Log.log.Info("[F1_CloudCom] ChecUserAvailableAtServer() Created ok");
+                        Log.log.Info("[F1_CloudCom] CheckUserAvailableAtServer() Created ok");
                     }
                     if (res == "false")
                     {
                         ret = false;
-                        Log.log.Error(string.Format("[F1_CloudCom] ChecUserAvailableAtServer() result false, response:{0}", httpResponse.StatusCode));
+                        Log.log.Error(string.Format("[F1_CloudCom] CheckUserAvailableAtServer() result false, response:{0}", httpResponse.StatusCode));
                     }
                 }
             }
             catch (Exception ex)
             {
                 ret = false;
-                Log.log.Error(string.Format("[F1_CloudCom] ChecUserAvailableAtServer() Exception:{0}", ex));
+                Log.log.Error(string.Format("[F1_CloudCom] CheckUserAvailableAtServer() Exception:{0}", ex));
             }
             return ret;
         }

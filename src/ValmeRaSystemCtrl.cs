@@ -1188,7 +1188,7 @@ namespace TelriVex
                 // entry that exists and is not marked is left untouched.
                 if ((WaterLeakage.cloudWaterLeakage != null) && (WaterLeakage.Delete))
                 {
-                    CloudCom.DeleteWateLeakage(WaterLeakage.cloudWaterLeakage);
+                    CloudCom.DeleteWaterLeakage(WaterLeakage.cloudWaterLeakage);
                 }
                 else if (WaterLeakage.cloudWaterLeakage == null)
                 {

@@ -248,7 +248,7 @@ namespace TelriVex.Services
                     HandleSld(myCloudSys.sldDanfossAllies, myCloudSys.sldAll, ZigBeeDevTypes.ZbType.DANFOSS_ALLY);
 
                 // AQARA WEATHERS
-                result = Cloud.CloudCom.GetSldAquraWeathers(ref myCloudSys.sldAqaraWeathers, myCloudSys.instId);
+                result = Cloud.CloudCom.GetSldAqaraWeathers(ref myCloudSys.sldAqaraWeathers, myCloudSys.instId);
                 if (result < 0)
                 {
                     worstCase = false;
@@ -685,7 +685,7 @@ namespace TelriVex.Services
                 #endregion
 
                 #region WaterLeakages
-                result = Cloud.CloudCom.GetwaterLeakage(ref myCloudSys.waterLeakages, myCloudSys.instId);
+                result = Cloud.CloudCom.GetWaterLeakage(ref myCloudSys.waterLeakages, myCloudSys.instId);
                 if (result < 0)
                 {
                     worstCase = false;
