@@ -54,14 +54,14 @@ namespace TelriVex.Services
         /// Signs in, then copies one installation from the cloud into wizSys, section by section. A
         /// failed login, installation or controller fetch returns early with a message and leaves
         /// instLoaded unchanged; an installation without a controller is a virtual one. Later fetch
-        /// failures only clear worstCase, so the remaining sections still load. Any exception marks
+        /// failures only clear allFetched, so the remaining sections still load. Any exception marks
         /// the installation not loaded and logs it.
         /// </summary>
         private void GetInstallation()
         {
             try
             {
-                bool worstCase = true; // Assume all OK
+                bool allFetched = true; // Assume all OK
                 myCloudSys = new CloudSys();
 
                 // Both credentials are AES-encrypted with the shared key and then URL-decoded
@@ -147,7 +147,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetSccIoModules(ref myCloudSys.ioModules, myCloudSys.instId); // Get all IO4 result
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 // These lists (IO modules, card readers, enOceans, relays, heat pumps, water
@@ -163,7 +163,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetSquidLinks(ref myCloudSys.squidLinks, myCloudSys.instId); // Get squidlinks
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 wizSys.squidLinks.Clear();
@@ -177,7 +177,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetCardReaders(ref myCloudSys.cardReaders, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 foreach (Cloud.CloudCardReader cr in myCloudSys.cardReaders)
@@ -196,7 +196,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetEnOceanSccs(ref myCloudSys.enos, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 foreach (Cloud.CloudEnoceanScc cc in myCloudSys.enos)
@@ -217,7 +217,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetEnOceanRelays(ref myCloudSys.enoRelays, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 foreach (Cloud.CloudEnOceanRelay er in myCloudSys.enoRelays)
@@ -242,7 +242,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetSldDanfossAllies(ref myCloudSys.sldDanfossAllies, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
                 else
                     HandleSld(myCloudSys.sldDanfossAllies, myCloudSys.sldAll, ZigBeeDevTypes.ZbType.DANFOSS_ALLY);
@@ -251,7 +251,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetSldAqaraWeathers(ref myCloudSys.sldAqaraWeathers, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
                 else
                     HandleSld(myCloudSys.sldAqaraWeathers, myCloudSys.sldAll, ZigBeeDevTypes.ZbType.AQARA_WEATHER);
@@ -260,7 +260,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetSldDevelcoWindowSensors(ref myCloudSys.sldDevelcoWindowSensors, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
                 else
                     HandleSld(myCloudSys.sldDevelcoWindowSensors, myCloudSys.sldAll, ZigBeeDevTypes.ZbType.DEVELCO_WINDOW_SENSOR);
@@ -269,7 +269,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetSldAqaraWindowSensors(ref myCloudSys.sldAqaraWindowSensors, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
                 else
                     HandleSld(myCloudSys.sldAqaraWindowSensors, myCloudSys.sldAll, ZigBeeDevTypes.ZbType.AQARA_WINDOW_SENSOR);
@@ -278,7 +278,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetSldEasyAirSns210(ref myCloudSys.sldEasyAirSns210s, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
                 else
                     HandleSld(myCloudSys.sldEasyAirSns210s, myCloudSys.sldAll, ZigBeeDevTypes.ZbType.EASY_AIR_SNS210);
@@ -287,7 +287,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetSldButtonGeneric(ref myCloudSys.sldButtonGenerics, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
                 else
                     HandleSld(myCloudSys.sldButtonGenerics, myCloudSys.sldAll, ZigBeeDevTypes.ZbType.BUTTON_AQARA_OPPLE_2);
@@ -296,7 +296,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetSquidlinkGroup(ref myCloudSys.squidlinkGroups, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
                 else
                 {
@@ -352,7 +352,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetHeatCtrl(ref myCloudSys.heatCtrls, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 wizSys.heatCtrls.Clear();
@@ -425,7 +425,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetMixers(ref myCloudSys.mixersCfgs, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                     Log.log.Error($"[Form1] GetInstallation(): Could not fetch mixers");
                 }
 
@@ -441,7 +441,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetOnOffCtrl(ref myCloudSys.onOffCtrls, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 wizSys.onOffCtrls.Clear();
@@ -482,7 +482,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetDoorLockCtrl(ref myCloudSys.doorLockCtrls, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 wizSys.doorLockCtrls.Clear();
@@ -521,7 +521,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetCurtainCtrl(ref myCloudSys.curtainCtrls, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
 
@@ -559,7 +559,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetSecurityAlarms(ref myCloudSys.securityAlarms, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 wizSys.securityAlarmCtrls.Clear();
@@ -593,7 +593,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetHeatPump(ref myCloudSys.heatPumps, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 foreach (Cloud.CloudHeatPump hPs in myCloudSys.heatPumps)
@@ -611,7 +611,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetVentilationCtrl(ref myCloudSys.ventilationCtrls, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 wizSys.ventilations.Clear();
@@ -644,7 +644,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetHotWaterCtrl(ref myCloudSys.hotWaterCtrls, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 // Only the first hot water controller's name is kept; any others are ignored.
@@ -657,7 +657,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetTempSens5(ref myCloudSys.ts5, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 wizSys.tempsens5s.Clear();
@@ -673,7 +673,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetAuxMeasuredValues(ref myCloudSys.auxMeas, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 wizSys.auxMeasuredValues.Clear();
@@ -688,7 +688,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetWaterLeakage(ref myCloudSys.waterLeakages, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 // The tempsens5 section must load before this one, because each leak sensor is
@@ -725,7 +725,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetPowerMeter(ref myCloudSys.powerMeters, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 wizSys.powerMeters.Clear();
@@ -754,7 +754,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetHeatMeter(ref myCloudSys.heatMeters, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 wizSys.energyMeters.Clear();
@@ -784,7 +784,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetWaterMeter(ref myCloudSys.waterMeters, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 wizSys.waterMeters.Clear();
@@ -816,7 +816,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetPowerInverters(ref myCloudSys.powerInverters, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 foreach (PowerMeter pwr in wizSys.powerMeters.Where(p => p.type == 32))
@@ -829,7 +829,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetStageComponents(ref myCloudSys.stageComponents, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 wizSys.stageComponents.Clear();
@@ -849,7 +849,7 @@ namespace TelriVex.Services
                 result = Cloud.CloudCom.GetSurplusCtrl(ref myCloudSys.surplusCtrls, myCloudSys.instId);
                 if (result < 0)
                 {
-                    worstCase = false;
+                    allFetched = false;
                 }
 
                 // The meter a controller reads is one of the power meters loaded above.
@@ -875,17 +875,17 @@ namespace TelriVex.Services
                     result = Cloud.CloudCom.GetValmeRaWorker(ref myCloudSys.valmeRaWorker, myCloudSys.instId);
                     if (result < 0)
                     {
-                        worstCase = false;
+                        allFetched = false;
                     }
 
                     wizSys.valmeRaWorker = myCloudSys.valmeRaWorker;
                 }
                 #endregion
 
-                // worstCase starts true and is cleared by any negative fetch result after the
+                // allFetched starts true and is cleared by any negative fetch result after the
                 // controller is read. The load is then marked not loaded, but everything fetched
                 // so far stays in wizSys.
-                if (!worstCase)
+                if (!allFetched)
                 {
                     wizSys.instLoaded = false;
                     Log.log.Error($"[Form1] GetInstallation(): Failed loading installation");
