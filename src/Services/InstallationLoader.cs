@@ -356,12 +356,12 @@ namespace TelriVex.Services
                 }
 
                 wizSys.heatCtrls.Clear();
-                foreach (Cloud.CloudHeatCtrl dans in myCloudSys.heatCtrls)
+                foreach (Cloud.CloudHeatCtrl ctrl in myCloudSys.heatCtrls)
                 {
                     System.Collections.Generic.List<TriggerEventCnf> triggerEventCnfs = new System.Collections.Generic.List<TriggerEventCnf>();
                     foreach (Cloud.CloudDeviceEventSubscribeSimple s in myCloudSys.deviceEventSubscribeSimple)
                     {
-                        if (dans.Device.Id == s.deviceId)
+                        if (ctrl.Device.Id == s.deviceId)
                         {
                             triggerEventCnfs.Add(new TriggerEventCnf
                             {
@@ -372,17 +372,17 @@ namespace TelriVex.Services
                         }
                     }
 
-                    System.Collections.Generic.List<int> extraTemOut = new System.Collections.Generic.List<int>();
+                    System.Collections.Generic.List<int> extraTempOut = new System.Collections.Generic.List<int>();
                     // ActuatorOutputExtra is a comma-separated list of numbers. Entries that fail
                     // to convert are skipped, so "3,x,5" gives [3, 5]. A null string gives an
                     // empty list.
-                    string[] outArr = dans.ActuatorOutputExtra?.Split(',');
+                    string[] outArr = ctrl.ActuatorOutputExtra?.Split(',');
                     if (outArr != null)
                         foreach (string o in outArr)
                         {
                             try
                             {
-                                extraTemOut.Add(Convert.ToInt32(o));
+                                extraTempOut.Add(Convert.ToInt32(o));
                             }
                             catch
                             {
@@ -390,7 +390,7 @@ namespace TelriVex.Services
                         }
 
                     System.Collections.Generic.List<int> extraTempSensor = new System.Collections.Generic.List<int>();
-                    string[] inArr = dans.TemperatureInputExtra?.Split(',');
+                    string[] inArr = ctrl.TemperatureInputExtra?.Split(',');
                     if (inArr != null)
                         foreach (string i in inArr)
                         {
@@ -406,17 +406,17 @@ namespace TelriVex.Services
                     wizSys.heatCtrls.Add(new HeatCtrl
                     {
                         triggerEventCfg = triggerEventCnfs,
-                        cloudId = dans.Id,
-                        humidInput = dans.HumidityInput,
-                        name = dans.Device.Name,
-                        tempInput = dans.TemperatureInput,
-                        tempOutput = dans.ActuatorOutput,
-                        extraOutput = extraTemOut,
+                        cloudId = ctrl.Id,
+                        humidInput = ctrl.HumidityInput,
+                        name = ctrl.Device.Name,
+                        tempInput = ctrl.TemperatureInput,
+                        tempOutput = ctrl.ActuatorOutput,
+                        extraOutput = extraTempOut,
                         extraTempSens = extraTempSensor,
-                        coolOutput = dans.ActuatorOutputCooling,
-                        timedOnOutput = dans.TimedOnActiveOutput,
-                        regMode = dans.RegulatingMode,
-                        type = dans.Type
+                        coolOutput = ctrl.ActuatorOutputCooling,
+                        timedOnOutput = ctrl.TimedOnActiveOutput,
+                        regMode = ctrl.RegulatingMode,
+                        type = ctrl.Type
                     });
                 }
                 #endregion HeatCtrl
@@ -445,12 +445,12 @@ namespace TelriVex.Services
                 }
 
                 wizSys.onOffCtrls.Clear();
-                foreach (Cloud.CloudOnOffCtrl dans in myCloudSys.onOffCtrls)
+                foreach (Cloud.CloudOnOffCtrl ctrl in myCloudSys.onOffCtrls)
                 {
                     System.Collections.Generic.List<TriggerEventCnf> triggerEventCnfs = new System.Collections.Generic.List<TriggerEventCnf>();
                     foreach (Cloud.CloudDeviceEventSubscribeSimple s in myCloudSys.deviceEventSubscribeSimple)
                     {
-                        if (dans.Device.Id == s.deviceId)
+                        if (ctrl.Device.Id == s.deviceId)
                         {
                             triggerEventCnfs.Add(new TriggerEventCnf
                             {
@@ -463,18 +463,18 @@ namespace TelriVex.Services
 
                     wizSys.onOffCtrls.Add(new OnOffCtrl
                     {
-                        cloudId = dans.Id,
-                        name = dans.Device.Name,
-                        output1 = dans.RelayOutput,
+                        cloudId = ctrl.Id,
+                        name = ctrl.Device.Name,
+                        output1 = ctrl.RelayOutput,
                         triggerEventCfg = triggerEventCnfs,
-                        type = dans.Type,
-                        unitAdr = (uint)dans.Device.Address,
-                        output2 = dans.RelayOutput2,
-                        conditionDirection = dans.CfgConditionDirection,
-                        conditionLimit = dans.CfgConditionLimit,
-                        conditionSelection = dans.CfgConditionSelection,
-                        conditionSelectionIdx = dans.CfgConditionSelectionIdx,
-                        timeAutoOff = dans.CfgActivityTime
+                        type = ctrl.Type,
+                        unitAdr = (uint)ctrl.Device.Address,
+                        output2 = ctrl.RelayOutput2,
+                        conditionDirection = ctrl.CfgConditionDirection,
+                        conditionLimit = ctrl.CfgConditionLimit,
+                        conditionSelection = ctrl.CfgConditionSelection,
+                        conditionSelectionIdx = ctrl.CfgConditionSelectionIdx,
+                        timeAutoOff = ctrl.CfgActivityTime
                     });
                 }
                 #endregion OnOffCtrls
@@ -486,12 +486,12 @@ namespace TelriVex.Services
                 }
 
                 wizSys.doorLockCtrls.Clear();
-                foreach (Cloud.CloudKeyLockCtrl dans in myCloudSys.doorLockCtrls)
+                foreach (Cloud.CloudKeyLockCtrl ctrl in myCloudSys.doorLockCtrls)
                 {
                     System.Collections.Generic.List<TriggerEventCnf> triggerEventCnfs = new System.Collections.Generic.List<TriggerEventCnf>();
                     foreach (Cloud.CloudDeviceEventSubscribeSimple s in myCloudSys.deviceEventSubscribeSimple)
                     {
-                        if (dans.Device.Id == s.deviceId)
+                        if (ctrl.Device.Id == s.deviceId)
                         {
                             triggerEventCnfs.Add(new TriggerEventCnf
                             {
@@ -507,7 +507,7 @@ namespace TelriVex.Services
                     // never shares an object with myCloudSys.
                     Cloud.CloudKeyLockCtrl cloudDoorLockCtrl;
                     cloudDoorLockCtrl = new Cloud.CloudKeyLockCtrl();
-                    cloudDoorLockCtrl = dans.DeepCopy();
+                    cloudDoorLockCtrl = ctrl.DeepCopy();
 
                     wizSys.doorLockCtrls.Add(new KeyLockCtrl
                     {
@@ -526,12 +526,12 @@ namespace TelriVex.Services
 
 
                 wizSys.curtainCtrls.Clear();
-                foreach (Cloud.CloudCurtainCtrl dans in myCloudSys.curtainCtrls)
+                foreach (Cloud.CloudCurtainCtrl ctrl in myCloudSys.curtainCtrls)
                 {
                     System.Collections.Generic.List<TriggerEventCnf> triggerEventCnfs = new System.Collections.Generic.List<TriggerEventCnf>();
                     foreach (Cloud.CloudDeviceEventSubscribeSimple s in myCloudSys.deviceEventSubscribeSimple)
                     {
-                        if (dans.Device.Id == s.deviceId)
+                        if (ctrl.Device.Id == s.deviceId)
                         {
                             triggerEventCnfs.Add(new TriggerEventCnf
                             {
@@ -545,7 +545,7 @@ namespace TelriVex.Services
 
                     Cloud.CloudCurtainCtrl cloudCurtainCtrl;
                     cloudCurtainCtrl = new Cloud.CloudCurtainCtrl();
-                    cloudCurtainCtrl = dans.DeepCopy();
+                    cloudCurtainCtrl = ctrl.DeepCopy();
 
                     wizSys.curtainCtrls.Add(new CurtainCtrl
                     {
@@ -563,12 +563,12 @@ namespace TelriVex.Services
                 }
 
                 wizSys.securityAlarmCtrls.Clear();
-                foreach (Cloud.CloudSecurityAlarmCtrl dans in myCloudSys.securityAlarms)
+                foreach (Cloud.CloudSecurityAlarmCtrl ctrl in myCloudSys.securityAlarms)
                 {
                     System.Collections.Generic.List<TriggerEventCnf> triggerEventCnfs = new System.Collections.Generic.List<TriggerEventCnf>();
                     foreach (Cloud.CloudDeviceEventSubscribeSimple s in myCloudSys.deviceEventSubscribeSimple)
                     {
-                        if (dans.Device.Id == s.deviceId)
+                        if (ctrl.Device.Id == s.deviceId)
                         {
                             triggerEventCnfs.Add(new TriggerEventCnf
                             {
@@ -581,10 +581,10 @@ namespace TelriVex.Services
 
                     wizSys.securityAlarmCtrls.Add(new SecurityAlarmCtrl
                     {
-                        cloudId = dans.Id,
-                        name = dans.Device.Name,
-                        output = dans.RelayOutput,
-                        DelayTime = dans.DelayTime,
+                        cloudId = ctrl.Id,
+                        name = ctrl.Device.Name,
+                        output = ctrl.RelayOutput,
+                        DelayTime = ctrl.DelayTime,
                         triggerEventCfg = triggerEventCnfs
                     });
                 }
@@ -596,14 +596,14 @@ namespace TelriVex.Services
                     allFetched = false;
                 }
 
-                foreach (Cloud.CloudHeatPump hPs in myCloudSys.heatPumps)
+                foreach (Cloud.CloudHeatPump hp in myCloudSys.heatPumps)
                 {
                     wizSys.heatPumps.Add(new HeatPump
                     {
-                        cloudId = hPs.Id,
-                        name = hPs.Device.Name,
-                        idx = hPs.type,
-                        address = hPs.Device.Address
+                        cloudId = hp.Id,
+                        name = hp.Device.Name,
+                        idx = hp.type,
+                        address = hp.Device.Address
                     });
                 }
                 #endregion
@@ -615,12 +615,12 @@ namespace TelriVex.Services
                 }
 
                 wizSys.ventilations.Clear();
-                foreach (Cloud.CloudVentilationCtrl dans in myCloudSys.ventilationCtrls)
+                foreach (Cloud.CloudVentilationCtrl ctrl in myCloudSys.ventilationCtrls)
                 {
                     System.Collections.Generic.List<TriggerEventCnf> triggerEventCnfs = new System.Collections.Generic.List<TriggerEventCnf>();
                     foreach (Cloud.CloudDeviceEventSubscribeSimple s in myCloudSys.deviceEventSubscribeSimple)
                     {
-                        if (dans.Device.Id == s.deviceId)
+                        if (ctrl.Device.Id == s.deviceId)
                         {
                             triggerEventCnfs.Add(new TriggerEventCnf
                             {
@@ -633,9 +633,9 @@ namespace TelriVex.Services
 
                     wizSys.ventilations.Add(new Ventilation
                     {
-                        cloudId = dans.Id,
-                        name = dans.Device.Name,
-                        type = dans.type,
+                        cloudId = ctrl.Id,
+                        name = ctrl.Device.Name,
+                        type = ctrl.type,
                         triggerEventCfg = triggerEventCnfs
                     });
                 }
