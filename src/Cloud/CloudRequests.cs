@@ -204,24 +204,23 @@ namespace TelriVex.Cloud
         {
             if (inverter != null)
             {
-                bool isEqual = false;
-                // Each check sets the flag on a difference, so isEqual actually means "differs";
-                // the result is its negation.
-                isEqual |= inverter.Type != Type;
-                isEqual |= inverter.Name != Name;
-                isEqual |= inverter.Address != Address;
+                bool differs = false;
+                // Each check sets differs on a difference; the result is its negation.
+                differs |= inverter.Type != Type;
+                differs |= inverter.Name != Name;
+                differs |= inverter.Address != Address;
                 if (inverter.RS485 != null && RS485 != null)
                 {
-                    isEqual |= inverter.RS485.MacAddress != RS485.MacAddress;
+                    differs |= inverter.RS485.MacAddress != RS485.MacAddress;
                     // ActivePowerSetting is compared only when both RS485 values are present.
                     // UserDefinedPowerOutputLimit and Id are never compared.
-                    isEqual |= inverter.ActivePowerSetting != ActivePowerSetting;
+                    differs |= inverter.ActivePowerSetting != ActivePowerSetting;
                 }
                 else
                 {
                     return false;
                 }
-                return !isEqual;
+                return !differs;
             }
             return false;
         }
@@ -462,7 +461,7 @@ namespace TelriVex.Cloud
         /// </summary>
         public override bool Equals(object obj)
         {
-            bool eq = false;
+            bool differs = false;
             if (obj == null || !this.GetType().Equals(obj.GetType()))
             {
                 return false;
@@ -470,15 +469,15 @@ namespace TelriVex.Cloud
             // Type safety checked above
             CloudKeyLockCtrl other = (CloudKeyLockCtrl)obj;
             // Throws if either Device is null.
-            eq |= Device.Name != other.Device.Name;
-            eq |= CardReader != other.CardReader;
-            eq |= AutoLockTime != other.AutoLockTime;
-            eq |= DigInLockDelay != other.DigInLockDelay;
-            eq |= RelayOutput != other.RelayOutput;
-            eq |= RelayOutput2 != other.RelayOutput2;
-            eq |= RelayOutputPulseTime != other.RelayOutputPulseTime;
-            eq |= Type != other.Type;
-            return !eq;
+            differs |= Device.Name != other.Device.Name;
+            differs |= CardReader != other.CardReader;
+            differs |= AutoLockTime != other.AutoLockTime;
+            differs |= DigInLockDelay != other.DigInLockDelay;
+            differs |= RelayOutput != other.RelayOutput;
+            differs |= RelayOutput2 != other.RelayOutput2;
+            differs |= RelayOutputPulseTime != other.RelayOutputPulseTime;
+            differs |= Type != other.Type;
+            return !differs;
         }
     }
 
@@ -542,17 +541,17 @@ namespace TelriVex.Cloud
         /// </summary>
         public override bool Equals(object obj)
         {
-            bool eq = false;
+            bool differs = false;
             if (obj == null || !this.GetType().Equals(obj.GetType()))
             {
                 return false;
             }
             // Type safety checked above
             CloudAuxMeasuredValue other = (CloudAuxMeasuredValue)obj;
-            eq |= Device.Name != other.Device.Name;
-            eq |= Type != other.Type;
-            eq |= Idx != other.Idx;
-            return !eq;
+            differs |= Device.Name != other.Device.Name;
+            differs |= Type != other.Type;
+            differs |= Idx != other.Idx;
+            return !differs;
         }
     }
 
@@ -575,18 +574,18 @@ namespace TelriVex.Cloud
         /// </summary>
         public override bool Equals(object obj)
         {
-            bool eq = false;
+            bool differs = false;
             if (obj == null || !this.GetType().Equals(obj.GetType()))
             {
                 return false;
             }
             // Type safety checked above
             CloudCurtainCtrl other = (CloudCurtainCtrl)obj;
-            eq |= Device.Name != other.Device.Name;
-            eq |= OutputUp != other.OutputUp;
-            eq |= OutputDown != other.OutputDown;
-            eq |= Type != other.Type;
-            return !eq;
+            differs |= Device.Name != other.Device.Name;
+            differs |= OutputUp != other.OutputUp;
+            differs |= OutputDown != other.OutputDown;
+            differs |= Type != other.Type;
+            return !differs;
         }
     }
 

@@ -38,7 +38,7 @@ namespace TelriVex.Cloud
         /// </summary>
         public override bool Equals(object obj)
         {
-            bool eq = false;
+            bool differs = false;
             if (obj == null || !this.GetType().Equals(obj.GetType()))
             {
                 return false;
@@ -46,9 +46,9 @@ namespace TelriVex.Cloud
             // Type safety checked above
             CloudSquidLink other = (CloudSquidLink)obj;
             // Throws if either Device is null.
-            eq |= Device.Name != other.Device.Name;
-            eq |= Eui != other.Eui;
-            return !eq;
+            differs |= Device.Name != other.Device.Name;
+            differs |= Eui != other.Eui;
+            return !differs;
         }
 
         public override int GetHashCode()
@@ -97,10 +97,10 @@ namespace TelriVex.Cloud
             }
             // Type safety checked above
             CloudSquidlinkGroup other = (CloudSquidlinkGroup)obj;
-            bool eq = false;
-            eq |= deviceId != other.deviceId;
-            eq |= Name != other.Name;
-            return !eq;
+            bool differs = false;
+            differs |= deviceId != other.deviceId;
+            differs |= Name != other.Name;
+            return !differs;
         }
 
         public override int GetHashCode()
