@@ -432,8 +432,7 @@ namespace TelriVex.Services
                 wizSys.mixers.Clear();
                 foreach (Cloud.CloudMixerCfg mixerCfg in myCloudSys.mixersCfgs)
                 {
-                    Cloud.CloudMixerCfg mixersTemp = mixerCfg.DeepCopy();
-                    wizSys.mixers.Add(mixersTemp);
+                    wizSys.mixers.Add(mixerCfg.DeepCopy());
                 }
                 #endregion
 
@@ -503,15 +502,10 @@ namespace TelriVex.Services
                         }
                     }
 
-                    // The new instance is immediately replaced by the deep copy. The wizard copy
-                    // never shares an object with myCloudSys.
-                    Cloud.CloudKeyLockCtrl cloudDoorLockCtrl;
-                    cloudDoorLockCtrl = new Cloud.CloudKeyLockCtrl();
-                    cloudDoorLockCtrl = ctrl.DeepCopy();
-
+                    // The wizard copy is a deep copy, so it never shares an object with myCloudSys.
                     wizSys.doorLockCtrls.Add(new KeyLockCtrl
                     {
-                        cloudKeyLockCtrl = cloudDoorLockCtrl,
+                        cloudKeyLockCtrl = ctrl.DeepCopy(),
                         triggerEventCfg = triggerEventCnfs
                     });
                 }
@@ -543,13 +537,9 @@ namespace TelriVex.Services
                         }
                     }
 
-                    Cloud.CloudCurtainCtrl cloudCurtainCtrl;
-                    cloudCurtainCtrl = new Cloud.CloudCurtainCtrl();
-                    cloudCurtainCtrl = ctrl.DeepCopy();
-
                     wizSys.curtainCtrls.Add(new CurtainCtrl
                     {
-                        cloudCurtainCtrl = cloudCurtainCtrl,
+                        cloudCurtainCtrl = ctrl.DeepCopy(),
                         triggerEventCfg = triggerEventCnfs
                     });
                 }
@@ -663,9 +653,7 @@ namespace TelriVex.Services
                 wizSys.tempsens5s.Clear();
                 foreach (Cloud.CloudTemperatureSensor5 ts5 in myCloudSys.ts5)
                 {
-                    TempSens5Ctrl item5 = new TempSens5Ctrl(ts5);
-
-                    wizSys.tempsens5s.Add(item5);
+                    wizSys.tempsens5s.Add(new TempSens5Ctrl(ts5));
                 }
                 #endregion  TempSens5
 
@@ -679,8 +667,7 @@ namespace TelriVex.Services
                 wizSys.auxMeasuredValues.Clear();
                 foreach (Cloud.CloudAuxMeasuredValue auxMeasuredValue in myCloudSys.auxMeas)
                 {
-                    Cloud.CloudAuxMeasuredValue auxMeasuredValueTemp = auxMeasuredValue.DeepCopy();
-                    wizSys.auxMeasuredValues.Add(auxMeasuredValueTemp);
+                    wizSys.auxMeasuredValues.Add(auxMeasuredValue.DeepCopy());
                 }
                 #endregion
 
