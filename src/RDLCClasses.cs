@@ -29,7 +29,7 @@ public class ReportHelper
     /// Returns true only when input is exactly 1. Any other value, including 0 and negatives, gives
     /// false.
     /// </summary>
-    public static bool IsSCCCO1Used(int input)
+    public static bool IsSCCC01Used(int input)
     {
         bool result = false;
 

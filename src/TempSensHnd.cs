@@ -45,7 +45,7 @@ namespace TelriVex
             nodes.Add(GetZigBees());
             // LCF02 and 2RTD groups are added only when they have entries, while the other groups
             // stay in the tree even when empty.
-            var x = Get_LC02();
+            var x = Get_LCF02();
             if (x.child.Count > 0)
                 nodes.Add(x);
             x = Get_R2RTD();
@@ -151,7 +151,7 @@ namespace TelriVex
         /// </summary>
         /// <param name="idx"></param>
         /// <returns></returns>
-        public TempSensNode GetTempSensEventByIdx(int idx)
+        public TempSensNode GetTempSensNodeByIdx(int idx)
         {
             if (nodes == null)
                 GetTempSensors();
@@ -159,7 +159,7 @@ namespace TelriVex
             TempSensNode ret = null;
             foreach (var nd in nodes)
             {
-                var x = FindTempSensevent(nd, idx);
+                var x = FindTempSensNode(nd, idx);
                 if (x != null)
                 {
                     ret = x;
@@ -175,7 +175,7 @@ namespace TelriVex
         /// </summary>
         /// <param name="tn"></param>
         /// <returns></returns>
-        TempSensNode FindTempSensevent(TempSensNode tn, int idx)
+        TempSensNode FindTempSensNode(TempSensNode tn, int idx)
         {
             TempSensNode ret = null;
 
@@ -183,7 +183,7 @@ namespace TelriVex
             {
                 foreach (var nd in tn.child)
                 {
-                    var x = FindTempSensevent(nd, idx);
+                    var x = FindTempSensNode(nd, idx);
                     if (x != null)
                     {
                         ret = x;
@@ -342,7 +342,7 @@ namespace TelriVex
             return tn;
         }
 
-        TempSensNode Get_LC02()
+        TempSensNode Get_LCF02()
         {
             var tn = new TempSensNode("LCF02");
 

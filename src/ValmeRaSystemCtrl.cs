@@ -422,12 +422,12 @@ namespace TelriVex
             }
 
             //Post cloudSquidLink
-            foreach (CloudSquidLink squdi in cs.squidLinks.Where(s => ToCreate(s.Device.Id)))
+            foreach (CloudSquidLink squidLink in cs.squidLinks.Where(s => ToCreate(s.Device.Id)))
             {
                 // Each SquidLink is debited only when its creation returns 0.
-                if (CloudCom.CreateSquidLink(cs.instId, squdi) == 0)
+                if (CloudCom.CreateSquidLink(cs.instId, squidLink) == 0)
                 {
-                    Log.log.Info("[ValmeRaSystemCtrl] CreateSystem() Created SC.GH.04 name: " + squdi.Device.Name);
+                    Log.log.Info("[ValmeRaSystemCtrl] CreateSystem() Created SC.GH.04 name: " + squidLink.Device.Name);
                     PointUsee pu2 = new PointUsee()
                     {
                         Amount = PointSysemLoic.GetPerUnitCost(FeaturePointEnum.SquidLink),
@@ -443,7 +443,7 @@ namespace TelriVex
                 }
                 else
                 {
-                    Log.log.Error("[ValmeRaSystemCtrl] CreateSystem() Failed creating SC.GH.04 name: " + squdi.Device.Name);
+                    Log.log.Error("[ValmeRaSystemCtrl] CreateSystem() Failed creating SC.GH.04 name: " + squidLink.Device.Name);
                     returnVal = false;
                 }
             }
@@ -1026,11 +1026,11 @@ namespace TelriVex
 
             // Curtain controls follow the same create, read back, then subscribe pattern
             // as the key locks.
-            foreach (CurtainCtrl klC in cs.curtainCtrls.Where(c => ToCreate(c.cloudCurtainCtrl.Id)))
+            foreach (CurtainCtrl curtainCtrl in cs.curtainCtrls.Where(c => ToCreate(c.cloudCurtainCtrl.Id)))
             {
-                if (CloudCom.CreateCurtainCtrl(cs.instId, klC.cloudCurtainCtrl) == 0)
+                if (CloudCom.CreateCurtainCtrl(cs.instId, curtainCtrl.cloudCurtainCtrl) == 0)
                 {
-                    Log.log.Info("[ValmeRaSystemCtrl] CreateSystem() Created CurtainCtrl: " + klC.cloudCurtainCtrl.Device.Name);
+                    Log.log.Info("[ValmeRaSystemCtrl] CreateSystem() Created CurtainCtrl: " + curtainCtrl.cloudCurtainCtrl.Device.Name);
                     PointUsee pu2 = new PointUsee()
                     {
                         Amount = PointSysemLoic.GetPerUnitCost(FeaturePointEnum.Curtain),
@@ -1047,7 +1047,7 @@ namespace TelriVex
                 else
                 {
                     returnVal = false;
-                    Log.log.Error("[ValmeRaSystemCtrl] CreateSystem() Failed creating CurtainCtrl: " + klC.cloudCurtainCtrl.Device.Name);
+                    Log.log.Error("[ValmeRaSystemCtrl] CreateSystem() Failed creating CurtainCtrl: " + curtainCtrl.cloudCurtainCtrl.Device.Name);
                 }
             }
 
