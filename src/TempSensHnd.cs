@@ -2,6 +2,7 @@ using TelriVex.GuiComponents;
 using System;
 using System.Collections.Generic;
 using TelriVex.Models;
+using TelriVex.Cloud;
 using System.Linq;
 
 namespace TelriVex
@@ -263,7 +264,7 @@ namespace TelriVex
 
             // Only module Type 1 is SC.IM.04; the other group builders filter the same list by
             // their own Type value.
-            var x = chSys.im04Modules.Where(c => c.Type == 1);
+            var x = chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_RM_01);
             foreach (var imMod in x)
             {
                 var ioMod = new TempSensNode(imMod.Name);
@@ -292,7 +293,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("SC.SM.02");
 
-            var x = chSys.im04Modules.Where(c => c.Type == 7);
+            var x = chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_HM_01);
             foreach (var imMod in x)
             {
                 // Same base as SC.IM.04 module slots, 10000 + (Index-1)*100; these types share the
@@ -307,7 +308,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("WRF06INC");
 
-            var x = chSys.im04Modules.Where(c => c.Type == 8);
+            var x = chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.WWF06INC);
             foreach (var imMod in x)
             {
                 tn.AddTempSensNode(imMod.Name, "WRF06INC: " + imMod.Name, 10000 + (imMod.Index - 1) * 100, IOModuleType.WRF06INC, 0, "");
@@ -320,7 +321,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("Aermec VMF");
 
-            var x = chSys.im04Modules.Where(c => c.Type == 9);
+            var x = chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.AERMEC_VMF);
             foreach (var imMod in x)
             {
                 tn.AddTempSensNode(imMod.Name, "Aermec VMF: " + imMod.Name, 10000 + (imMod.Index - 1) * 100, IOModuleType.AERMEC_VMF, 0, "");
@@ -333,7 +334,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("SC.SS.01");
 
-            var x = chSys.im04Modules.Where(c => c.Type == 2);
+            var x = chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_SS_01);
             foreach (var imMod in x)
             {
                 tn.AddTempSensNode(imMod.Name, "SC.SS.01: " + imMod.Name, 10000 + (imMod.Index - 1)*100, IOModuleType.SC_SS_01, 0, "");
@@ -346,7 +347,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("LCF02");
 
-            var x = chSys.im04Modules.Where(c => c.Type == 5);
+            var x = chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.LCF02);
             foreach (var imMod in x)
             {
                 // Internal sensor takes the module base index, external takes base + 1; module

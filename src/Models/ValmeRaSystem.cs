@@ -531,9 +531,9 @@ namespace TelriVex.Models
                 }
             }
 
-            // Type 2 is compared as a raw number here. The entries are labelled "SC.SS.01" and use
+            // SC_SS_01 modules give entries labelled "SC.SS.01" that use
             // the same 10000-based index as the SS_01 temperature entry.
-            foreach (var en in im04Modules.Where(c => c.Type == 2))
+            foreach (var en in im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_SS_01))
             {
                 light.Add(new AuxSensor { idx = 10000 + (en.Index - 1) * 100, name = "SC.SS.01: " + en.Name });
             }
