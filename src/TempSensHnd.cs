@@ -264,8 +264,7 @@ namespace TelriVex
 
             // Only module Type 1 is SC.IM.04; the other group builders filter the same list by
             // their own Type value.
-            var x = chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_RM_01);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_RM_01))
             {
                 var ioMod = new TempSensNode(imMod.Name);
                 for (int ch = 0; ch < 5; ch++)
@@ -293,8 +292,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("SC.SM.02");
 
-            var x = chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_HM_01);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_HM_01))
             {
                 // Same base as SC.IM.04 module slots, 10000 + (Index-1)*100; these types share the
                 // im04Modules list, so distinct module Index values keep the indices apart.
@@ -308,8 +306,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("WRF06INC");
 
-            var x = chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.WWF06INC);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.WWF06INC))
             {
                 tn.AddTempSensNode(imMod.Name, "WRF06INC: " + imMod.Name, 10000 + (imMod.Index - 1) * 100, IOModuleType.WRF06INC, 0, "");
             }
@@ -321,8 +318,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("Aermec VMF");
 
-            var x = chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.AERMEC_VMF);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.AERMEC_VMF))
             {
                 tn.AddTempSensNode(imMod.Name, "Aermec VMF: " + imMod.Name, 10000 + (imMod.Index - 1) * 100, IOModuleType.AERMEC_VMF, 0, "");
             }
@@ -334,8 +330,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("SC.SS.01");
 
-            var x = chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_SS_01);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_SS_01))
             {
                 tn.AddTempSensNode(imMod.Name, "SC.SS.01: " + imMod.Name, 10000 + (imMod.Index - 1)*100, IOModuleType.SC_SS_01, 0, "");
             }
@@ -347,8 +342,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("LCF02");
 
-            var x = chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.LCF02);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.LCF02))
             {
                 // Internal sensor takes the module base index, external takes base + 1; module
                 // Index 3 gives 10200 and 10201.
@@ -364,8 +358,7 @@ namespace TelriVex
             var tn = new TempSensNode("RESI 2RTD");
 
             //contains 2RTD
-            var x = chSys.im04Modules.Where(c => c.Type == 3);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == 3))
             {
                 var nd = new TempSensNode(imMod.Name);
                 // T1 and T2 take base and base + 1, the same layout as the LCF02 int/ext pair.
@@ -381,8 +374,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("EnOcean");
 
-            var devs = chSys.enOceans.OrderBy(o => o.name);
-            foreach (var dev in devs)
+            foreach (var dev in chSys.enOceans.OrderBy(o => o.name))
             {
                 if(dev.type == 1 || dev.type == 2 || dev.type == 3 || dev.type == 8 || dev.type == 9|| dev.type == 12 || dev.type == 17 || dev.type == 19 || dev.type == 20)
                     tn.AddTempSensNode(dev.name, "EnOcean: " + dev.name, 1000 + dev.idx, IOModuleType.none, 0, "");

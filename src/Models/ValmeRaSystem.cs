@@ -392,7 +392,7 @@ namespace TelriVex.Models
                 {
                     // When a field does not parse, TryParse leaves val at 0, so that property is
                     // set to 0. The parse result is not checked.
-                    var flag = int.TryParse(rs485Options[i], out int val);
+                    int.TryParse(rs485Options[i], out int val);
 
                     // Field 2, the data bit, is read but not stored, because DataBit is fixed at
                     // 8. For example, "19200,2,8,1" sets BaudRate 19200, Parity 2 and StopBit 1.
