@@ -2,6 +2,7 @@ using TelriVex.GuiComponents;
 using System;
 using System.Collections.Generic;
 using TelriVex.Models;
+using TelriVex.Cloud;
 using System.Linq;
 
 namespace TelriVex
@@ -45,7 +46,7 @@ namespace TelriVex
             nodes.Add(GetZigBees());
             // LCF02 and 2RTD groups are added only when they have entries, while the other groups
             // stay in the tree even when empty.
-            var x = Get_LC02();
+            var x = Get_LCF02();
             if (x.child.Count > 0)
                 nodes.Add(x);
             x = Get_R2RTD();
@@ -151,7 +152,7 @@ namespace TelriVex
         /// </summary>
         /// <param name="idx"></param>
         /// <returns></returns>
-        public TempSensNode GetTempSensEventByIdx(int idx)
+        public TempSensNode GetTempSensNodeByIdx(int idx)
         {
             if (nodes == null)
                 GetTempSensors();
@@ -159,7 +160,7 @@ namespace TelriVex
             TempSensNode ret = null;
             foreach (var nd in nodes)
             {
-                var x = FindTempSensevent(nd, idx);
+                var x = FindTempSensNode(nd, idx);
                 if (x != null)
                 {
                     ret = x;
@@ -175,7 +176,7 @@ namespace TelriVex
         /// </summary>
         /// <param name="tn"></param>
         /// <returns></returns>
-        TempSensNode FindTempSensevent(TempSensNode tn, int idx)
+        TempSensNode FindTempSensNode(TempSensNode tn, int idx)
         {
             TempSensNode ret = null;
 
@@ -183,7 +184,7 @@ namespace TelriVex
             {
                 foreach (var nd in tn.child)
                 {
-                    var x = FindTempSensevent(nd, idx);
+                    var x = FindTempSensNode(nd, idx);
                     if (x != null)
                     {
                         ret = x;
@@ -263,8 +264,7 @@ namespace TelriVex
 
             // Only module Type 1 is SC.IM.04; the other group builders filter the same list by
             // their own Type value.
-            var x = chSys.im04Modules.Where(c => c.Type == 1);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_RM_01))
             {
                 var ioMod = new TempSensNode(imMod.Name);
                 for (int ch = 0; ch < 5; ch++)
@@ -292,8 +292,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("SC.SM.02");
 
-            var x = chSys.im04Modules.Where(c => c.Type == 7);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_HM_01))
             {
                 // Same base as SC.IM.04 module slots, 10000 + (Index-1)*100; these types share the
                 // im04Modules list, so distinct module Index values keep the indices apart.
@@ -307,8 +306,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("WRF06INC");
 
-            var x = chSys.im04Modules.Where(c => c.Type == 8);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.WWF06INC))
             {
                 tn.AddTempSensNode(imMod.Name, "WRF06INC: " + imMod.Name, 10000 + (imMod.Index - 1) * 100, IOModuleType.WRF06INC, 0, "");
             }
@@ -320,8 +318,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("Aermec VMF");
 
-            var x = chSys.im04Modules.Where(c => c.Type == 9);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.AERMEC_VMF))
             {
                 tn.AddTempSensNode(imMod.Name, "Aermec VMF: " + imMod.Name, 10000 + (imMod.Index - 1) * 100, IOModuleType.AERMEC_VMF, 0, "");
             }
@@ -333,8 +330,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("SC.SS.01");
 
-            var x = chSys.im04Modules.Where(c => c.Type == 2);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.SC_SS_01))
             {
                 tn.AddTempSensNode(imMod.Name, "SC.SS.01: " + imMod.Name, 10000 + (imMod.Index - 1)*100, IOModuleType.SC_SS_01, 0, "");
             }
@@ -342,12 +338,11 @@ namespace TelriVex
             return tn;
         }
 
-        TempSensNode Get_LC02()
+        TempSensNode Get_LCF02()
         {
             var tn = new TempSensNode("LCF02");
 
-            var x = chSys.im04Modules.Where(c => c.Type == 5);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == (int)CloudSccIoModuleType.LCF02))
             {
                 // Internal sensor takes the module base index, external takes base + 1; module
                 // Index 3 gives 10200 and 10201.
@@ -363,8 +358,7 @@ namespace TelriVex
             var tn = new TempSensNode("RESI 2RTD");
 
             //contains 2RTD
-            var x = chSys.im04Modules.Where(c => c.Type == 3);
-            foreach (var imMod in x)
+            foreach (var imMod in chSys.im04Modules.Where(c => c.Type == 3))
             {
                 var nd = new TempSensNode(imMod.Name);
                 // T1 and T2 take base and base + 1, the same layout as the LCF02 int/ext pair.
@@ -380,8 +374,7 @@ namespace TelriVex
         {
             var tn = new TempSensNode("EnOcean");
 
-            var devs = chSys.enOceans.OrderBy(o => o.name);
-            foreach (var dev in devs)
+            foreach (var dev in chSys.enOceans.OrderBy(o => o.name))
             {
                 if(dev.type == 1 || dev.type == 2 || dev.type == 3 || dev.type == 8 || dev.type == 9|| dev.type == 12 || dev.type == 17 || dev.type == 19 || dev.type == 20)
                     tn.AddTempSensNode(dev.name, "EnOcean: " + dev.name, 1000 + dev.idx, IOModuleType.none, 0, "");
