@@ -91,12 +91,12 @@ namespace TelriVex
             comboBoxSquidLink.SelectedIndex = 0;
         }
 
-        public void SetSquidlinkId(int squidlinkId)
+        public void SetSquidLinkIndex(int index)
         {
-            comboBoxSquidLink.SelectedIndex = squidlinkId + 1;
+            comboBoxSquidLink.SelectedIndex = index + 1;
         }
 
-        public int GetSquidlinkId()
+        public int GetSquidLinkIndex()
         {
             return comboBoxSquidLink.SelectedIndex - 1;
         }

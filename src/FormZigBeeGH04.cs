@@ -32,12 +32,12 @@ namespace TelriVex
             comboBoxSquidLink.SelectedIndex = 0;
         }
 
-        public void SetSquidlinkId(int id)
+        public void SetSquidLinkIndex(int index)
         {
-            comboBoxSquidLink.SelectedIndex = id + 1;
+            comboBoxSquidLink.SelectedIndex = index + 1;
         }
 
-        public int GetSquidlinkId()
+        public int GetSquidLinkIndex()
         {
             return comboBoxSquidLink.SelectedIndex - 1;
         }

@@ -428,7 +428,7 @@ namespace TelriVex
                 var form = new FormZigBeeDev(wizSys.zbDevices);
 
                 form.SetSquidLinks(wizSys.squidLinks);
-                form.SetSquidlinkId(oldslId);        // After first time we set selected squidId to the added device
+                form.SetSquidLinkIndex(oldslId);        // After first time we set selected squidId to the added device
                 form.SetZbTypeId(oldZbTypeId);  // Set selected type from earlier
                 form.AddNew = addNew;
 
@@ -446,7 +446,7 @@ namespace TelriVex
                         zb.devType = form.type;
                         zb.idx = FindNextZbIdx();
 
-                        oldslId = form.GetSquidlinkId();
+                        oldslId = form.GetSquidLinkIndex();
                         oldZbTypeId = form.GetZbTypeId();
 
                         if (oldslId < 0)
@@ -494,11 +494,11 @@ namespace TelriVex
                     CloudSquidLink sl = distinctList.FirstOrDefault();
                     // IndexOf(null) is -1, so a single shared null link presets "none".
                     int foundSquidLinkIdx = wizSys.squidLinks.IndexOf(sl);
-                    form.SetSquidlinkId(foundSquidLinkIdx);
+                    form.SetSquidLinkIndex(foundSquidLinkIdx);
                 }
                 else
                 {
-                    form.SetSquidlinkId(-1);
+                    form.SetSquidLinkIndex(-1);
                 }
 
                 // If ok is pressed, then run throug all found devives and insert squidlink
@@ -507,7 +507,7 @@ namespace TelriVex
                     foreach(ZigBeeDevice zb in foundDevices)
                     {
                         // The same gateway choice is applied to every selected device.
-                        int sqlId = form.GetSquidlinkId();
+                        int sqlId = form.GetSquidLinkIndex();
                         if (sqlId < 0)
                             zb.cloudSquidLink = null;
                         else
@@ -614,7 +614,7 @@ namespace TelriVex
                 form.Id = zb.Id;
 
                 int foundIdx = wizSys.squidLinks.IndexOf(zb.cloudSquidLink);
-                form.SetSquidlinkId(foundIdx);
+                form.SetSquidLinkIndex(foundIdx);
 
                 // If ok is pressed, create and add device to data
                 if (form.ShowDialog() == DialogResult.OK)
@@ -625,7 +625,7 @@ namespace TelriVex
                     // Each edit gives the device a new idx from FindNextZbIdx.
                     zb.idx = FindNextZbIdx();
 
-                    foundIdx = form.GetSquidlinkId();
+                    foundIdx = form.GetSquidLinkIndex();
                     if (foundIdx < 0)
                         zb.cloudSquidLink = null;
                     else

@@ -274,7 +274,7 @@ namespace TelriVex.Tests
                 dialog.type = ZigBeeDevTypes.zbDevTypes[(int)ZigBeeDevTypes.ZbType.EASY_AIR_SNS210];
                 dialog.eui = eui;
                 dialog.name = name;
-                dialog.SetSquidlinkId(gateway);
+                dialog.SetSquidLinkIndex(gateway);
                 Ui.Click(dialog, "buttonOk");
             }))
             {

@@ -177,7 +177,7 @@ namespace TelriVex.Tests
                     dialog.type = ZigBeeDevTypes.zbDevTypes[(int)ZigBeeDevTypes.ZbType.EASY_AIR_SNS210];
                     dialog.eui = "00158D0002000001";
                     dialog.name = "Living";
-                    dialog.SetSquidlinkId(0);
+                    dialog.SetSquidLinkIndex(0);
                     Ui.Click(dialog, "buttonOk");
                 }))
                 {
