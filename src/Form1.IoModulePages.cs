@@ -84,11 +84,11 @@ namespace TelriVex
         /// </summary>
         private void buttonIM04Del_Click(object sender, EventArgs e)
         {
-            int lastBed = flowLayoutPanelIM04.Controls.Count;
-            if (lastBed > 0)
+            int cnt = flowLayoutPanelIM04.Controls.Count;
+            if (cnt > 0)
             {
-                Control uc = flowLayoutPanelIM04.Controls[lastBed - 1];
-                flowLayoutPanelIM04.Controls.RemoveAt(lastBed - 1);
+                Control uc = flowLayoutPanelIM04.Controls[cnt - 1];
+                flowLayoutPanelIM04.Controls.RemoveAt(cnt - 1);
                 uc.Dispose();
             }
         }

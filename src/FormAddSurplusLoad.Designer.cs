@@ -32,7 +32,7 @@ namespace TelriVex
             this.comboBoxType = new System.Windows.Forms.ComboBox();
             this.labelType = new System.Windows.Forms.Label();
             this.buttonConfiguration = new System.Windows.Forms.Button();
-            this.labelConstantSignal = new System.Windows.Forms.Label();
+            this.labelConstraint = new System.Windows.Forms.Label();
             this.labelUnit3 = new System.Windows.Forms.Label();
             this.numericUpDownHysteresisInMin = new System.Windows.Forms.NumericUpDown();
             this.labelHysteresisInTime = new System.Windows.Forms.Label();
@@ -205,14 +205,14 @@ namespace TelriVex
             this.buttonConfiguration.UseVisualStyleBackColor = true;
             this.buttonConfiguration.Click += new System.EventHandler(this.buttonConfiguration_Click);
             // 
-            // labelConstantSignal
+            // labelConstraint
             // 
-            this.labelConstantSignal.AutoSize = true;
-            this.labelConstantSignal.Location = new System.Drawing.Point(12, 174);
-            this.labelConstantSignal.Name = "labelConstantSignal";
-            this.labelConstantSignal.Size = new System.Drawing.Size(54, 13);
-            this.labelConstantSignal.TabIndex = 18;
-            this.labelConstantSignal.Text = "Constraint";
+            this.labelConstraint.AutoSize = true;
+            this.labelConstraint.Location = new System.Drawing.Point(12, 174);
+            this.labelConstraint.Name = "labelConstraint";
+            this.labelConstraint.Size = new System.Drawing.Size(54, 13);
+            this.labelConstraint.TabIndex = 18;
+            this.labelConstraint.Text = "Constraint";
             // 
             // labelUnit3
             // 
@@ -283,7 +283,7 @@ namespace TelriVex
             this.Controls.Add(this.numericUpDownHysteresisInSec);
             this.Controls.Add(this.labelUnit4);
             this.Controls.Add(this.buttonConfiguration);
-            this.Controls.Add(this.labelConstantSignal);
+            this.Controls.Add(this.labelConstraint);
             this.Controls.Add(this.comboBoxType);
             this.Controls.Add(this.labelType);
             this.Controls.Add(this.buttonCancel);
@@ -328,7 +328,7 @@ namespace TelriVex
         private System.Windows.Forms.ComboBox comboBoxType;
         private System.Windows.Forms.Label labelType;
         private System.Windows.Forms.Button buttonConfiguration;
-        private System.Windows.Forms.Label labelConstantSignal;
+        private System.Windows.Forms.Label labelConstraint;
         private System.Windows.Forms.Label labelUnit3;
         private System.Windows.Forms.NumericUpDown numericUpDownHysteresisInMin;
         private System.Windows.Forms.Label labelHysteresisInTime;

@@ -261,7 +261,7 @@ namespace TelriVex
 
         private void buttonConfiguration_Click(object sender, EventArgs e)
         {
-            var newTriggerEvent = false;
+            var newConstraint = false;
             CloudSurplusConstraint cloudSurplusConstraint = null;
             var constraints = _surplusLoad.SurplusConstraints;
             // A null list and an empty list are both treated as a new constraint, with Id -1.
@@ -272,7 +272,7 @@ namespace TelriVex
                 {
                     Id = -1
                 };
-                newTriggerEvent = true;
+                newConstraint = true;
             }
             else
             {
@@ -283,7 +283,7 @@ namespace TelriVex
             var triggerEvent = _triggerEventCnfs.FirstOrDefault(x => x.idx == cloudSurplusConstraint.Input);
             var fSurplusConstraint = new FormAddSurplusConstraint();
             fSurplusConstraint.SetValmeRaSystem(_sys);
-            fSurplusConstraint.SetWindowType(newTriggerEvent);
+            fSurplusConstraint.SetWindowType(newConstraint);
             fSurplusConstraint.SetSurplusConstraint(cloudSurplusConstraint, _digOuts, triggerEvent);
             if (fSurplusConstraint.ShowDialog() == DialogResult.OK)
             {
