@@ -91,7 +91,7 @@ namespace TelriVex
 
             // Enum value 0 counts as summation. Column 3 holds the phases, which only matter in
             // per-phase mode, so it is hidden otherwise.
-            bool currTypeSummation = (int)currType == 0;
+            bool currTypeSummation = currType == SurplusCtrlType.Summation;
             dataGridViewLoads.Columns[3].Visible = !currTypeSummation;
             dataGridViewLoads.Rows.Clear();
             foreach (CloudSurplusLoad load in _surplusCtrl.SurplusLoads)
