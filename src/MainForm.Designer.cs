@@ -39,7 +39,7 @@ namespace TelriVex
             {
                 TelriVex.Models.PowerMeter powerMeter = pm.PowerMeter;
                 powerMeter.cloudId = pm.cloudId;
-                powerMeter.name = pm.wmName;
+                powerMeter.name = pm.pmName;
                 powerMeter.input = pm.input;
                 powerMeter.pulseScale = pm.pulseScale;
                 powerMeter.type = pm.type;
@@ -109,7 +109,7 @@ namespace TelriVex
 
             newPowerMeter.cloudId = -1;
             newPowerMeter.type = 0;
-            newPowerMeter.wmName = string.Format("Power meter {0}", amountOfPowerMeters + 1);
+            newPowerMeter.pmName = string.Format("Power meter {0}", amountOfPowerMeters + 1);
 
             newPowerMeter.DockChanged += new EventHandler(DeletePowerMeter);
             newPowerMeter.Location = new System.Drawing.Point(10, 10 + amountOfPowerMeters * 150);
@@ -148,17 +148,17 @@ namespace TelriVex
                             var totalLoadId = wizSys.carChargerCommon?.PowerTotal?.cloudId;
                             if (totalLoadId == powerMeterGUI.cloudId)
                             {
-                                MessageBox.Show($"The Power Meter {powerMeterGUI.wmName} is used for total power usage for the car chargers", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                MessageBox.Show($"The Power Meter {powerMeterGUI.pmName} is used for total power usage for the car chargers", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 continue;
                             }
                             else if (wizSys.carChargers.Any(x => x.PowerMeterId == powerMeterGUI.cloudId))
                             {
-                                MessageBox.Show($"A car charger is connected to the Power Meter {powerMeterGUI.wmName}", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                MessageBox.Show($"A car charger is connected to the Power Meter {powerMeterGUI.pmName}", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 continue;
                             }
                             else if ((object)wizSys.virtualPowerPlant?.MainPowerMeter == (object)powerMeterGUI.PowerMeter)
                             {
-                                MessageBox.Show($"The virtual powerplant is connected to the Power Meter {powerMeterGUI.wmName}", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                MessageBox.Show($"The virtual powerplant is connected to the Power Meter {powerMeterGUI.pmName}", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 continue;
                             }
                             flowLayoutPanelPowerMeter.Controls.Remove(obj);

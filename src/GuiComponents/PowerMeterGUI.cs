@@ -103,7 +103,7 @@ namespace TelriVex.GuiComponents
             set { comboBoxPowerInverter.Items.AddRange(value.ToArray()); }
         }
 
-        public string wmName
+        public string pmName
         {
             get { return textBoxName.Text; }
             set { textBoxName.Text = value; }
@@ -201,7 +201,7 @@ namespace TelriVex.GuiComponents
             {
                 powerMeter = value;
                 cloudId = value.cloudId;
-                wmName = value.name;
+                pmName = value.name;
                 type = value.type;
                 textBoxAddress.Text = value.adr.ToString();
                 numericUpDownInput.Value = Math.Min(Math.Max(value.input, 0), numericUpDownInput.Maximum);
