@@ -334,14 +334,14 @@ namespace TelriVex.GuiComponents
         }
         private void UpdateCnfFromGui()
         {
-            int glassCnf;
+            int outputIdx;
             keyLockCtrl.Device.Name = this.klName;
           
-            glassCnf = GetOutputIdx();
+            outputIdx = GetOutputIdx();
             // A negative output index leaves the stored relay output unchanged.
-            if (glassCnf >= 0)
+            if (outputIdx >= 0)
             {
-                keyLockCtrl.RelayOutput = glassCnf;
+                keyLockCtrl.RelayOutput = outputIdx;
             }
         }
         private void MouseDblClick(object sender, EventArgs e)
