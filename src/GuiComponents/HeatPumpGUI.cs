@@ -28,10 +28,10 @@ namespace TelriVex.GuiComponents
         public int cloudId = -1;
         #endregion
 
-        public HeatPumpGUI() {HeatPumpGUI_1(0);}
-        public HeatPumpGUI(int n) {  HeatPumpGUI_1(n);}
+        public HeatPumpGUI() {InitializeComponent(0);}
+        public HeatPumpGUI(int n) {  InitializeComponent(n);}
 
-        public void HeatPumpGUI_1(int n)
+        public void InitializeComponent(int n)
         {
             this.labelName = new System.Windows.Forms.Label();
             this.labelType = new System.Windows.Forms.Label();
@@ -55,8 +55,8 @@ namespace TelriVex.GuiComponents
             this.labelType.AutoSize = true;
             // Each row moves down by yo (27) pixels, so labels sit at y 22, 49, 76 and boxes at y
             // 19, 46, 73. The boxes start 3 pixels higher so their text lines up with the labels.
-            // Because these fields are not reset, calling HeatPumpGUI_1 a second time would place
-            // rows further down.
+            // Because these fields are not reset, calling InitializeComponent a second time would
+            // place rows further down.
             this.labelType.Location = new System.Drawing.Point(10, yLabel += yo);
             this.labelType.Name = "labelName";
             this.labelType.Size = new System.Drawing.Size(67, 13);

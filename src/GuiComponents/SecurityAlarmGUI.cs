@@ -53,15 +53,15 @@ namespace TelriVex.GuiComponents
         public SecurityAlarmGUI(EVENT_TRIG_TYPE m)
         {
             mode = m;
-            SecurityAlarmGUI_1X(0);
+            InitializeComponent(0);
         }
         public SecurityAlarmGUI(EVENT_TRIG_TYPE m, int n)
         {
             mode = m;
-            SecurityAlarmGUI_1X(n);
+            InitializeComponent(n);
         }
 
-        public void SecurityAlarmGUI_1X(int n)
+        public void InitializeComponent(int n)
         {
             labelName = new Label();
             labelOutput = new Label();
