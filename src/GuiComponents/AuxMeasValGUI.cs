@@ -81,7 +81,7 @@ namespace TelriVex.GuiComponents
             // The += moves yLabel before it is used, so the order of these blocks sets the row
             // order.
             labelType.Location = new Point(10, yLabel += yo);
-            labelType.Name = "labelName";
+            labelType.Name = "labelType";
             labelType.Size = new Size(67, 13);
             labelType.TabIndex = 4;
             labelType.Text = "Type";
@@ -93,7 +93,7 @@ namespace TelriVex.GuiComponents
             //
             labelSensor.AutoSize = true;
             labelSensor.Location = new Point(10, yLabel += yo);
-            labelSensor.Name = "labelAdr";
+            labelSensor.Name = "labelSensor";
             labelSensor.Size = new Size(67, 13);
             labelSensor.TabIndex = 4;
             labelSensor.Text = "Sensor";
@@ -119,7 +119,7 @@ namespace TelriVex.GuiComponents
             comboBoxType.Items.AddRange(new object[] { "Temperature", "Humidity", "CO2"});
             // Must be the second row, matching labelType; yBox is advanced here, not reset.
             comboBoxType.Location = new Point(83, yBox += yo);
-            comboBoxType.Name = "comboBoxHumidity";
+            comboBoxType.Name = "comboBoxType";
             comboBoxType.Size = new Size(138, 21);
             comboBoxType.TabIndex = 21;
             // The handler marks wheel events handled so scrolling over the closed list does not

@@ -82,7 +82,7 @@ namespace TelriVex.GuiComponents
             labelName.DoubleClick += new EventHandler(MouseDblClick);
             labelOutputUp.AutoSize = true;
             labelOutputUp.Location = new Point(6, yLabel += yo);
-            labelOutputUp.Name = "labelOutput";
+            labelOutputUp.Name = "labelOutputUp";
             labelOutputUp.Size = new Size(67, 13);
             labelOutputUp.TabIndex = 4;
             labelOutputUp.Text = "Output up";
@@ -90,7 +90,7 @@ namespace TelriVex.GuiComponents
             labelOutputUp.DoubleClick += new EventHandler(MouseDblClick);
             labelOutputDown.AutoSize = true;
             labelOutputDown.Location = new Point(6, yLabel += yo);
-            labelOutputDown.Name = "labelOutput";
+            labelOutputDown.Name = "labelOutputDown";
             labelOutputDown.Size = new Size(67, 13);
             labelOutputDown.TabIndex = 4;
             labelOutputDown.Text = "Output down";
@@ -120,7 +120,7 @@ namespace TelriVex.GuiComponents
             buttonOutput1.BackColor = this.BackColor;
             buttonOutput1.ForeColor = this.ForeColor;
             buttonOutput2.Location = new Point(80, yBox += yo);
-            buttonOutput2.Name = "buttonOutput1";
+            buttonOutput2.Name = "buttonOutput2";
             buttonOutput2.Size = new Size(140, 21);
             buttonOutput2.TabIndex = 21;
             buttonOutput2.Click += new EventHandler(buttonOutput2_Click);

@@ -58,7 +58,7 @@ namespace TelriVex.GuiComponents
             // Because these fields are not reset, calling InitializeComponent a second time would
             // place rows further down.
             this.labelType.Location = new System.Drawing.Point(10, yLabel += yo);
-            this.labelType.Name = "labelName";
+            this.labelType.Name = "labelType";
             this.labelType.Size = new System.Drawing.Size(67, 13);
             this.labelType.TabIndex = 4;
             this.labelType.Text = "Type";
@@ -93,7 +93,7 @@ namespace TelriVex.GuiComponents
             "Panasonic",
             "Technibel"});
             this.comboBoxType.Location = new System.Drawing.Point(83, yBox += yo);
-            this.comboBoxType.Name = "comboBoxHumidity";
+            this.comboBoxType.Name = "comboBoxType";
             this.comboBoxType.Size = new System.Drawing.Size(138, 21);
             this.comboBoxType.TabIndex = 21;
             // Handling the wheel event stops scrolling over the closed list from silently changing

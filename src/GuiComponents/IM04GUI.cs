@@ -147,7 +147,7 @@ namespace TelriVex.GuiComponents
 
             //im index
             this.textBoxIdx.Location = new System.Drawing.Point(83, yBox += yo);
-            this.textBoxIdx.Name = "textBoxAdr";
+            this.textBoxIdx.Name = "textBoxIdx";
             this.textBoxIdx.Size = new System.Drawing.Size(120, 20);
             this.textBoxIdx.TabIndex = 20;
             this.textBoxIdx.Text = "1";

@@ -220,7 +220,7 @@ namespace TelriVex.GuiComponents
 
 
             buttonOutput2.Location = new Point(x2, yBox += yo);
-            buttonOutput2.Name = "buttonOutput1";
+            buttonOutput2.Name = "buttonOutput2";
             buttonOutput2.Size = new Size(140, 21);
             buttonOutput2.TabIndex = 21;
             buttonOutput2.Click += new System.EventHandler(buttonOutput2_Click);
@@ -229,7 +229,7 @@ namespace TelriVex.GuiComponents
             buttonOutput2.ForeColor = ForeColor;
 
             buttonOutput3.Location = new Point(x2, yBox += yo);
-            buttonOutput3.Name = "buttonOutput1";
+            buttonOutput3.Name = "buttonOutput3";
             buttonOutput3.Size = new Size(140, 21);
             buttonOutput3.TabIndex = 21;
             buttonOutput3.Click += new System.EventHandler(buttonOutput3_Click);

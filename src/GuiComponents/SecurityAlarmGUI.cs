@@ -106,7 +106,7 @@ namespace TelriVex.GuiComponents
             // Uses yLabel + 2 without advancing it, so "sec." sits on the arm delay row. The 2
             // pixel offset lines it up with the box beside it.
             labelArmDelayUnit.Location = new Point(185, yLabel + 2);
-            labelArmDelayUnit.Name = "labelArmDelay";
+            labelArmDelayUnit.Name = "labelArmDelayUnit";
             labelArmDelayUnit.Size = new Size(67, 13);
             labelArmDelayUnit.TabIndex = 4;
             labelArmDelayUnit.Text = "sec.";

@@ -59,7 +59,7 @@ namespace TelriVex.GuiComponents
             //
             labelSerialNumber.AutoSize = true;
             labelSerialNumber.Location = new Point(10, yLabel += yo);
-            labelSerialNumber.Name = "labelAdr";
+            labelSerialNumber.Name = "labelSerialNumber";
             labelSerialNumber.Size = new Size(90, 13);
             labelSerialNumber.TabIndex = 4;
             labelSerialNumber.Text = "Serial number";
@@ -80,7 +80,7 @@ namespace TelriVex.GuiComponents
             // textBoxSerialNumber
             // 
             textBoxSerialNumber.Location = new Point(90, yBox += yo);
-            textBoxSerialNumber.Name = "textBoxAdr";
+            textBoxSerialNumber.Name = "textBoxSerialNumber";
             textBoxSerialNumber.Size = new Size(133, 20);
             textBoxSerialNumber.TabIndex = 20;
             // Set before the mask and the handlers take effect, so no validation runs for this

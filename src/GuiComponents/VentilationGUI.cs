@@ -82,7 +82,7 @@ namespace TelriVex.GuiComponents
             // yLabel is advanced in place, so the rows land at 22, 49, 76 and 103; reordering
             // these assignments shifts every label below.
             labelType.Location = new Point(10, yLabel += yo);
-            labelType.Name = "labelName";
+            labelType.Name = "labelType";
             labelType.Size = new Size(67, 13);
             labelType.TabIndex = 4;
             labelType.Text = "Type";

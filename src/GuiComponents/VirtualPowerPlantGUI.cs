@@ -109,7 +109,7 @@ namespace TelriVex.GuiComponents
             comboBoxType = new ComboBox()
             {
                 Location = new System.Drawing.Point(125, yBox),
-                Name = "textBoxAddress",
+                Name = "comboBoxType",
                 Size = new System.Drawing.Size(133, 20),
                 TabIndex = 20,
                 DropDownStyle = ComboBoxStyle.DropDownList
@@ -206,7 +206,7 @@ namespace TelriVex.GuiComponents
             {
                 AutoSize = true,
                 Location = new System.Drawing.Point(190, yLabel),
-                Name = "labelActivePowerSetting",
+                Name = "labelActivePowerSettingUnit",
                 Size = new System.Drawing.Size(15, 13),
                 TabIndex = 4,
                 Text = "%"

@@ -143,7 +143,7 @@ namespace TelriVex.Tests
                 wizard.Click("buttonSCGH04Add");
             SquidLinkGUI[] gateways = wizard.Panels<SquidLinkGUI>("flowLayoutPanelSCGH04");
             for (int n = 0; n < euis.Length; n++)
-                Ui.Find<MaskedTextBox>(gateways[n], "textBoxAdr").Text = euis[n];
+                Ui.Find<MaskedTextBox>(gateways[n], "textBoxSerialNumber").Text = euis[n];
             return gateways;
         }
 

@@ -88,7 +88,7 @@ namespace TelriVex.Tests
                 Assert.Equal("Heat pump 2", Panel<HeatPumpGUI>(wizard, "flowLayoutPanelHeatPump", 1).hpName);
                 var pump = Panel<HeatPumpGUI>(wizard, "flowLayoutPanelHeatPump", 1);
                 pump.hpName = "Cellar";
-                Ui.Find<ComboBox>(pump, "comboBoxHumidity").SelectedIndex = 1;
+                Ui.Find<ComboBox>(pump, "comboBoxType").SelectedIndex = 1;
                 Panel<HeatPumpGUI>(wizard, "flowLayoutPanelHeatPump", 0).selected = true;
                 wizard.DeleteSelected("buttonDeleteHeatPump");
                 // A pump added after the delete takes an address that the kept one does not hold.

@@ -59,7 +59,7 @@ namespace TelriVex.Tests
                 wizard.Click("buttonAddAuxMeasVal");
                 AuxMeasValGUI[] values = wizard.Panels<AuxMeasValGUI>("flowLayoutPanelAuxMeasVal");
                 Ui.Find<TextBox>(values[0], "textBoxName").Text = "Bathroom";
-                Ui.Find<ComboBox>(values[0], "comboBoxHumidity").SelectedIndex = 1;
+                Ui.Find<ComboBox>(values[0], "comboBoxType").SelectedIndex = 1;
                 using (Ui.When<FormSensorSelect>(dialog =>
                 {
                     Ui.SelectNode(Ui.Find<TreeView>(dialog, "treeViewSensors"), tag => ((TempSensNode)tag).name == "Dry");

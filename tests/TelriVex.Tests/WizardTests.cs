@@ -170,7 +170,7 @@ namespace TelriVex.Tests
                 wizard.Click("buttonWizAdv");
                 wizard.NextTo(WizardPage.GH04);
                 wizard.Click("buttonSCGH04Add");
-                Ui.Find<MaskedTextBox>(wizard.Find<FlowLayoutPanel>("flowLayoutPanelSCGH04"), "textBoxAdr").Text = "AB12CD34EF56AB78";
+                Ui.Find<MaskedTextBox>(wizard.Find<FlowLayoutPanel>("flowLayoutPanelSCGH04"), "textBoxSerialNumber").Text = "AB12CD34EF56AB78";
                 wizard.NextTo(WizardPage.ZIGBEEDEV);
                 using (Ui.When<FormZigBeeDev>(dialog =>
                 {
