@@ -447,8 +447,7 @@ namespace TelriVex.GuiComponents
             // The setter already applies the first load to the panel, so the SetSurplusData call
             // that follows repeats that step.
             SurplusLoads = surplusCtrl.SurplusLoads;
-            var surplusLoad = SurplusLoads.FirstOrDefault();
-            SetSurplusData(surplusLoad);
+            SetSurplusData(SurplusLoads.FirstOrDefault());
         }
 
         private void SetSurplusData(CloudSurplusLoad surplusLoad)
