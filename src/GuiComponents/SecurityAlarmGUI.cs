@@ -53,15 +53,15 @@ namespace TelriVex.GuiComponents
         public SecurityAlarmGUI(EVENT_TRIG_TYPE m)
         {
             mode = m;
-            SecurityAlarmGUI_1X(0);
+            InitializeComponent(0);
         }
         public SecurityAlarmGUI(EVENT_TRIG_TYPE m, int n)
         {
             mode = m;
-            SecurityAlarmGUI_1X(n);
+            InitializeComponent(n);
         }
 
-        public void SecurityAlarmGUI_1X(int n)
+        public void InitializeComponent(int n)
         {
             labelName = new Label();
             labelOutput = new Label();
@@ -106,7 +106,7 @@ namespace TelriVex.GuiComponents
             // Uses yLabel + 2 without advancing it, so "sec." sits on the arm delay row. The 2
             // pixel offset lines it up with the box beside it.
             labelArmDelayUnit.Location = new Point(185, yLabel + 2);
-            labelArmDelayUnit.Name = "labelArmDelay";
+            labelArmDelayUnit.Name = "labelArmDelayUnit";
             labelArmDelayUnit.Size = new Size(67, 13);
             labelArmDelayUnit.TabIndex = 4;
             labelArmDelayUnit.Text = "sec.";
