@@ -13,8 +13,9 @@ using Xunit;
 namespace TelriVex.Tests
 {
     /// <summary>
-    /// The USER page's jobs through ManageAccount and CountriesAndCountryCode, as MainForm.7.cs
-    /// calls them, against the account service of the cloud stand-in.
+    /// The USER page's jobs through ManageAccount and CountriesAndCountryCode, as
+    /// MainForm.CsvObjectAndUserPage.cs calls them, against the account service of the cloud
+    /// stand-in.
     /// </summary>
     [Collection("Cloud")]
     public class AccountTests : IClassFixture<CloudFixture>, IDisposable
