@@ -895,13 +895,13 @@ namespace TelriVex
         {
             if (cloudAvailable)
             {
-                toolStripStatusLabelnternetStatus.BackColor = Color.Lime;
-                toolStripStatusLabelnternetStatus.Text = "Communication to ValmeRaServer: OK";
+                toolStripStatusLabelInternetStatus.BackColor = Color.Lime;
+                toolStripStatusLabelInternetStatus.Text = "Communication to ValmeRaServer: OK";
             }
             else
             {
-                toolStripStatusLabelnternetStatus.BackColor = Color.Red;
-                toolStripStatusLabelnternetStatus.Text = "Communication to ValmeRaServer: Unable to connect";
+                toolStripStatusLabelInternetStatus.BackColor = Color.Red;
+                toolStripStatusLabelInternetStatus.Text = "Communication to ValmeRaServer: Unable to connect";
             }
             statusStrip.Refresh();
         }

@@ -567,10 +567,10 @@ namespace TelriVex
                     buttonEnoCancel.Enabled = false;
                     buttonEnoApply.Enabled = false;
 
-                    groupBoxEnOeanDev.Text = "EnOcean device information";
+                    groupBoxEnOceanDev.Text = "EnOcean device information";
                     // The details box stays disabled in IDLE and DELETE, so fields can only be
                     // typed into while adding or editing.
-                    groupBoxEnOeanDev.Enabled = false;
+                    groupBoxEnOceanDev.Enabled = false;
                     labelEnoOprState.Text = "";
 
                     dataGridViewEno.ClearSelection();
@@ -583,8 +583,8 @@ namespace TelriVex
                     buttonEnoCancel.Enabled = true;
                     buttonEnoApply.Enabled = true;
 
-                    groupBoxEnOeanDev.Text = "Editing EnOcean device";
-                    groupBoxEnOeanDev.Enabled = true;
+                    groupBoxEnOceanDev.Text = "Editing EnOcean device";
+                    groupBoxEnOceanDev.Enabled = true;
                     labelEnoOprState.Text = "Editing device";
 
                     break;
@@ -597,8 +597,8 @@ namespace TelriVex
 
                     dataGridViewEno.ClearSelection();
 
-                    groupBoxEnOeanDev.Text = "Adding EnOcean device";
-                    groupBoxEnOeanDev.Enabled = true;
+                    groupBoxEnOceanDev.Text = "Adding EnOcean device";
+                    groupBoxEnOceanDev.Enabled = true;
                     labelEnoOprState.Text = "Adding device";
 
 
@@ -610,8 +610,8 @@ namespace TelriVex
                     buttonEnoCancel.Enabled = true;
                     buttonEnoApply.Enabled = true;
 
-                    groupBoxEnOeanDev.Text = "Deleting EnOcean device";
-                    groupBoxEnOeanDev.Enabled = false;
+                    groupBoxEnOceanDev.Text = "Deleting EnOcean device";
+                    groupBoxEnOceanDev.Enabled = false;
                     labelEnoOprState.Text = "Deleting device";
 
                     break;

@@ -42,7 +42,7 @@ namespace TelriVex
             this.toolStripButtonSC = new System.Windows.Forms.ToolStripButton();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabelFile = new System.Windows.Forms.ToolStripStatusLabel();
-            this.toolStripStatusLabelnternetStatus = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabelInternetStatus = new System.Windows.Forms.ToolStripStatusLabel();
             this.panelTopBanner = new System.Windows.Forms.Panel();
             this.labelWizCap = new System.Windows.Forms.Label();
             this.pointsPanel = new System.Windows.Forms.Panel();
@@ -164,7 +164,7 @@ namespace TelriVex
             this.buttonEnoAddCSV = new System.Windows.Forms.Button();
             this.buttonEnoAddExecute = new System.Windows.Forms.Button();
             this.buttonEnoAddCancel = new System.Windows.Forms.Button();
-            this.groupBoxEnOeanDev = new System.Windows.Forms.GroupBox();
+            this.groupBoxEnOceanDev = new System.Windows.Forms.GroupBox();
             this.labelEnoId = new System.Windows.Forms.Label();
             this.textBoxEnoId = new System.Windows.Forms.TextBox();
             this.labelEnoName = new System.Windows.Forms.Label();
@@ -413,7 +413,7 @@ namespace TelriVex
             this.tabPageCardReader.SuspendLayout();
             this.panelCardReaderButtons.SuspendLayout();
             this.tabPageEnOcean.SuspendLayout();
-            this.groupBoxEnOeanDev.SuspendLayout();
+            this.groupBoxEnOceanDev.SuspendLayout();
             this.tabPageZigBeeDev.SuspendLayout();
             this.panelZigBeeDevButtons.SuspendLayout();
             this.tabPageHeatCtrl.SuspendLayout();
@@ -563,7 +563,7 @@ namespace TelriVex
             //
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripStatusLabelFile,
-            this.toolStripStatusLabelnternetStatus});
+            this.toolStripStatusLabelInternetStatus});
             this.statusStrip.Name = "statusStrip";
             //
             // toolStripStatusLabelFile
@@ -572,10 +572,10 @@ namespace TelriVex
             this.toolStripStatusLabelFile.Spring = true;
             this.toolStripStatusLabelFile.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
-            // toolStripStatusLabelnternetStatus
+            // toolStripStatusLabelInternetStatus
             //
-            this.toolStripStatusLabelnternetStatus.Name = "toolStripStatusLabelnternetStatus";
-            this.toolStripStatusLabelnternetStatus.Text = "Communication to ValmeRaServer: Unable to connect";
+            this.toolStripStatusLabelInternetStatus.Name = "toolStripStatusLabelInternetStatus";
+            this.toolStripStatusLabelInternetStatus.Text = "Communication to ValmeRaServer: Unable to connect";
             //
             // panelTopBanner
             //
@@ -1044,7 +1044,7 @@ namespace TelriVex
             this.txtcityname.Location = new System.Drawing.Point(200, 50);
             this.txtcityname.Name = "txtcityname";
             this.txtcityname.Size = new System.Drawing.Size(300, 20);
-            this.txtcityname.TextChanged += new System.EventHandler(this.ValdatingCityName);
+            this.txtcityname.TextChanged += new System.EventHandler(this.ValidatingCityName);
             //
             // labelInstCountry
             //
@@ -1477,7 +1477,7 @@ namespace TelriVex
             this.tabPageEnOcean.Controls.Add(this.buttonEnoAddCSV);
             this.tabPageEnOcean.Controls.Add(this.buttonEnoAddExecute);
             this.tabPageEnOcean.Controls.Add(this.buttonEnoAddCancel);
-            this.tabPageEnOcean.Controls.Add(this.groupBoxEnOeanDev);
+            this.tabPageEnOcean.Controls.Add(this.groupBoxEnOceanDev);
             this.tabPageEnOcean.Controls.Add(this.labelEnoOprState);
             this.tabPageEnOcean.Controls.Add(this.labelEnoRelays);
             this.tabPageEnOcean.Controls.Add(this.dataGridViewEnoRelays);
@@ -1623,19 +1623,19 @@ namespace TelriVex
             this.buttonEnoAddCancel.Visible = false;
             this.buttonEnoAddCancel.Click += new System.EventHandler(this.buttonEnoAddCancel_Click);
             //
-            // groupBoxEnOeanDev
+            // groupBoxEnOceanDev
             //
-            this.groupBoxEnOeanDev.Controls.Add(this.labelEnoId);
-            this.groupBoxEnOeanDev.Controls.Add(this.textBoxEnoId);
-            this.groupBoxEnOeanDev.Controls.Add(this.labelEnoName);
-            this.groupBoxEnOeanDev.Controls.Add(this.textBoxEnoName);
-            this.groupBoxEnOeanDev.Controls.Add(this.labelEnoType);
-            this.groupBoxEnOeanDev.Controls.Add(this.comboBoxEnoType);
-            this.groupBoxEnOeanDev.Enabled = false;
-            this.groupBoxEnOeanDev.Location = new System.Drawing.Point(620, 8);
-            this.groupBoxEnOeanDev.Name = "groupBoxEnOeanDev";
-            this.groupBoxEnOeanDev.Size = new System.Drawing.Size(340, 120);
-            this.groupBoxEnOeanDev.Text = "EnOcean device information";
+            this.groupBoxEnOceanDev.Controls.Add(this.labelEnoId);
+            this.groupBoxEnOceanDev.Controls.Add(this.textBoxEnoId);
+            this.groupBoxEnOceanDev.Controls.Add(this.labelEnoName);
+            this.groupBoxEnOceanDev.Controls.Add(this.textBoxEnoName);
+            this.groupBoxEnOceanDev.Controls.Add(this.labelEnoType);
+            this.groupBoxEnOceanDev.Controls.Add(this.comboBoxEnoType);
+            this.groupBoxEnOceanDev.Enabled = false;
+            this.groupBoxEnOceanDev.Location = new System.Drawing.Point(620, 8);
+            this.groupBoxEnOceanDev.Name = "groupBoxEnOceanDev";
+            this.groupBoxEnOceanDev.Size = new System.Drawing.Size(340, 120);
+            this.groupBoxEnOceanDev.Text = "EnOcean device information";
             //
             // labelEnoId
             //
@@ -3529,8 +3529,8 @@ namespace TelriVex
             this.panelCardReaderButtons.PerformLayout();
             this.tabPageEnOcean.ResumeLayout(false);
             this.tabPageEnOcean.PerformLayout();
-            this.groupBoxEnOeanDev.ResumeLayout(false);
-            this.groupBoxEnOeanDev.PerformLayout();
+            this.groupBoxEnOceanDev.ResumeLayout(false);
+            this.groupBoxEnOceanDev.PerformLayout();
             this.tabPageZigBeeDev.ResumeLayout(false);
             this.tabPageZigBeeDev.PerformLayout();
             this.panelZigBeeDevButtons.ResumeLayout(false);
@@ -3639,7 +3639,7 @@ namespace TelriVex
         private System.Windows.Forms.ToolStripButton toolStripButtonSC;
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelFile;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelnternetStatus;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelInternetStatus;
         private System.Windows.Forms.Panel panelTopBanner;
         private System.Windows.Forms.Label labelWizCap;
         private System.Windows.Forms.Panel pointsPanel;
@@ -3761,7 +3761,7 @@ namespace TelriVex
         private System.Windows.Forms.Button buttonEnoAddCSV;
         private System.Windows.Forms.Button buttonEnoAddExecute;
         private System.Windows.Forms.Button buttonEnoAddCancel;
-        private System.Windows.Forms.GroupBox groupBoxEnOeanDev;
+        private System.Windows.Forms.GroupBox groupBoxEnOceanDev;
         private System.Windows.Forms.Label labelEnoId;
         private System.Windows.Forms.TextBox textBoxEnoId;
         private System.Windows.Forms.Label labelEnoName;

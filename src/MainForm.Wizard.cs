@@ -159,7 +159,7 @@ namespace TelriVex
                     }
                     // Runs the city check for the city that was just filled in, so that
                     // cityChecked reflects this text before the user tries to leave the page.
-                    ValdatingCityName();
+                    ValidatingCityName();
                     break;
 
                 case WizardPage.TEMPLATE:
@@ -352,7 +352,7 @@ namespace TelriVex
         /// The city counts as checked once a name is entered. Runs when the INSTALLATION page is
         /// entered and whenever the city text changes.
         /// </summary>
-        private void ValdatingCityName(object sender = null, EventArgs e = null)
+        private void ValidatingCityName(object sender = null, EventArgs e = null)
         {
             wizCtrl.cityChecked = txtcityname.Text.Trim().Length > 0;
         }

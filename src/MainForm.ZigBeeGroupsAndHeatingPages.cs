@@ -49,7 +49,7 @@ namespace TelriVex
                         group.Name = zbg.Name;
 
                     else if (group == null && wizSys.squidLinks.Exists(s => s.Id == zbg.Squidlink.Id))
-                        wizSys.zbGroups.Add(IniteNewZigBeeGroup(zbg));
+                        wizSys.zbGroups.Add(InitNewZigBeeGroup(zbg));
 
                     else
                         zbg.delete = true;
@@ -65,7 +65,7 @@ namespace TelriVex
         /// Mutates and returns the same object passed in, so the dialog's group instance is what
         /// gets stored in wizSys.zbGroups.
         /// </summary>
-        private ZigBeeGroup IniteNewZigBeeGroup(ZigBeeGroup group)
+        private ZigBeeGroup InitNewZigBeeGroup(ZigBeeGroup group)
         {
             // The index must be taken before the group is added, otherwise the search would see
             // the group's own index as used.
@@ -84,14 +84,14 @@ namespace TelriVex
         {
             int cand = 0;
             bool found = false;
-            List<int> usedIdices = new List<int>();
+            List<int> usedIndices = new List<int>();
 
             foreach (ZigBeeGroup z in wizSys.zbGroups)
-                usedIdices.Add(z.Idx);
+                usedIndices.Add(z.Idx);
 
             while (!found)
             {
-                if (usedIdices.Contains(cand))
+                if (usedIndices.Contains(cand))
                     cand++;
                 else
                     found = true;
@@ -108,15 +108,15 @@ namespace TelriVex
         {
             int cand = 1;
             bool found = false;
-            List<int> usedIdices = new List<int>();
+            List<int> usedIndices = new List<int>();
 
             foreach (ZigBeeDevice z in wizSys.zbDevices)
-                usedIdices.Add(z.idx);
+                usedIndices.Add(z.idx);
 
             while (!found)
             {
                 bool nextCand = true;
-                if (usedIdices.Contains(cand))
+                if (usedIndices.Contains(cand))
                     nextCand = false;
 
                 if (nextCand)

@@ -41,7 +41,7 @@ namespace TelriVex.Tests
                 Assert.NotNull(zigBee.Columns["DataGridViewTextBoxColumnGroup"]);
 
                 // The status strip says that the cloud answers, once the timer has asked it.
-                var status = ((StatusStrip)form.Controls.Find("statusStrip", true)[0]).Items["toolStripStatusLabelnternetStatus"];
+                var status = ((StatusStrip)form.Controls.Find("statusStrip", true)[0]).Items["toolStripStatusLabelInternetStatus"];
                 DateTime end = DateTime.Now.AddSeconds(15);
                 while (status.Text != "Communication to ValmeRaServer: OK" && DateTime.Now < end)
                 {
