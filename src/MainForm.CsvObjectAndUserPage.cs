@@ -32,7 +32,7 @@ namespace TelriVex
             {
                 // The flag is true while the product id is still valid; it is cleared when the
                 // prefix or the number is rejected, which resets the result to Unknown and 0.
-                var exceptionOccurrence = true;
+                var validProductId = true;
                 var id = 0;
                 var devicetype = DeviceType.Unknown;
                 // Ids of length 0 or 1 skip parsing and yield an Unknown device with ProductId 0;
@@ -56,26 +56,26 @@ namespace TelriVex
                     }
                     else
                     {
-                        exceptionOccurrence = false;
+                        validProductId = false;
                     }
 
-                    if (exceptionOccurrence)
+                    if (validProductId)
                     {
                         if (!int.TryParse(productIdNr, out id))
                         {
-                            exceptionOccurrence = false;
+                            validProductId = false;
                         }
                     }
 
                     //Convert ProductId 99 to 9
-                    if (exceptionOccurrence)
+                    if (validProductId)
                     {
                         // Example: "E99" becomes an Enocean device with ProductId 9.
                         if (id == 99) id = 9;
                     }
 
                     //Reset ProductId when invalid has bin found.
-                    if (!exceptionOccurrence)
+                    if (!validProductId)
                     {
                         devicetype = DeviceType.Unknown;
                         id = 0;

@@ -877,12 +877,12 @@ namespace TelriVex
                                 {
 
                                     //converts the product id to a CSV device, device types gets assigned and modes gets checked
-                                    CSV_Obj.Device ZigBeeDevice = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[14]);
+                                    CSV_Obj.Device device = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[14]);
                                     // EnOcean ids must have 8 hex digits and ZigBee ids 16. The
                                     // type is checked first because other types get length 0.
-                                    int Length = GetDeviceIdLength(ZigBeeDevice.DeviceType);
+                                    int Length = GetDeviceIdLength(device.DeviceType);
 
-                                    if (!CheckDeviceType(ZigBeeDevice))
+                                    if (!CheckDeviceType(device))
                                     {
                                         MessageBox.Show("A devicetype is unknown", "Unknown device type", MessageBoxButtons.OK);
                                         succeed = false;
@@ -891,19 +891,19 @@ namespace TelriVex
 
                                     if (CheckDeviceLength(myParts[6], i + 1, Length))
                                     {
-                                        ZigBeeDevice.Name = myParts[5];
-                                        ZigBeeDevice.DeviceIdString = myParts[6];
-                                        ZigBeeDevice.DeviceId = long.Parse(myParts[6], System.Globalization.NumberStyles.HexNumber);
+                                        device.Name = myParts[5];
+                                        device.DeviceIdString = myParts[6];
+                                        device.DeviceId = long.Parse(myParts[6], System.Globalization.NumberStyles.HexNumber);
 
 
                                         //checks the product id of the device, and finds its class, if its ZigBee, it will add and check a SC.GH.04 unit
-                                        CSV_Obj.Device temp_ = ImportCSV_GH04(ZigBeeDevice, gh04Id, gh04SN);
+                                        CSV_Obj.Device temp_ = ImportCSV_GH04(device, gh04Id, gh04SN);
                                         if (temp_ == null)
                                         {
                                             // The whole group is dropped from csvObjectList,
                                             // including devices added from earlier rows.
                                             csvObjectList.Remove(temp);
-                                            MessageBox.Show("Device " + ZigBeeDevice.Name + " is missing a SC.GH.04", "Missing SC.GH.04 device", MessageBoxButtons.OK);
+                                            MessageBox.Show("Device " + device.Name + " is missing a SC.GH.04", "Missing SC.GH.04 device", MessageBoxButtons.OK);
                                             succeed = false;
                                             break;
                                         }
@@ -924,7 +924,7 @@ namespace TelriVex
                                     }
                                     else
                                     {
-                                        MessageBox.Show("Device " + ZigBeeDevice.Name + " has a wrong Device id length", "Wrong device id length", MessageBoxButtons.OK);
+                                        MessageBox.Show("Device " + device.Name + " has a wrong Device id length", "Wrong device id length", MessageBoxButtons.OK);
                                         succeed = false;
                                         break;
                                     }
@@ -941,10 +941,10 @@ namespace TelriVex
                                 if (CheckDeviceId(myParts[8], i + 1))
                                 {
                                     //converts the product id to a CSV device, device types gets assigned and modes gets checked
-                                    CSV_Obj.Device ZigBeeDevice = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[15]);
-                                    int Length = GetDeviceIdLength(ZigBeeDevice.DeviceType);
+                                    CSV_Obj.Device device = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[15]);
+                                    int Length = GetDeviceIdLength(device.DeviceType);
 
-                                    if (!CheckDeviceType(ZigBeeDevice))
+                                    if (!CheckDeviceType(device))
                                     {
                                         MessageBox.Show("A devicetype is unknown", "Unknown device type", MessageBoxButtons.OK);
                                         succeed = false;
@@ -953,17 +953,17 @@ namespace TelriVex
 
                                     if (CheckDeviceLength(myParts[8], i + 1, Length))
                                     {
-                                        ZigBeeDevice.Name = myParts[7];
-                                        ZigBeeDevice.DeviceIdString = myParts[8];
-                                        ZigBeeDevice.DeviceId = long.Parse(myParts[8], System.Globalization.NumberStyles.HexNumber);
+                                        device.Name = myParts[7];
+                                        device.DeviceIdString = myParts[8];
+                                        device.DeviceId = long.Parse(myParts[8], System.Globalization.NumberStyles.HexNumber);
 
 
                                         //checks the product id of the device, and finds its class, if its ZigBee, it will add and check a SC.GH.04 unit
-                                        CSV_Obj.Device temp_ = ImportCSV_GH04(ZigBeeDevice, gh04Id, gh04SN);
+                                        CSV_Obj.Device temp_ = ImportCSV_GH04(device, gh04Id, gh04SN);
                                         if (temp_ == null)
                                         {
                                             csvObjectList.Remove(temp);
-                                            MessageBox.Show("Device " + ZigBeeDevice.Name + " is missing a SC.GH.04", "Missing SC.GH.04 device", MessageBoxButtons.OK);
+                                            MessageBox.Show("Device " + device.Name + " is missing a SC.GH.04", "Missing SC.GH.04 device", MessageBoxButtons.OK);
                                             succeed = false;
                                             break;
                                         }
@@ -982,7 +982,7 @@ namespace TelriVex
                                     }
                                     else
                                     {
-                                        MessageBox.Show("Device " + ZigBeeDevice.Name + " has a wrong Device id length", "Wrong device id length", MessageBoxButtons.OK);
+                                        MessageBox.Show("Device " + device.Name + " has a wrong Device id length", "Wrong device id length", MessageBoxButtons.OK);
                                         succeed = false;
                                         break;
                                     }
@@ -998,10 +998,10 @@ namespace TelriVex
                                 if (CheckDeviceId(myParts[10], i + 1))
                                 {
                                     //converts the product id to a CSV device, device types gets assigned and modes gets checked
-                                    CSV_Obj.Device ZigBeeDevice = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[16]);
-                                    int Length = GetDeviceIdLength(ZigBeeDevice.DeviceType);
+                                    CSV_Obj.Device device = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[16]);
+                                    int Length = GetDeviceIdLength(device.DeviceType);
 
-                                    if (!CheckDeviceType(ZigBeeDevice))
+                                    if (!CheckDeviceType(device))
                                     {
                                         MessageBox.Show("A devicetype is unknown", "Unknown device type", MessageBoxButtons.OK);
                                         succeed = false;
@@ -1010,17 +1010,17 @@ namespace TelriVex
 
                                     if (CheckDeviceLength(myParts[10], i + 1, Length))
                                     {
-                                        ZigBeeDevice.Name = myParts[9];
-                                        ZigBeeDevice.DeviceIdString = myParts[10];
-                                        ZigBeeDevice.DeviceId = long.Parse(myParts[10], System.Globalization.NumberStyles.HexNumber);
+                                        device.Name = myParts[9];
+                                        device.DeviceIdString = myParts[10];
+                                        device.DeviceId = long.Parse(myParts[10], System.Globalization.NumberStyles.HexNumber);
 
 
                                         //checks the product id of the device, and finds its class, if its ZigBee, it will add and check a SC.GH.04 unit
-                                        CSV_Obj.Device temp_ = ImportCSV_GH04(ZigBeeDevice, gh04Id, gh04SN);
+                                        CSV_Obj.Device temp_ = ImportCSV_GH04(device, gh04Id, gh04SN);
                                         if (temp_ == null)
                                         {
                                             csvObjectList.Remove(temp);
-                                            MessageBox.Show("Device " + ZigBeeDevice.Name + " is missing a SC.GH.04", "Missing SC.GH.04 device", MessageBoxButtons.OK);
+                                            MessageBox.Show("Device " + device.Name + " is missing a SC.GH.04", "Missing SC.GH.04 device", MessageBoxButtons.OK);
                                             succeed = false;
                                             break;
                                         }
@@ -1038,7 +1038,7 @@ namespace TelriVex
                                     }
                                     else
                                     {
-                                        MessageBox.Show("Device " + ZigBeeDevice.Name + " has a wrong Device id length", "Wrong device id length", MessageBoxButtons.OK);
+                                        MessageBox.Show("Device " + device.Name + " has a wrong Device id length", "Wrong device id length", MessageBoxButtons.OK);
                                         succeed = false;
                                         break;
                                     }

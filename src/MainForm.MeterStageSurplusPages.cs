@@ -29,7 +29,7 @@ namespace TelriVex
 
         private bool LeavePowerMeterWizPage()
         {
-            bool stay = true;
+            bool leaveOk = true;
             bool carChargerMissing = false;
             bool invalidMacAddr = false;
             bool invalidPowerInverter = false;
@@ -72,24 +72,24 @@ namespace TelriVex
             if (carChargerMissing)
             {
                 System.Windows.Forms.MessageBox.Show("No car charger is selected for the power meter");
-                stay = false;
+                leaveOk = false;
             }
             else if(invalidMacAddr)
             {
                 System.Windows.Forms.MessageBox.Show("You must enter a valid mac-address for your RS485 on virtual installations, eg. A9:B7:C5:D3:E1:F0.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                stay = false;
+                leaveOk = false;
             }
             else if (invalidPowerInverter)
             {
                 System.Windows.Forms.MessageBox.Show("You must select a power inverter for powermeters of type Powermeter through inverter", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                stay = false;
+                leaveOk = false;
             }
             else if(_smappeeConflictFound)
             {
                 System.Windows.Forms.MessageBox.Show("Index conflict with another power meter!");
-                stay = false;
+                leaveOk = false;
             }
-            return stay;
+            return leaveOk;
         }
 
         private void AddPowerMeter_Click(object sender, EventArgs e)
@@ -229,17 +229,17 @@ namespace TelriVex
         }
         private void button30_Click(object sender, EventArgs e)
         {
-            int amountOfPowerMeters = flowLayoutPanelEnergyMeters.Controls.Count;
-            if (amountOfPowerMeters < 5)
+            int amountOfEnergyMeters = flowLayoutPanelEnergyMeters.Controls.Count;
+            if (amountOfEnergyMeters < 5)
             {
-                TelriVex.GuiComponents.EnergyMeterGUI newEnergyMeter = new TelriVex.GuiComponents.EnergyMeterGUI(amountOfPowerMeters + 1);
+                TelriVex.GuiComponents.EnergyMeterGUI newEnergyMeter = new TelriVex.GuiComponents.EnergyMeterGUI(amountOfEnergyMeters + 1);
 
                 newEnergyMeter.cloudId = -1;
-                newEnergyMeter.emName = string.Format("Energy meter {0}", amountOfPowerMeters + 1);
+                newEnergyMeter.emName = string.Format("Energy meter {0}", amountOfEnergyMeters + 1);
                 newEnergyMeter.DockChanged += new EventHandler(DeleteEnergyMeter);
-                newEnergyMeter.Location = new System.Drawing.Point(10, 10 + amountOfPowerMeters * 150);
+                newEnergyMeter.Location = new System.Drawing.Point(10, 10 + amountOfEnergyMeters * 150);
                 this.flowLayoutPanelEnergyMeters.Controls.Add(newEnergyMeter);
-                labelAmountOfEnergyMeters.Text = (amountOfPowerMeters + 1).ToString();
+                labelAmountOfEnergyMeters.Text = (amountOfEnergyMeters + 1).ToString();
                 PointCalculate(TelriVex.Cloud.FeaturePointEnum.HeatMeter, TelriVex.Cloud.PointDirection.AddComponent);
             }
             else
@@ -599,7 +599,7 @@ namespace TelriVex
 
         private bool ReloadSurplusCtrlWizPage(bool showMessage)
         {
-            bool stay = true;
+            bool leaveOk = true;
 
             wizSys.surplusCtrls.Clear();
             foreach (TelriVex.GuiComponents.SurplusCtrlGUI sc in this.flowLayoutPanelSurplusCtrl.Controls)
@@ -607,7 +607,7 @@ namespace TelriVex
                 if (sc.PowerMeter == null)
                 {
                     System.Windows.Forms.MessageBox.Show("Please select a PowerMeter for all Surplus Controllers");
-                    stay = false;
+                    leaveOk = false;
                 }
 
                 TelriVex.Models.SurplusCtrl item = new TelriVex.Models.SurplusCtrl
@@ -625,7 +625,7 @@ namespace TelriVex
                 wizSys.surplusCtrls.Add(item);
             }
 
-            return stay;
+            return leaveOk;
         }
 
         private bool LeaveSurplusCtrlWizPage()

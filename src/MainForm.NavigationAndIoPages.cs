@@ -561,7 +561,7 @@ public partial class MainForm : Form {
         /// <returns>System.Int32.</returns>
         private int GetNextIM04Idx() {
             int addr = 1;
-            bool looks = false;
+            bool free = false;
             List<int> addresses = new List<int>();
             // Indexes already held by the model (types 1, 2 and 4 to 9, not type 3) and by the
             // controls on the panel are both counted, so a new module never reuses either set.
@@ -573,11 +573,11 @@ public partial class MainForm : Form {
             }
             // Returns the smallest free index starting at 1. Example: with indexes {1, 2, 4} in
             // use the result is 3; with none in use it is 1.
-            while (!looks) {
+            while (!free) {
                 if (addresses.Contains(addr)) {
                     addr++;
                 } else {
-                    looks = true;
+                    free = true;
                 }
             }
             return addr;
