@@ -820,7 +820,7 @@ namespace TelriVex
                 Properties.Settings.Default.Save();
                 // A null result is skipped without a message, so an unreadable file leaves the
                 // current state unchanged.
-                SaveSys save = (SaveSys)JsonSerialization.ReadFromJsonFile<SaveSys>(path);
+                SaveSys save = JsonSerialization.ReadFromJsonFile<SaveSys>(path);
 
                 if (save != null)
                 {

@@ -17,8 +17,7 @@ namespace TelriVex
         private void EnterVentilationWizPage()
         {
             var ventilations = wizSys.ventilations;
-            // The `as` cast yields null if GetVentilations does not return a List<Ventilation>.
-            List<Ventilation> lstVentilations = wizSys.GetVentilations() as List<Ventilation>;
+            List<Ventilation> lstVentilations = wizSys.GetVentilations();
             labelVentilationAmount.Text = ventilations.Count.ToString();
             flowLayoutPanelVentilations.Controls.Clear();
 
@@ -82,7 +81,7 @@ namespace TelriVex
             // charge is accepted.
             if (PointCalculate(FeaturePointEnum.Ventilation3, PointDirection.AddComponent))
             {
-                List<Ventilation> lstVentilations = wizSys.GetVentilations() as List<Ventilation>;
+                List<Ventilation> lstVentilations = wizSys.GetVentilations();
                 int cnt = flowLayoutPanelVentilations.Controls.Count;
 
                 // The panel is capped at 100 modules, so cnt runs 0..99 and the new number runs
@@ -175,8 +174,8 @@ namespace TelriVex
         private void EnterOnOffCtrlWizPage()
         {
             int addr = 0;
-            List<DigOut> digouts = wizSys.GetDigOuts(0) as List<DigOut>;
-            List<AuxSensor> lightSensors = wizSys.GetLightSensors() as List<AuxSensor>;
+            List<DigOut> digouts = wizSys.GetDigOuts(0);
+            List<AuxSensor> lightSensors = wizSys.GetLightSensors();
 
             int cnt = wizSys.onOffCtrls.Count();
             labelAmountOnOffCtrl.Text = cnt.ToString();
@@ -256,8 +255,8 @@ namespace TelriVex
 
         private void button20_Click(object sender, EventArgs e)
         {
-            List<DigOut> digOuts2000 = wizSys.GetDigOuts(0) as List<DigOut>;
-            List<AuxSensor> lightSensors = wizSys.GetLightSensors() as List<AuxSensor>;
+            List<DigOut> digOuts2000 = wizSys.GetDigOuts(0);
+            List<AuxSensor> lightSensors = wizSys.GetLightSensors();
 
             // The digital outputs and light sensors are read before the points check, so they are
             // fetched even when the add is refused.
@@ -330,7 +329,7 @@ namespace TelriVex
         {
             int addr = 0;
             int cnt = wizSys.priceAwareEnergySwitches.Count();
-            List<DigOut> digouts = wizSys.GetDigOuts(0) as List<DigOut>;
+            List<DigOut> digouts = wizSys.GetDigOuts(0);
             labelAmountPriceAwareEnergySwitch.Text = cnt.ToString();
             flowLayoutPanelPriceAwareEnergySwitch.Controls.Clear();
             tabPagePriceAwareEnergySwitch.Update();
@@ -408,7 +407,7 @@ namespace TelriVex
 
         private void buttonAddPriceAwareEnergySwitch_Click(object sender, EventArgs e)
         {
-            List<DigOut> digouts = wizSys.GetDigOuts(0) as List<DigOut>;
+            List<DigOut> digouts = wizSys.GetDigOuts(0);
 
             if (PointCalculate(FeaturePointEnum.PriceAwareEnergySwitch, PointDirection.AddComponent))
             {
@@ -490,7 +489,7 @@ namespace TelriVex
         private void EnterDoorLockCtrlWizPage()
         {
             int addr = 0;
-            List<DigOut> digOuts2000 = wizSys.GetDigOuts(0) as List<DigOut>;
+            List<DigOut> digOuts2000 = wizSys.GetDigOuts(0);
 
             int cnt = wizSys.doorLockCtrls.Count();
             labelAmountOfDoorLocks.Text = cnt.ToString();
@@ -568,7 +567,7 @@ namespace TelriVex
         {
             if (PointCalculate(FeaturePointEnum.KeyLockCtrl, PointDirection.AddComponent))
             {
-                List<DigOut> digOuts2000 = wizSys.GetDigOuts(0) as List<DigOut>;
+                List<DigOut> digOuts2000 = wizSys.GetDigOuts(0);
                 int cnt = flowLayoutPanelDoorLocks.Controls.Count;
                 if (cnt < 100)
                 {
@@ -649,7 +648,7 @@ namespace TelriVex
         private void EnterCurtainCtrlWizPage()
         {
             int addr = 0;
-            List<DigOut> digOuts2000 = wizSys.GetDigOuts(0) as List<DigOut>;
+            List<DigOut> digOuts2000 = wizSys.GetDigOuts(0);
 
             int cnt = wizSys.curtainCtrls.Count();
             labelCurtainsCnt.Text = cnt.ToString();
@@ -726,7 +725,7 @@ namespace TelriVex
             // The feature points are charged before the 100 cap is checked.
             if (PointCalculate(FeaturePointEnum.Curtain, PointDirection.AddComponent))
             {
-                List<DigOut> digOuts2000 = wizSys.GetDigOuts(0) as List<DigOut>;
+                List<DigOut> digOuts2000 = wizSys.GetDigOuts(0);
                 int cnt = flowLayoutPanelCurtains.Controls.Count;
                 if (cnt < 100)
                 {

@@ -566,10 +566,10 @@ public partial class MainForm : Form {
             // Indexes already held by the model (types 1, 2 and 4 to 9, not type 3) and by the
             // controls on the panel are both counted, so a new module never reuses either set.
             foreach (CloudSccIoModules mod in wizSys.im04Modules.Where(c => c.Type == 1 || c.Type == 2 || c.Type == 4 || c.Type == 5 || c.Type == 6 || c.Type == 7 || c.Type == 8 || c.Type == 9)) {
-                addresses.Add((int)mod.Index);
+                addresses.Add(mod.Index);
             }
             foreach (IM04GUI uc in flowLayoutPanelIM04.Controls) {
-                addresses.Add((int)uc.Index);
+                addresses.Add(uc.Index);
             }
             // Returns the smallest free index starting at 1. Example: with indexes {1, 2, 4} in
             // use the result is 3; with none in use it is 1.

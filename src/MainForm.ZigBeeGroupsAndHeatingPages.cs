@@ -134,9 +134,9 @@ namespace TelriVex
         /// </summary>
         private void EnterHeatCtrlWizPage()
         {
-            List<TemperatureSensor> temperatureSens = (wizSys as ValmeRaSystem).GetTempSens();
-            List<DigOut> digOuts = (wizSys as ValmeRaSystem).GetDigOuts(1);
-            List<AuxSensor> humiditySensors = (wizSys as ValmeRaSystem).GetHumiditySensors();
+            List<TemperatureSensor> temperatureSens = wizSys.GetTempSens();
+            List<DigOut> digOuts = wizSys.GetDigOuts(1);
+            List<AuxSensor> humiditySensors = wizSys.GetHumiditySensors();
             HandleCSV_Import();
             // HcCnt holds the total count and never changes inside the loop, so every panel gets
             // the same number HcCnt + 1 and the same Location; the flow layout panel positions
@@ -158,7 +158,7 @@ namespace TelriVex
                 }
                 HeatCtrl1 pnl = new HeatCtrl1(HcCnt + 1);
                 pnl.cloudId = heatCtrl.cloudId;
-                pnl.SetValmeRaSystem(wizSys as ValmeRaSystem);
+                pnl.SetValmeRaSystem(wizSys);
                 pnl.hcName = String.Format(heatCtrl.name);
                 pnl.SetTempSens(temperatureSens, heatCtrl.tempInput);
                 pnl.SetHeatCtrl(heatCtrl);
@@ -373,16 +373,16 @@ namespace TelriVex
             // Points are charged before the 100 limit is checked, so a refused add at 100 zones
             // still uses up points.
             if (GlobalFeaturePoints.FeaturePoint == null || !PointCalculate(FeaturePointEnum.HeatCtrl1, PointDirection.AddComponent)) return;
-            List<TemperatureSensor> temperatureSens = (wizSys as ValmeRaSystem).GetTempSens();
-            List<DigOut> digOuts = (wizSys as ValmeRaSystem).GetDigOuts(1);
-            List<AuxSensor> humiditySensors = (wizSys as ValmeRaSystem).GetHumiditySensors();
+            List<TemperatureSensor> temperatureSens = wizSys.GetTempSens();
+            List<DigOut> digOuts = wizSys.GetDigOuts(1);
+            List<AuxSensor> humiditySensors = wizSys.GetHumiditySensors();
             int HcCnt = flowLayoutPanelHeatCtrl1.Controls.Count;
             if (HcCnt >= 100) return;
 
             HeatCtrl1 pnl = new HeatCtrl1(HcCnt + 1);
             pnl.cloudId = -1;
             pnl.hcName = string.Format("Zone {0}", HcCnt + 1);
-            pnl.SetValmeRaSystem(wizSys as ValmeRaSystem);
+            pnl.SetValmeRaSystem(wizSys);
             // A new zone defaults its temperature input and output to 2001 + its position; the
             // first zone gets 2001.
             pnl.SetTempSens(temperatureSens, 2001 + HcCnt);
@@ -430,7 +430,7 @@ namespace TelriVex
         private void EnterMixerWizPage()
         {
             int cnt = 0;
-            List<DigOut> digOuts = (wizSys as ValmeRaSystem).GetDigOuts(0);
+            List<DigOut> digOuts = wizSys.GetDigOuts(0);
             int MixerCnt = wizSys.mixers.Count();
             labelMixerCnt.Text = MixerCnt.ToString();
 
@@ -448,7 +448,7 @@ namespace TelriVex
                 pnl.SetMixerCtrl(mix);
                 pnl.SetDigOuts(digOuts);
                 pnl.DockChanged += new System.EventHandler(DeleteMixerCtrl);
-                pnl.SetValmeRaSystem(wizSys as ValmeRaSystem);
+                pnl.SetValmeRaSystem(wizSys);
                 pnl.Location = new Point(10, 10 + MixerCnt * 150);
                 flowLayoutPanelMixer.Controls.Add(pnl);
                 pnl.Init();
@@ -483,15 +483,15 @@ namespace TelriVex
         {
             // As for zones, points are charged before the 100 limit is checked.
             if (GlobalFeaturePoints.FeaturePoint == null || !PointCalculate(FeaturePointEnum.MixerPump, PointDirection.AddComponent)) return;
-            List<TemperatureSensor> temperatureSens = (wizSys as ValmeRaSystem).GetTempSens();
-            List<DigOut> digOuts = (wizSys as ValmeRaSystem).GetDigOuts(1);
+            List<TemperatureSensor> temperatureSens = wizSys.GetTempSens();
+            List<DigOut> digOuts = wizSys.GetDigOuts(1);
             int MixerCnt = flowLayoutPanelMixer.Controls.Count;
             if (MixerCnt >= 100) return;
 
             MixerGUI pnl = new MixerGUI();
             pnl.cloudId = -1;
             pnl.mcName = string.Format("Mixer {0}", MixerCnt + 1);
-            pnl.SetValmeRaSystem(wizSys as ValmeRaSystem);
+            pnl.SetValmeRaSystem(wizSys);
             // A new mixer starts with Id -1 and a pump device named "Mixer".
             pnl.SetMixerCtrl(new CloudMixerCfg() { Id = -1, mixerPump = new CloudMixerPump() { Device = new CloudDevice() { Name = "Mixer" } } });
             pnl.SetDigOuts(digOuts);
@@ -552,12 +552,12 @@ namespace TelriVex
         private void EnterHeatPumpWizPage()
         {
             int cnt = 0;
-            List<HeatPump> types = (wizSys as ValmeRaSystem).GetHeatPumps();
-            int heatPumpCnt = (wizSys as ValmeRaSystem).heatPumps.Count();
+            List<HeatPump> types = wizSys.GetHeatPumps();
+            int heatPumpCnt = wizSys.heatPumps.Count();
             label13.Text = heatPumpCnt.ToString();
 
             flowLayoutPanelHeatPump.Controls.Clear();
-            foreach (HeatPump hp in (wizSys as ValmeRaSystem).heatPumps)
+            foreach (HeatPump hp in wizSys.heatPumps)
             {
                 cnt++;
                 if (cnt > 100) break;
@@ -589,10 +589,10 @@ namespace TelriVex
         {
             if (wizCtrl.pageLoaded)
             {
-                (wizSys as ValmeRaSystem).heatPumps.Clear();
+                wizSys.heatPumps.Clear();
                 foreach (HeatPumpGUI hctrl in flowLayoutPanelHeatPump.Controls)
                 {
-                    (wizSys as ValmeRaSystem).heatPumps.Add(new HeatPump() { cloudId = hctrl.cloudId, idx = hctrl.GetTypeIdx(), name = hctrl.hpName, address = hctrl.adr });
+                    wizSys.heatPumps.Add(new HeatPump() { cloudId = hctrl.cloudId, idx = hctrl.GetTypeIdx(), name = hctrl.hpName, address = hctrl.adr });
                 }
             }
         }
@@ -601,7 +601,7 @@ namespace TelriVex
         {
             // Unlike zones and mixers, this does not first check that an allowance is loaded.
             if (!PointCalculate(FeaturePointEnum.HeatPump, PointDirection.AddComponent)) return;
-            List<HeatPump> types = (wizSys as ValmeRaSystem).GetHeatPumps();
+            List<HeatPump> types = wizSys.GetHeatPumps();
             int heatPumpCnt = flowLayoutPanelHeatPump.Controls.Count;
             if (heatPumpCnt >= 100) return;
             HeatPumpGUI pnl = new HeatPumpGUI(heatPumpCnt + 1);
