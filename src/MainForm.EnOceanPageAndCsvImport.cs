@@ -809,13 +809,13 @@ namespace TelriVex
                         //splits the rows in to there cells, split by ;
                         string[] myParts = lines[i].Split(';');
                         // Rows with an empty column 2 or 3 are skipped without error.
-                        if (myParts[2] != string.Empty && myParts[3] != string.Empty)
+                        if (myParts[(int)CSV_Column.Group] != string.Empty && myParts[(int)CSV_Column.CtrlId] != string.Empty)
                         {
                             //checks if a group number is legit or not
                             int grpNr = 0;
-                            if (CheckLong("Gruppe", myParts[2], i + 1))
+                            if (CheckLong("Gruppe", myParts[(int)CSV_Column.Group], i + 1))
                             {
-                                grpNr = Convert.ToInt32(myParts[2]);
+                                grpNr = Convert.ToInt32(myParts[(int)CSV_Column.Group]);
                             }
                             else
                             {
@@ -829,12 +829,12 @@ namespace TelriVex
                             if (temp == null)
                             {
                                 temp = new CSV_Obj();
-                                temp.HeatCtrlName = myParts[1];
+                                temp.HeatCtrlName = myParts[(int)CSV_Column.HeatCtrlName];
                                 temp.grpNr = grpNr;
 
-                                if (CheckLong("Inst", myParts[13], i + 1))
+                                if (CheckLong("Inst", myParts[(int)CSV_Column.InstId], i + 1))
                                 {
-                                    temp.instId = Convert.ToInt32(myParts[13]);
+                                    temp.instId = Convert.ToInt32(myParts[(int)CSV_Column.InstId]);
                                 }
                                 else
                                 {
@@ -850,14 +850,14 @@ namespace TelriVex
                             // A GH04 id in column 4, together with the EUI in column 12 (dashes
                             // removed), stays in effect for the following ZigBee devices, also on
                             // later rows, until a non-ZigBee device clears it.
-                            if (myParts[4] != "")
+                            if (myParts[(int)CSV_Column.GH04Name] != "")
                             {
-                                string neutralNr = myParts[12].Replace("-", "");
+                                string neutralNr = myParts[(int)CSV_Column.GH04EUI].Replace("-", "");
                                 // The single & makes both checks run, so both error messages can
                                 // appear for one row.
-                                if (CheckGH04Id("SC.GH.04 ID", myParts[4], i + 1, 0) & CheckGH04Id("SC.GH.04 EUI", neutralNr, i + 1, 1))
+                                if (CheckGH04Id("SC.GH.04 ID", myParts[(int)CSV_Column.GH04Name], i + 1, 0) & CheckGH04Id("SC.GH.04 EUI", neutralNr, i + 1, 1))
                                 {
-                                    gh04Id = myParts[4];
+                                    gh04Id = myParts[(int)CSV_Column.GH04Name];
                                     gh04SN = neutralNr;
                                 }
                                 else
@@ -871,13 +871,13 @@ namespace TelriVex
 
                             //checks the id, if the cell has -- it does not contain any information and will be ignored
                             //checks the id length, if not correct length it will stop with a messagebox
-                            if (myParts[6] != "--")
+                            if (myParts[(int)CSV_Column.ActuatorId] != "--")
                             {
-                                if (CheckDeviceId(myParts[6],i + 1))
+                                if (CheckDeviceId(myParts[(int)CSV_Column.ActuatorId],i + 1))
                                 {
 
                                     //converts the product id to a CSV device, device types gets assigned and modes gets checked
-                                    CSV_Obj.Device device = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[14]);
+                                    CSV_Obj.Device device = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[(int)CSV_Column.ActuatorType]);
                                     // EnOcean ids must have 8 hex digits and ZigBee ids 16. The
                                     // type is checked first because other types get length 0.
                                     int Length = GetDeviceIdLength(device.DeviceType);
@@ -889,11 +889,11 @@ namespace TelriVex
                                         break;
                                     }
 
-                                    if (CheckDeviceLength(myParts[6], i + 1, Length))
+                                    if (CheckDeviceLength(myParts[(int)CSV_Column.ActuatorId], i + 1, Length))
                                     {
-                                        device.Name = myParts[5];
-                                        device.DeviceIdString = myParts[6];
-                                        device.DeviceId = long.Parse(myParts[6], System.Globalization.NumberStyles.HexNumber);
+                                        device.Name = myParts[(int)CSV_Column.ActuatorName];
+                                        device.DeviceIdString = myParts[(int)CSV_Column.ActuatorId];
+                                        device.DeviceId = long.Parse(myParts[(int)CSV_Column.ActuatorId], System.Globalization.NumberStyles.HexNumber);
 
 
                                         //checks the product id of the device, and finds its class, if its ZigBee, it will add and check a SC.GH.04 unit
@@ -936,12 +936,12 @@ namespace TelriVex
                                 }
                             }
 
-                            if (myParts[8] != "--")
+                            if (myParts[(int)CSV_Column.TemperatureId] != "--")
                             {
-                                if (CheckDeviceId(myParts[8], i + 1))
+                                if (CheckDeviceId(myParts[(int)CSV_Column.TemperatureId], i + 1))
                                 {
                                     //converts the product id to a CSV device, device types gets assigned and modes gets checked
-                                    CSV_Obj.Device device = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[15]);
+                                    CSV_Obj.Device device = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[(int)CSV_Column.TemperatureType]);
                                     int Length = GetDeviceIdLength(device.DeviceType);
 
                                     if (!CheckDeviceType(device))
@@ -951,11 +951,11 @@ namespace TelriVex
                                         break;
                                     }
 
-                                    if (CheckDeviceLength(myParts[8], i + 1, Length))
+                                    if (CheckDeviceLength(myParts[(int)CSV_Column.TemperatureId], i + 1, Length))
                                     {
-                                        device.Name = myParts[7];
-                                        device.DeviceIdString = myParts[8];
-                                        device.DeviceId = long.Parse(myParts[8], System.Globalization.NumberStyles.HexNumber);
+                                        device.Name = myParts[(int)CSV_Column.TemperatureName];
+                                        device.DeviceIdString = myParts[(int)CSV_Column.TemperatureId];
+                                        device.DeviceId = long.Parse(myParts[(int)CSV_Column.TemperatureId], System.Globalization.NumberStyles.HexNumber);
 
 
                                         //checks the product id of the device, and finds its class, if its ZigBee, it will add and check a SC.GH.04 unit
@@ -993,12 +993,12 @@ namespace TelriVex
                                     break;
                                 }
                             }
-                            if (myParts[10] != "--")
+                            if (myParts[(int)CSV_Column.MagnetSwitchId] != "--")
                             {
-                                if (CheckDeviceId(myParts[10], i + 1))
+                                if (CheckDeviceId(myParts[(int)CSV_Column.MagnetSwitchId], i + 1))
                                 {
                                     //converts the product id to a CSV device, device types gets assigned and modes gets checked
-                                    CSV_Obj.Device device = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[16]);
+                                    CSV_Obj.Device device = CSV_Obj.ConvertCSV_GetDeviceByProductId(myParts[(int)CSV_Column.MagnetSwitchType]);
                                     int Length = GetDeviceIdLength(device.DeviceType);
 
                                     if (!CheckDeviceType(device))
@@ -1008,11 +1008,11 @@ namespace TelriVex
                                         break;
                                     }
 
-                                    if (CheckDeviceLength(myParts[10], i + 1, Length))
+                                    if (CheckDeviceLength(myParts[(int)CSV_Column.MagnetSwitchId], i + 1, Length))
                                     {
-                                        device.Name = myParts[9];
-                                        device.DeviceIdString = myParts[10];
-                                        device.DeviceId = long.Parse(myParts[10], System.Globalization.NumberStyles.HexNumber);
+                                        device.Name = myParts[(int)CSV_Column.MagnetSwitchName];
+                                        device.DeviceIdString = myParts[(int)CSV_Column.MagnetSwitchId];
+                                        device.DeviceId = long.Parse(myParts[(int)CSV_Column.MagnetSwitchId], System.Globalization.NumberStyles.HexNumber);
 
 
                                         //checks the product id of the device, and finds its class, if its ZigBee, it will add and check a SC.GH.04 unit

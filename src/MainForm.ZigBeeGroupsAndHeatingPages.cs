@@ -257,7 +257,7 @@ namespace TelriVex
                                     // Only EnOcean devices of type 2 set the humidity input; a
                                     // ZigBee sensor always sets it, using the same encoded number
                                     // as the temperature input.
-                                    if (enoDev.type == 2) // RH
+                                    if (enoDev.type == (int)EnOceanType.ENOCEAN_TEMP_HYG_SENSOR) // RH
                                         heatCtrl.humidInput = enoDev.idx + 1000;
                                 }
                                 else if (zigDev != null)

@@ -463,9 +463,8 @@ namespace TelriVex
                 storeOk = false;
             }
             // The supplier and the customer type must both be set, or both be left empty. For
-            // example, a supplier with customer type None is refused. The check customerType != 0
-            // assumes that None has the value 0.
-            bool invalidType = wizSys.powerTariff == null && wizSys.customerType != 0;
+            // example, a supplier with customer type None is refused.
+            bool invalidType = wizSys.powerTariff == null && wizSys.customerType != CloudCustomerType.None;
             bool unselectedType = wizSys.powerTariff != null && wizSys.customerType == CloudCustomerType.None;
             if (invalidType || unselectedType)
             {
