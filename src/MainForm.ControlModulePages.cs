@@ -142,11 +142,11 @@ namespace TelriVex
                 {
                     // Each removed module refunds its feature points one at a time, so N deleted
                     // modules give N refunds.
-                    foreach (Control modal in lstRemove)
+                    foreach (Control module in lstRemove)
                     {
-                        flowLayoutPanelVentilations.Controls.Remove(modal);
+                        flowLayoutPanelVentilations.Controls.Remove(module);
                         PointCalculate(FeaturePointEnum.Ventilation3, PointDirection.DeleteComponent);
-                        modal.Dispose();
+                        module.Dispose();
                     }
                 }
             }
@@ -182,7 +182,7 @@ namespace TelriVex
             flowLayoutPanelOnOffCtrl.Controls.Clear();
             tabPageOnOff.Update();
 
-            List<OnOffCtrlGUI> modals = new List<OnOffCtrlGUI>();
+            List<OnOffCtrlGUI> modules = new List<OnOffCtrlGUI>();
 
             foreach (var onOffCtrl in wizSys.onOffCtrls)
             {
@@ -212,10 +212,10 @@ namespace TelriVex
                     onOffCtrlGUI.DockChanged += DeleteOnOffCtrl;
                     // The GUIs are gathered and added in one AddRange call, so the panel lays out
                     // once instead of once per module.
-                    modals.Add(onOffCtrlGUI);
+                    modules.Add(onOffCtrlGUI);
                 }
             }
-            flowLayoutPanelOnOffCtrl.Controls.AddRange(modals.ToArray());
+            flowLayoutPanelOnOffCtrl.Controls.AddRange(modules.ToArray());
             labelAmountOnOffCtrl.Text = cnt.ToString();
         }
 
@@ -246,9 +246,9 @@ namespace TelriVex
             if (wizCtrl.pageLoaded)
             {
                 wizSys.onOffCtrls.Clear();
-                foreach (OnOffCtrlGUI modal in flowLayoutPanelOnOffCtrl.Controls)
+                foreach (OnOffCtrlGUI module in flowLayoutPanelOnOffCtrl.Controls)
                 {
-                    wizSys.onOffCtrls.Add(modal.GetOnOffCnf());
+                    wizSys.onOffCtrls.Add(module.GetOnOffCnf());
                 }
             }
         }
@@ -265,21 +265,21 @@ namespace TelriVex
                 int cnt = flowLayoutPanelOnOffCtrl.Controls.Count;
                 if (cnt < 100)
                 {
-                    OnOffCtrlGUI modal = new GuiComponents.OnOffCtrlGUI(EVENT_TRIG_TYPE.OnOffRelay, cnt + 1)
+                    OnOffCtrlGUI module = new GuiComponents.OnOffCtrlGUI(EVENT_TRIG_TYPE.OnOffRelay, cnt + 1)
                     {
                         cloudId = -1,
                         oocName = string.Format("On/Off {0}", cnt + 1)
                     };
                     // The default output is derived from the count, e.g. the first module (cnt 0)
                     // proposes output 2001. The config passed below sets output1 to 0.
-                    modal.SetDigOut(digOuts2000, (2001 + cnt));
-                    modal.SetLightSensors(lightSensors);
-                    modal.SetValmeRaSystem(wizSys);
-                    modal.Location = new System.Drawing.Point(10, 10 + cnt * 150);
-                    modal.SetOnOffCnf(new OnOffCtrl { cloudId = -1, name = string.Format("On/Off {0}", cnt + 1), output1 = 0, type = 0, timeAutoOff = 0, unitAdr = 0 });
-                    modal.DockChanged += DeleteOnOffCtrl;
+                    module.SetDigOut(digOuts2000, (2001 + cnt));
+                    module.SetLightSensors(lightSensors);
+                    module.SetValmeRaSystem(wizSys);
+                    module.Location = new System.Drawing.Point(10, 10 + cnt * 150);
+                    module.SetOnOffCnf(new OnOffCtrl { cloudId = -1, name = string.Format("On/Off {0}", cnt + 1), output1 = 0, type = 0, timeAutoOff = 0, unitAdr = 0 });
+                    module.DockChanged += DeleteOnOffCtrl;
 
-                    flowLayoutPanelOnOffCtrl.Controls.Add(modal);
+                    flowLayoutPanelOnOffCtrl.Controls.Add(module);
 
                     labelAmountOnOffCtrl.Text = (cnt + 1).ToString();
                 }
@@ -312,11 +312,11 @@ namespace TelriVex
                 {
                     // Removal is deferred to this second loop so the Controls collection is not
                     // changed while it is being enumerated.
-                    foreach (Control modal in lstRemove)
+                    foreach (Control module in lstRemove)
                     {
-                        flowLayoutPanelOnOffCtrl.Controls.Remove(modal);
+                        flowLayoutPanelOnOffCtrl.Controls.Remove(module);
                         PointCalculate(FeaturePointEnum.OnOffCtrl, PointDirection.DeleteComponent);
-                        modal.Dispose();
+                        module.Dispose();
                     }
                 }
             }
@@ -334,7 +334,7 @@ namespace TelriVex
             flowLayoutPanelPriceAwareEnergySwitch.Controls.Clear();
             tabPagePriceAwareEnergySwitch.Update();
 
-            List<PriceAwareEnergySwitchGUI> modals = new List<PriceAwareEnergySwitchGUI>();
+            List<PriceAwareEnergySwitchGUI> modules = new List<PriceAwareEnergySwitchGUI>();
 
             // As on the other pages, the 100 limit applies to the whole list at once, not per
             // item.
@@ -354,10 +354,10 @@ namespace TelriVex
                     priceAwareEnergySwitchGUI.SetValmeRaSystem(wizSys);
                     priceAwareEnergySwitchGUI.SetPriceAwareEnergySwitch(priceAwareEnergySwitch);
                     priceAwareEnergySwitchGUI.DockChanged += DeletePriceAwareEnergySwitch;
-                    modals.Add(priceAwareEnergySwitchGUI);
+                    modules.Add(priceAwareEnergySwitchGUI);
                 }
             }
-            flowLayoutPanelPriceAwareEnergySwitch.Controls.AddRange(modals.ToArray());
+            flowLayoutPanelPriceAwareEnergySwitch.Controls.AddRange(modules.ToArray());
             labelAmountPriceAwareEnergySwitch.Text = cnt.ToString();
         }
 
@@ -368,9 +368,9 @@ namespace TelriVex
         private void ReloadPriceAwareEnergySwitchWizPage()
         {
             wizSys.priceAwareEnergySwitches.Clear();
-            foreach (PriceAwareEnergySwitchGUI modal in flowLayoutPanelPriceAwareEnergySwitch.Controls)
+            foreach (PriceAwareEnergySwitchGUI module in flowLayoutPanelPriceAwareEnergySwitch.Controls)
             {
-                wizSys.priceAwareEnergySwitches.Add(modal.GetPriceAwareEnergySwitch());
+                wizSys.priceAwareEnergySwitches.Add(module.GetPriceAwareEnergySwitch());
             }
         }
 
@@ -398,9 +398,9 @@ namespace TelriVex
             if (wizCtrl.pageLoaded)
             {
                 wizSys.priceAwareEnergySwitches.Clear();
-                foreach (PriceAwareEnergySwitchGUI modal in flowLayoutPanelPriceAwareEnergySwitch.Controls)
+                foreach (PriceAwareEnergySwitchGUI module in flowLayoutPanelPriceAwareEnergySwitch.Controls)
                 {
-                    wizSys.priceAwareEnergySwitches.Add(modal.GetPriceAwareEnergySwitch());
+                    wizSys.priceAwareEnergySwitches.Add(module.GetPriceAwareEnergySwitch());
                 }
             }
         }
@@ -472,11 +472,11 @@ namespace TelriVex
                 if (MessageBox.Show(string.Format("Do you want to delete the selected {0} Price-Aware Energy Switches?",
                     lstRemove.Count), "Information", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    foreach (Control energySwitchModal in lstRemove)
+                    foreach (Control energySwitchModule in lstRemove)
                     {
-                        flowLayoutPanelPriceAwareEnergySwitch.Controls.Remove(energySwitchModal);
+                        flowLayoutPanelPriceAwareEnergySwitch.Controls.Remove(energySwitchModule);
                         PointCalculate(FeaturePointEnum.PriceAwareEnergySwitch, PointDirection.DeleteComponent);
-                        energySwitchModal.Dispose();
+                        energySwitchModule.Dispose();
                     }
                 }
                 // This runs whether the user confirmed or cancelled. After a cancel it rewrites
@@ -499,12 +499,12 @@ namespace TelriVex
             // after the loop.
             flowLayoutPanelDoorLocks.SuspendLayout();
 
-            foreach (var modal in wizSys.doorLockCtrls)
+            foreach (var module in wizSys.doorLockCtrls)
             {
                 addr++;
                 if (cnt <= 100)
                 {
-                    foreach (var trigger in modal.triggerEventCfg)
+                    foreach (var trigger in module.triggerEventCfg)
                     {
                         trigger.name = wizSys.GetTriggerName(trigger.idx);
                     }
@@ -513,16 +513,16 @@ namespace TelriVex
                     // entry must have a non-null cloudKeyLockCtrl.
                     var klGUI = new KeyLockCtrlGUI(EVENT_TRIG_TYPE.KeyLock)
                     {
-                        cloudId = modal.cloudKeyLockCtrl.Id,
+                        cloudId = module.cloudKeyLockCtrl.Id,
                     };
-                    klGUI.SetTriggerEventCnf(modal.triggerEventCfg);
+                    klGUI.SetTriggerEventCnf(module.triggerEventCfg);
                     klGUI.SetDigOut(digOuts2000);
                     klGUI.DockChanged += DeleteDoorLockCtrl;
                     klGUI.SetValmeRaSystem(wizSys);
                     klGUI.Location = new System.Drawing.Point(10, 10 + cnt * 150);
                     // The configuration is bound and then Init runs after the control is in the
                     // panel. Keep SetKeyLockCtrl before Init.
-                    klGUI.SetKeyLockCtrl(modal.cloudKeyLockCtrl);
+                    klGUI.SetKeyLockCtrl(module.cloudKeyLockCtrl);
                     flowLayoutPanelDoorLocks.Controls.Add(klGUI);
                     // Init is called after Controls.Add, so the control already has its parent
                     // when it initialises.
@@ -554,11 +554,11 @@ namespace TelriVex
             if (wizCtrl.pageLoaded)
             {
                 wizSys.doorLockCtrls.Clear();
-                foreach (KeyLockCtrlGUI modal in flowLayoutPanelDoorLocks.Controls)
+                foreach (KeyLockCtrlGUI module in flowLayoutPanelDoorLocks.Controls)
                 {
                     // The model is rebuilt from the lock configs the GUIs hand back, in panel
                     // order.
-                    wizSys.doorLockCtrls.Add(modal.GetKeyLockCtrl());
+                    wizSys.doorLockCtrls.Add(module.GetKeyLockCtrl());
                 }
             }
         }
@@ -571,7 +571,7 @@ namespace TelriVex
                 int cnt = flowLayoutPanelDoorLocks.Controls.Count;
                 if (cnt < 100)
                 {
-                    KeyLockCtrlGUI modal = new KeyLockCtrlGUI(EVENT_TRIG_TYPE.KeyLock);
+                    KeyLockCtrlGUI module = new KeyLockCtrlGUI(EVENT_TRIG_TYPE.KeyLock);
 
                     // A new lock starts with every relay and timing field at 0 except
                     // DigInLockDelay, and with Id -1.
@@ -591,17 +591,17 @@ namespace TelriVex
                     // name can be set on it.
                     cloudKeyLockCtrl.Device.Name = string.Format("Door {0}", cnt + 1);
 
-                    modal.SetDigOut(digOuts2000);
-                    modal.SetValmeRaSystem(wizSys);
-                    modal.DockChanged += DeleteDoorLockCtrl;
-                    modal.Location = new System.Drawing.Point(10, 10 + cnt * 150);
+                    module.SetDigOut(digOuts2000);
+                    module.SetValmeRaSystem(wizSys);
+                    module.DockChanged += DeleteDoorLockCtrl;
+                    module.Location = new System.Drawing.Point(10, 10 + cnt * 150);
 
                     // The control is added to the panel before SetKeyLockCtrl and Init, the same
                     // order used when the page is entered.
-                    flowLayoutPanelDoorLocks.Controls.Add(modal);
+                    flowLayoutPanelDoorLocks.Controls.Add(module);
 
-                    modal.SetKeyLockCtrl(cloudKeyLockCtrl);
-                    modal.Init();
+                    module.SetKeyLockCtrl(cloudKeyLockCtrl);
+                    module.Init();
 
                     labelAmountOfDoorLocks.Text = (cnt + 1).ToString();
                 }
@@ -634,11 +634,11 @@ namespace TelriVex
                 if (MessageBox.Show(string.Format("Do you want to delete the selected {0} door lock modules?", selected),
                    "Information", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    foreach (Control modal in lstRemove)
+                    foreach (Control module in lstRemove)
                     {
-                        flowLayoutPanelDoorLocks.Controls.Remove(modal);
+                        flowLayoutPanelDoorLocks.Controls.Remove(module);
                         PointCalculate(FeaturePointEnum.KeyLockCtrl, PointDirection.DeleteComponent);
-                        modal.Dispose();
+                        module.Dispose();
                     }
                 }
             }
@@ -713,9 +713,9 @@ namespace TelriVex
                 // Only rebuild when the page was populated. Every child of the panel must be a
                 // CurtainCtrlGUI.
                 wizSys.curtainCtrls.Clear();
-                foreach (CurtainCtrlGUI modal in flowLayoutPanelCurtains.Controls)
+                foreach (CurtainCtrlGUI module in flowLayoutPanelCurtains.Controls)
                 {
-                    wizSys.curtainCtrls.Add(modal.GetCurtainCtrl());
+                    wizSys.curtainCtrls.Add(module.GetCurtainCtrl());
                 }
             }
         }
@@ -729,7 +729,7 @@ namespace TelriVex
                 int cnt = flowLayoutPanelCurtains.Controls.Count;
                 if (cnt < 100)
                 {
-                    CurtainCtrlGUI modal = new CurtainCtrlGUI(EVENT_TRIG_TYPE.Curtain);
+                    CurtainCtrlGUI module = new CurtainCtrlGUI(EVENT_TRIG_TYPE.Curtain);
 
                     // A new curtain starts with both outputs at 0 and Id -1. Device is created
                     // here so its name can be set next.
@@ -744,17 +744,17 @@ namespace TelriVex
                         };
                     cloudCurtainCtrl.Device.Name = string.Format("Curtain {0}", cnt + 1);
 
-                    modal.SetDigOut(digOuts2000);
-                    modal.SetValmeRaSystem(wizSys);
-                    modal.DockChanged += DeleteCurtainCtrl;
-                    modal.Location = new System.Drawing.Point(10, 10 + cnt * 300);
+                    module.SetDigOut(digOuts2000);
+                    module.SetValmeRaSystem(wizSys);
+                    module.DockChanged += DeleteCurtainCtrl;
+                    module.Location = new System.Drawing.Point(10, 10 + cnt * 300);
 
                     // The control is parented first, then configured and initialised, matching the
                     // page-entry order.
-                    flowLayoutPanelCurtains.Controls.Add(modal);
+                    flowLayoutPanelCurtains.Controls.Add(module);
 
-                    modal.SetCurtainCtrl(cloudCurtainCtrl);
-                    modal.Init();
+                    module.SetCurtainCtrl(cloudCurtainCtrl);
+                    module.Init();
 
                     labelCurtainsCnt.Text = (cnt + 1).ToString();
                 }
@@ -787,11 +787,11 @@ namespace TelriVex
                 if (MessageBox.Show(string.Format("Do you want to delete the {0} selected curtain modules?", selected),
                    "Information", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    foreach (Control modal in lstRemove)
+                    foreach (Control module in lstRemove)
                     {
-                        flowLayoutPanelCurtains.Controls.Remove(modal);
+                        flowLayoutPanelCurtains.Controls.Remove(module);
                         PointCalculate(FeaturePointEnum.Curtain, PointDirection.DeleteComponent);
-                        modal.Dispose();
+                        module.Dispose();
                     }
                 }
             }

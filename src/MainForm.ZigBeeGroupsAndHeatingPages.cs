@@ -467,9 +467,9 @@ namespace TelriVex
             {
                 int count = wizSys.mixers.Count();
                 wizSys.mixers.Clear();
-                foreach (MixerGUI hctrl in flowLayoutPanelMixer.Controls)
+                foreach (MixerGUI mixer in flowLayoutPanelMixer.Controls)
                 {
-                    wizSys.mixers.Add(hctrl.GetMixerCtrl());
+                    wizSys.mixers.Add(mixer.GetMixerCtrl());
                 }
                 if (wizSys.mixers.Count() != count)
                 {
@@ -590,9 +590,9 @@ namespace TelriVex
             if (wizCtrl.pageLoaded)
             {
                 wizSys.heatPumps.Clear();
-                foreach (HeatPumpGUI hctrl in flowLayoutPanelHeatPump.Controls)
+                foreach (HeatPumpGUI heatPump in flowLayoutPanelHeatPump.Controls)
                 {
-                    wizSys.heatPumps.Add(new HeatPump() { cloudId = hctrl.cloudId, idx = hctrl.GetTypeIdx(), name = hctrl.hpName, address = hctrl.adr });
+                    wizSys.heatPumps.Add(new HeatPump() { cloudId = heatPump.cloudId, idx = heatPump.GetTypeIdx(), name = heatPump.hpName, address = heatPump.adr });
                 }
             }
         }
