@@ -37,10 +37,8 @@ namespace TelriVex
                     Address = ventilation.address
                 };
                 ventilationGUI.SetType(lstVentilations, ventilation.type);
-                // This is the same object reference as ventilation, so edits made through the GUI
-                // act on the model entry itself.
-                var modVentilation = ventilation;
-                ventilationGUI.SetVentilation(modVentilation);
+                // The GUI gets the model entry itself, so edits made through it act on the entry.
+                ventilationGUI.SetVentilation(ventilation);
                 ventilationGUI.SetValmeRaSystem(wizSys);
                 ventilationGUI.SetTriggerEventCnf(ventilation.triggerEventCfg);
                 // DockChanged doubles as the delete request. Any Dock change on this control opens

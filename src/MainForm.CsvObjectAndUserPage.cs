@@ -216,14 +216,13 @@ namespace TelriVex
             scServiceDTO.Role = 2;
             scServiceDTO.Parameters = new List<ParameterDTO>();
             scServiceDTO.ServiceId = ZenvaZaRoles.ValmeRa.ToString().ToLower();
-            ScServiceDTO item = scServiceDTO;
             _ = (CountriesAndCountryCode)countryCodes_ComboBox.SelectedItem;
 
             var result = await ManageAccount.CreateUserAsync(new UserCreateDTO
             {
                 ServiceIds = new List<ScServiceDTO>
                 {
-                    item
+                    scServiceDTO
                 },
                 CountryCode = countryCode,
                 PhoneNumber = phoneNumber,

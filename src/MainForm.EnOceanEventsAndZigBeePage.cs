@@ -474,8 +474,7 @@ namespace TelriVex
                 // Find zb devices associated with selected row
                 foreach (DataGridViewRow row in selectedRows)
                 {
-                    var dgvRow = row;
-                    string eui = dgvRow.Cells["dataGridViewTextBoxColumnEui"].Value as string;
+                    string eui = row.Cells["dataGridViewTextBoxColumnEui"].Value as string;
                     // Remove dash
                     eui = eui.Replace("-", "");
 
@@ -541,8 +540,7 @@ namespace TelriVex
                     // One ZigBee feature point is released for each selected row, whether or not a
                     // matching device is found.
                     PointCalculate(FeaturePointEnum.ZigBeeDevice, PointDirection.DeleteComponent);
-                    var dgvRow = row;
-                    string eui = dgvRow.Cells["dataGridViewTextBoxColumnEui"].Value as string;
+                    string eui = row.Cells["dataGridViewTextBoxColumnEui"].Value as string;
                     // Remove dash
                     eui = eui.Replace("-", "");
 
