@@ -49,7 +49,7 @@ namespace TelriVex
                         group.Name = zbg.Name;
 
                     else if (group == null && wizSys.squidLinks.Exists(s => s.Id == zbg.Squidlink.Id))
-                        wizSys.zbGroups.Add(IniteNewZigBeeGroup(zbg));
+                        wizSys.zbGroups.Add(InitNewZigBeeGroup(zbg));
 
                     else
                         zbg.delete = true;
@@ -65,7 +65,7 @@ namespace TelriVex
         /// Mutates and returns the same object passed in, so the dialog's group instance is what
         /// gets stored in wizSys.zbGroups.
         /// </summary>
-        private ZigBeeGroup IniteNewZigBeeGroup(ZigBeeGroup group)
+        private ZigBeeGroup InitNewZigBeeGroup(ZigBeeGroup group)
         {
             // The index must be taken before the group is added, otherwise the search would see
             // the group's own index as used.
@@ -84,14 +84,14 @@ namespace TelriVex
         {
             int cand = 0;
             bool found = false;
-            List<int> usedIdices = new List<int>();
+            List<int> usedIndices = new List<int>();
 
             foreach (ZigBeeGroup z in wizSys.zbGroups)
-                usedIdices.Add(z.Idx);
+                usedIndices.Add(z.Idx);
 
             while (!found)
             {
-                if (usedIdices.Contains(cand))
+                if (usedIndices.Contains(cand))
                     cand++;
                 else
                     found = true;
@@ -108,15 +108,15 @@ namespace TelriVex
         {
             int cand = 1;
             bool found = false;
-            List<int> usedIdices = new List<int>();
+            List<int> usedIndices = new List<int>();
 
             foreach (ZigBeeDevice z in wizSys.zbDevices)
-                usedIdices.Add(z.idx);
+                usedIndices.Add(z.idx);
 
             while (!found)
             {
                 bool nextCand = true;
-                if (usedIdices.Contains(cand))
+                if (usedIndices.Contains(cand))
                     nextCand = false;
 
                 if (nextCand)
@@ -134,9 +134,9 @@ namespace TelriVex
         /// </summary>
         private void EnterHeatCtrlWizPage()
         {
-            List<TemperatureSensor> temperatureSens = (wizSys as ValmeRaSystem).GetTempSens();
-            List<DigOut> digOuts = (wizSys as ValmeRaSystem).GetDigOuts(1);
-            List<AuxSensor> humiditySensors = (wizSys as ValmeRaSystem).GetHumiditySensors();
+            List<TemperatureSensor> temperatureSens = wizSys.GetTempSens();
+            List<DigOut> digOuts = wizSys.GetDigOuts(1);
+            List<AuxSensor> humiditySensors = wizSys.GetHumiditySensors();
             HandleCSV_Import();
             // HcCnt holds the total count and never changes inside the loop, so every panel gets
             // the same number HcCnt + 1 and the same Location; the flow layout panel positions
@@ -158,7 +158,7 @@ namespace TelriVex
                 }
                 HeatCtrl1 pnl = new HeatCtrl1(HcCnt + 1);
                 pnl.cloudId = heatCtrl.cloudId;
-                pnl.SetValmeRaSystem(wizSys as ValmeRaSystem);
+                pnl.SetValmeRaSystem(wizSys);
                 pnl.hcName = String.Format(heatCtrl.name);
                 pnl.SetTempSens(temperatureSens, heatCtrl.tempInput);
                 pnl.SetHeatCtrl(heatCtrl);
@@ -257,7 +257,7 @@ namespace TelriVex
                                     // Only EnOcean devices of type 2 set the humidity input; a
                                     // ZigBee sensor always sets it, using the same encoded number
                                     // as the temperature input.
-                                    if (enoDev.type == 2) // RH
+                                    if (enoDev.type == (int)EnOceanType.ENOCEAN_TEMP_HYG_SENSOR) // RH
                                         heatCtrl.humidInput = enoDev.idx + 1000;
                                 }
                                 else if (zigDev != null)
@@ -373,16 +373,16 @@ namespace TelriVex
             // Points are charged before the 100 limit is checked, so a refused add at 100 zones
             // still uses up points.
             if (GlobalFeaturePoints.FeaturePoint == null || !PointCalculate(FeaturePointEnum.HeatCtrl1, PointDirection.AddComponent)) return;
-            List<TemperatureSensor> temperatureSens = (wizSys as ValmeRaSystem).GetTempSens();
-            List<DigOut> digOuts = (wizSys as ValmeRaSystem).GetDigOuts(1);
-            List<AuxSensor> humiditySensors = (wizSys as ValmeRaSystem).GetHumiditySensors();
+            List<TemperatureSensor> temperatureSens = wizSys.GetTempSens();
+            List<DigOut> digOuts = wizSys.GetDigOuts(1);
+            List<AuxSensor> humiditySensors = wizSys.GetHumiditySensors();
             int HcCnt = flowLayoutPanelHeatCtrl1.Controls.Count;
             if (HcCnt >= 100) return;
 
             HeatCtrl1 pnl = new HeatCtrl1(HcCnt + 1);
             pnl.cloudId = -1;
             pnl.hcName = string.Format("Zone {0}", HcCnt + 1);
-            pnl.SetValmeRaSystem(wizSys as ValmeRaSystem);
+            pnl.SetValmeRaSystem(wizSys);
             // A new zone defaults its temperature input and output to 2001 + its position; the
             // first zone gets 2001.
             pnl.SetTempSens(temperatureSens, 2001 + HcCnt);
@@ -430,7 +430,7 @@ namespace TelriVex
         private void EnterMixerWizPage()
         {
             int cnt = 0;
-            List<DigOut> digOuts = (wizSys as ValmeRaSystem).GetDigOuts(0);
+            List<DigOut> digOuts = wizSys.GetDigOuts(0);
             int MixerCnt = wizSys.mixers.Count();
             labelMixerCnt.Text = MixerCnt.ToString();
 
@@ -448,7 +448,7 @@ namespace TelriVex
                 pnl.SetMixerCtrl(mix);
                 pnl.SetDigOuts(digOuts);
                 pnl.DockChanged += new System.EventHandler(DeleteMixerCtrl);
-                pnl.SetValmeRaSystem(wizSys as ValmeRaSystem);
+                pnl.SetValmeRaSystem(wizSys);
                 pnl.Location = new Point(10, 10 + MixerCnt * 150);
                 flowLayoutPanelMixer.Controls.Add(pnl);
                 pnl.Init();
@@ -467,9 +467,9 @@ namespace TelriVex
             {
                 int count = wizSys.mixers.Count();
                 wizSys.mixers.Clear();
-                foreach (MixerGUI hctrl in flowLayoutPanelMixer.Controls)
+                foreach (MixerGUI mixer in flowLayoutPanelMixer.Controls)
                 {
-                    wizSys.mixers.Add(hctrl.GetMixerCtrl());
+                    wizSys.mixers.Add(mixer.GetMixerCtrl());
                 }
                 if (wizSys.mixers.Count() != count)
                 {
@@ -483,15 +483,15 @@ namespace TelriVex
         {
             // As for zones, points are charged before the 100 limit is checked.
             if (GlobalFeaturePoints.FeaturePoint == null || !PointCalculate(FeaturePointEnum.MixerPump, PointDirection.AddComponent)) return;
-            List<TemperatureSensor> temperatureSens = (wizSys as ValmeRaSystem).GetTempSens();
-            List<DigOut> digOuts = (wizSys as ValmeRaSystem).GetDigOuts(1);
+            List<TemperatureSensor> temperatureSens = wizSys.GetTempSens();
+            List<DigOut> digOuts = wizSys.GetDigOuts(1);
             int MixerCnt = flowLayoutPanelMixer.Controls.Count;
             if (MixerCnt >= 100) return;
 
             MixerGUI pnl = new MixerGUI();
             pnl.cloudId = -1;
             pnl.mcName = string.Format("Mixer {0}", MixerCnt + 1);
-            pnl.SetValmeRaSystem(wizSys as ValmeRaSystem);
+            pnl.SetValmeRaSystem(wizSys);
             // A new mixer starts with Id -1 and a pump device named "Mixer".
             pnl.SetMixerCtrl(new CloudMixerCfg() { Id = -1, mixerPump = new CloudMixerPump() { Device = new CloudDevice() { Name = "Mixer" } } });
             pnl.SetDigOuts(digOuts);
@@ -552,12 +552,12 @@ namespace TelriVex
         private void EnterHeatPumpWizPage()
         {
             int cnt = 0;
-            List<HeatPump> types = (wizSys as ValmeRaSystem).GetHeatPumps();
-            int heatPumpCnt = (wizSys as ValmeRaSystem).heatPumps.Count();
+            List<HeatPump> types = wizSys.GetHeatPumps();
+            int heatPumpCnt = wizSys.heatPumps.Count();
             label13.Text = heatPumpCnt.ToString();
 
             flowLayoutPanelHeatPump.Controls.Clear();
-            foreach (HeatPump hp in (wizSys as ValmeRaSystem).heatPumps)
+            foreach (HeatPump hp in wizSys.heatPumps)
             {
                 cnt++;
                 if (cnt > 100) break;
@@ -589,10 +589,10 @@ namespace TelriVex
         {
             if (wizCtrl.pageLoaded)
             {
-                (wizSys as ValmeRaSystem).heatPumps.Clear();
-                foreach (HeatPumpGUI hctrl in flowLayoutPanelHeatPump.Controls)
+                wizSys.heatPumps.Clear();
+                foreach (HeatPumpGUI heatPump in flowLayoutPanelHeatPump.Controls)
                 {
-                    (wizSys as ValmeRaSystem).heatPumps.Add(new HeatPump() { cloudId = hctrl.cloudId, idx = hctrl.GetTypeIdx(), name = hctrl.hpName, address = hctrl.adr });
+                    wizSys.heatPumps.Add(new HeatPump() { cloudId = heatPump.cloudId, idx = heatPump.GetTypeIdx(), name = heatPump.hpName, address = heatPump.adr });
                 }
             }
         }
@@ -601,7 +601,7 @@ namespace TelriVex
         {
             // Unlike zones and mixers, this does not first check that an allowance is loaded.
             if (!PointCalculate(FeaturePointEnum.HeatPump, PointDirection.AddComponent)) return;
-            List<HeatPump> types = (wizSys as ValmeRaSystem).GetHeatPumps();
+            List<HeatPump> types = wizSys.GetHeatPumps();
             int heatPumpCnt = flowLayoutPanelHeatPump.Controls.Count;
             if (heatPumpCnt >= 100) return;
             HeatPumpGUI pnl = new HeatPumpGUI(heatPumpCnt + 1);

@@ -17,8 +17,7 @@ namespace TelriVex
         private void EnterVentilationWizPage()
         {
             var ventilations = wizSys.ventilations;
-            // The `as` cast yields null if GetVentilations does not return a List<Ventilation>.
-            List<Ventilation> lstVentilations = wizSys.GetVentilations() as List<Ventilation>;
+            List<Ventilation> lstVentilations = wizSys.GetVentilations();
             labelVentilationAmount.Text = ventilations.Count.ToString();
             flowLayoutPanelVentilations.Controls.Clear();
 
@@ -38,10 +37,8 @@ namespace TelriVex
                     Address = ventilation.address
                 };
                 ventilationGUI.SetType(lstVentilations, ventilation.type);
-                // This is the same object reference as ventilation, so edits made through the GUI
-                // act on the model entry itself.
-                var modVentilation = ventilation;
-                ventilationGUI.SetVentilation(modVentilation);
+                // The GUI gets the model entry itself, so edits made through it act on the entry.
+                ventilationGUI.SetVentilation(ventilation);
                 ventilationGUI.SetValmeRaSystem(wizSys);
                 ventilationGUI.SetTriggerEventCnf(ventilation.triggerEventCfg);
                 // DockChanged doubles as the delete request. Any Dock change on this control opens
@@ -82,7 +79,7 @@ namespace TelriVex
             // charge is accepted.
             if (PointCalculate(FeaturePointEnum.Ventilation3, PointDirection.AddComponent))
             {
-                List<Ventilation> lstVentilations = wizSys.GetVentilations() as List<Ventilation>;
+                List<Ventilation> lstVentilations = wizSys.GetVentilations();
                 int cnt = flowLayoutPanelVentilations.Controls.Count;
 
                 // The panel is capped at 100 modules, so cnt runs 0..99 and the new number runs
@@ -143,11 +140,11 @@ namespace TelriVex
                 {
                     // Each removed module refunds its feature points one at a time, so N deleted
                     // modules give N refunds.
-                    foreach (Control modal in lstRemove)
+                    foreach (Control module in lstRemove)
                     {
-                        flowLayoutPanelVentilations.Controls.Remove(modal);
+                        flowLayoutPanelVentilations.Controls.Remove(module);
                         PointCalculate(FeaturePointEnum.Ventilation3, PointDirection.DeleteComponent);
-                        modal.Dispose();
+                        module.Dispose();
                     }
                 }
             }
@@ -175,15 +172,15 @@ namespace TelriVex
         private void EnterOnOffCtrlWizPage()
         {
             int addr = 0;
-            List<DigOut> digouts = wizSys.GetDigOuts(0) as List<DigOut>;
-            List<AuxSensor> lightSensors = wizSys.GetLightSensors() as List<AuxSensor>;
+            List<DigOut> digouts = wizSys.GetDigOuts(0);
+            List<AuxSensor> lightSensors = wizSys.GetLightSensors();
 
             int cnt = wizSys.onOffCtrls.Count();
             labelAmountOnOffCtrl.Text = cnt.ToString();
             flowLayoutPanelOnOffCtrl.Controls.Clear();
             tabPageOnOff.Update();
 
-            List<OnOffCtrlGUI> modals = new List<OnOffCtrlGUI>();
+            List<OnOffCtrlGUI> modules = new List<OnOffCtrlGUI>();
 
             foreach (var onOffCtrl in wizSys.onOffCtrls)
             {
@@ -213,10 +210,10 @@ namespace TelriVex
                     onOffCtrlGUI.DockChanged += DeleteOnOffCtrl;
                     // The GUIs are gathered and added in one AddRange call, so the panel lays out
                     // once instead of once per module.
-                    modals.Add(onOffCtrlGUI);
+                    modules.Add(onOffCtrlGUI);
                 }
             }
-            flowLayoutPanelOnOffCtrl.Controls.AddRange(modals.ToArray());
+            flowLayoutPanelOnOffCtrl.Controls.AddRange(modules.ToArray());
             labelAmountOnOffCtrl.Text = cnt.ToString();
         }
 
@@ -247,17 +244,17 @@ namespace TelriVex
             if (wizCtrl.pageLoaded)
             {
                 wizSys.onOffCtrls.Clear();
-                foreach (OnOffCtrlGUI modal in flowLayoutPanelOnOffCtrl.Controls)
+                foreach (OnOffCtrlGUI module in flowLayoutPanelOnOffCtrl.Controls)
                 {
-                    wizSys.onOffCtrls.Add(modal.GetOnOffCnf());
+                    wizSys.onOffCtrls.Add(module.GetOnOffCnf());
                 }
             }
         }
 
         private void button20_Click(object sender, EventArgs e)
         {
-            List<DigOut> digOuts2000 = wizSys.GetDigOuts(0) as List<DigOut>;
-            List<AuxSensor> lightSensors = wizSys.GetLightSensors() as List<AuxSensor>;
+            List<DigOut> digOuts2000 = wizSys.GetDigOuts(0);
+            List<AuxSensor> lightSensors = wizSys.GetLightSensors();
 
             // The digital outputs and light sensors are read before the points check, so they are
             // fetched even when the add is refused.
@@ -266,21 +263,21 @@ namespace TelriVex
                 int cnt = flowLayoutPanelOnOffCtrl.Controls.Count;
                 if (cnt < 100)
                 {
-                    OnOffCtrlGUI modal = new GuiComponents.OnOffCtrlGUI(EVENT_TRIG_TYPE.OnOffRelay, cnt + 1)
+                    OnOffCtrlGUI module = new GuiComponents.OnOffCtrlGUI(EVENT_TRIG_TYPE.OnOffRelay, cnt + 1)
                     {
                         cloudId = -1,
                         oocName = string.Format("On/Off {0}", cnt + 1)
                     };
                     // The default output is derived from the count, e.g. the first module (cnt 0)
                     // proposes output 2001. The config passed below sets output1 to 0.
-                    modal.SetDigOut(digOuts2000, (2001 + cnt));
-                    modal.SetLightSensors(lightSensors);
-                    modal.SetValmeRaSystem(wizSys);
-                    modal.Location = new System.Drawing.Point(10, 10 + cnt * 150);
-                    modal.SetOnOffCnf(new OnOffCtrl { cloudId = -1, name = string.Format("On/Off {0}", cnt + 1), output1 = 0, type = 0, timeAutoOff = 0, unitAdr = 0 });
-                    modal.DockChanged += DeleteOnOffCtrl;
+                    module.SetDigOut(digOuts2000, (2001 + cnt));
+                    module.SetLightSensors(lightSensors);
+                    module.SetValmeRaSystem(wizSys);
+                    module.Location = new System.Drawing.Point(10, 10 + cnt * 150);
+                    module.SetOnOffCnf(new OnOffCtrl { cloudId = -1, name = string.Format("On/Off {0}", cnt + 1), output1 = 0, type = 0, timeAutoOff = 0, unitAdr = 0 });
+                    module.DockChanged += DeleteOnOffCtrl;
 
-                    flowLayoutPanelOnOffCtrl.Controls.Add(modal);
+                    flowLayoutPanelOnOffCtrl.Controls.Add(module);
 
                     labelAmountOnOffCtrl.Text = (cnt + 1).ToString();
                 }
@@ -313,11 +310,11 @@ namespace TelriVex
                 {
                     // Removal is deferred to this second loop so the Controls collection is not
                     // changed while it is being enumerated.
-                    foreach (Control modal in lstRemove)
+                    foreach (Control module in lstRemove)
                     {
-                        flowLayoutPanelOnOffCtrl.Controls.Remove(modal);
+                        flowLayoutPanelOnOffCtrl.Controls.Remove(module);
                         PointCalculate(FeaturePointEnum.OnOffCtrl, PointDirection.DeleteComponent);
-                        modal.Dispose();
+                        module.Dispose();
                     }
                 }
             }
@@ -330,12 +327,12 @@ namespace TelriVex
         {
             int addr = 0;
             int cnt = wizSys.priceAwareEnergySwitches.Count();
-            List<DigOut> digouts = wizSys.GetDigOuts(0) as List<DigOut>;
+            List<DigOut> digouts = wizSys.GetDigOuts(0);
             labelAmountPriceAwareEnergySwitch.Text = cnt.ToString();
             flowLayoutPanelPriceAwareEnergySwitch.Controls.Clear();
             tabPagePriceAwareEnergySwitch.Update();
 
-            List<PriceAwareEnergySwitchGUI> modals = new List<PriceAwareEnergySwitchGUI>();
+            List<PriceAwareEnergySwitchGUI> modules = new List<PriceAwareEnergySwitchGUI>();
 
             // As on the other pages, the 100 limit applies to the whole list at once, not per
             // item.
@@ -355,10 +352,10 @@ namespace TelriVex
                     priceAwareEnergySwitchGUI.SetValmeRaSystem(wizSys);
                     priceAwareEnergySwitchGUI.SetPriceAwareEnergySwitch(priceAwareEnergySwitch);
                     priceAwareEnergySwitchGUI.DockChanged += DeletePriceAwareEnergySwitch;
-                    modals.Add(priceAwareEnergySwitchGUI);
+                    modules.Add(priceAwareEnergySwitchGUI);
                 }
             }
-            flowLayoutPanelPriceAwareEnergySwitch.Controls.AddRange(modals.ToArray());
+            flowLayoutPanelPriceAwareEnergySwitch.Controls.AddRange(modules.ToArray());
             labelAmountPriceAwareEnergySwitch.Text = cnt.ToString();
         }
 
@@ -369,9 +366,9 @@ namespace TelriVex
         private void ReloadPriceAwareEnergySwitchWizPage()
         {
             wizSys.priceAwareEnergySwitches.Clear();
-            foreach (PriceAwareEnergySwitchGUI modal in flowLayoutPanelPriceAwareEnergySwitch.Controls)
+            foreach (PriceAwareEnergySwitchGUI module in flowLayoutPanelPriceAwareEnergySwitch.Controls)
             {
-                wizSys.priceAwareEnergySwitches.Add(modal.GetPriceAwareEnergySwitch());
+                wizSys.priceAwareEnergySwitches.Add(module.GetPriceAwareEnergySwitch());
             }
         }
 
@@ -399,16 +396,16 @@ namespace TelriVex
             if (wizCtrl.pageLoaded)
             {
                 wizSys.priceAwareEnergySwitches.Clear();
-                foreach (PriceAwareEnergySwitchGUI modal in flowLayoutPanelPriceAwareEnergySwitch.Controls)
+                foreach (PriceAwareEnergySwitchGUI module in flowLayoutPanelPriceAwareEnergySwitch.Controls)
                 {
-                    wizSys.priceAwareEnergySwitches.Add(modal.GetPriceAwareEnergySwitch());
+                    wizSys.priceAwareEnergySwitches.Add(module.GetPriceAwareEnergySwitch());
                 }
             }
         }
 
         private void buttonAddPriceAwareEnergySwitch_Click(object sender, EventArgs e)
         {
-            List<DigOut> digouts = wizSys.GetDigOuts(0) as List<DigOut>;
+            List<DigOut> digouts = wizSys.GetDigOuts(0);
 
             if (PointCalculate(FeaturePointEnum.PriceAwareEnergySwitch, PointDirection.AddComponent))
             {
@@ -473,11 +470,11 @@ namespace TelriVex
                 if (MessageBox.Show(string.Format("Do you want to delete the selected {0} Price-Aware Energy Switches?",
                     lstRemove.Count), "Information", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    foreach (Control energySwitchModal in lstRemove)
+                    foreach (Control energySwitchModule in lstRemove)
                     {
-                        flowLayoutPanelPriceAwareEnergySwitch.Controls.Remove(energySwitchModal);
+                        flowLayoutPanelPriceAwareEnergySwitch.Controls.Remove(energySwitchModule);
                         PointCalculate(FeaturePointEnum.PriceAwareEnergySwitch, PointDirection.DeleteComponent);
-                        energySwitchModal.Dispose();
+                        energySwitchModule.Dispose();
                     }
                 }
                 // This runs whether the user confirmed or cancelled. After a cancel it rewrites
@@ -490,7 +487,7 @@ namespace TelriVex
         private void EnterDoorLockCtrlWizPage()
         {
             int addr = 0;
-            List<DigOut> digOuts2000 = wizSys.GetDigOuts(0) as List<DigOut>;
+            List<DigOut> digOuts2000 = wizSys.GetDigOuts(0);
 
             int cnt = wizSys.doorLockCtrls.Count();
             labelAmountOfDoorLocks.Text = cnt.ToString();
@@ -500,12 +497,12 @@ namespace TelriVex
             // after the loop.
             flowLayoutPanelDoorLocks.SuspendLayout();
 
-            foreach (var modal in wizSys.doorLockCtrls)
+            foreach (var module in wizSys.doorLockCtrls)
             {
                 addr++;
                 if (cnt <= 100)
                 {
-                    foreach (var trigger in modal.triggerEventCfg)
+                    foreach (var trigger in module.triggerEventCfg)
                     {
                         trigger.name = wizSys.GetTriggerName(trigger.idx);
                     }
@@ -514,16 +511,16 @@ namespace TelriVex
                     // entry must have a non-null cloudKeyLockCtrl.
                     var klGUI = new KeyLockCtrlGUI(EVENT_TRIG_TYPE.KeyLock)
                     {
-                        cloudId = modal.cloudKeyLockCtrl.Id,
+                        cloudId = module.cloudKeyLockCtrl.Id,
                     };
-                    klGUI.SetTriggerEventCnf(modal.triggerEventCfg);
+                    klGUI.SetTriggerEventCnf(module.triggerEventCfg);
                     klGUI.SetDigOut(digOuts2000);
                     klGUI.DockChanged += DeleteDoorLockCtrl;
                     klGUI.SetValmeRaSystem(wizSys);
                     klGUI.Location = new System.Drawing.Point(10, 10 + cnt * 150);
                     // The configuration is bound and then Init runs after the control is in the
                     // panel. Keep SetKeyLockCtrl before Init.
-                    klGUI.SetKeyLockCtrl(modal.cloudKeyLockCtrl);
+                    klGUI.SetKeyLockCtrl(module.cloudKeyLockCtrl);
                     flowLayoutPanelDoorLocks.Controls.Add(klGUI);
                     // Init is called after Controls.Add, so the control already has its parent
                     // when it initialises.
@@ -555,11 +552,11 @@ namespace TelriVex
             if (wizCtrl.pageLoaded)
             {
                 wizSys.doorLockCtrls.Clear();
-                foreach (KeyLockCtrlGUI modal in flowLayoutPanelDoorLocks.Controls)
+                foreach (KeyLockCtrlGUI module in flowLayoutPanelDoorLocks.Controls)
                 {
                     // The model is rebuilt from the lock configs the GUIs hand back, in panel
                     // order.
-                    wizSys.doorLockCtrls.Add(modal.GetKeyLockCtrl());
+                    wizSys.doorLockCtrls.Add(module.GetKeyLockCtrl());
                 }
             }
         }
@@ -568,11 +565,11 @@ namespace TelriVex
         {
             if (PointCalculate(FeaturePointEnum.KeyLockCtrl, PointDirection.AddComponent))
             {
-                List<DigOut> digOuts2000 = wizSys.GetDigOuts(0) as List<DigOut>;
+                List<DigOut> digOuts2000 = wizSys.GetDigOuts(0);
                 int cnt = flowLayoutPanelDoorLocks.Controls.Count;
                 if (cnt < 100)
                 {
-                    KeyLockCtrlGUI modal = new KeyLockCtrlGUI(EVENT_TRIG_TYPE.KeyLock);
+                    KeyLockCtrlGUI module = new KeyLockCtrlGUI(EVENT_TRIG_TYPE.KeyLock);
 
                     // A new lock starts with every relay and timing field at 0 except
                     // DigInLockDelay, and with Id -1.
@@ -592,17 +589,17 @@ namespace TelriVex
                     // name can be set on it.
                     cloudKeyLockCtrl.Device.Name = string.Format("Door {0}", cnt + 1);
 
-                    modal.SetDigOut(digOuts2000);
-                    modal.SetValmeRaSystem(wizSys);
-                    modal.DockChanged += DeleteDoorLockCtrl;
-                    modal.Location = new System.Drawing.Point(10, 10 + cnt * 150);
+                    module.SetDigOut(digOuts2000);
+                    module.SetValmeRaSystem(wizSys);
+                    module.DockChanged += DeleteDoorLockCtrl;
+                    module.Location = new System.Drawing.Point(10, 10 + cnt * 150);
 
                     // The control is added to the panel before SetKeyLockCtrl and Init, the same
                     // order used when the page is entered.
-                    flowLayoutPanelDoorLocks.Controls.Add(modal);
+                    flowLayoutPanelDoorLocks.Controls.Add(module);
 
-                    modal.SetKeyLockCtrl(cloudKeyLockCtrl);
-                    modal.Init();
+                    module.SetKeyLockCtrl(cloudKeyLockCtrl);
+                    module.Init();
 
                     labelAmountOfDoorLocks.Text = (cnt + 1).ToString();
                 }
@@ -635,11 +632,11 @@ namespace TelriVex
                 if (MessageBox.Show(string.Format("Do you want to delete the selected {0} door lock modules?", selected),
                    "Information", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    foreach (Control modal in lstRemove)
+                    foreach (Control module in lstRemove)
                     {
-                        flowLayoutPanelDoorLocks.Controls.Remove(modal);
+                        flowLayoutPanelDoorLocks.Controls.Remove(module);
                         PointCalculate(FeaturePointEnum.KeyLockCtrl, PointDirection.DeleteComponent);
-                        modal.Dispose();
+                        module.Dispose();
                     }
                 }
             }
@@ -649,7 +646,7 @@ namespace TelriVex
         private void EnterCurtainCtrlWizPage()
         {
             int addr = 0;
-            List<DigOut> digOuts2000 = wizSys.GetDigOuts(0) as List<DigOut>;
+            List<DigOut> digOuts2000 = wizSys.GetDigOuts(0);
 
             int cnt = wizSys.curtainCtrls.Count();
             labelCurtainsCnt.Text = cnt.ToString();
@@ -714,9 +711,9 @@ namespace TelriVex
                 // Only rebuild when the page was populated. Every child of the panel must be a
                 // CurtainCtrlGUI.
                 wizSys.curtainCtrls.Clear();
-                foreach (CurtainCtrlGUI modal in flowLayoutPanelCurtains.Controls)
+                foreach (CurtainCtrlGUI module in flowLayoutPanelCurtains.Controls)
                 {
-                    wizSys.curtainCtrls.Add(modal.GetCurtainCtrl());
+                    wizSys.curtainCtrls.Add(module.GetCurtainCtrl());
                 }
             }
         }
@@ -726,11 +723,11 @@ namespace TelriVex
             // The feature points are charged before the 100 cap is checked.
             if (PointCalculate(FeaturePointEnum.Curtain, PointDirection.AddComponent))
             {
-                List<DigOut> digOuts2000 = wizSys.GetDigOuts(0) as List<DigOut>;
+                List<DigOut> digOuts2000 = wizSys.GetDigOuts(0);
                 int cnt = flowLayoutPanelCurtains.Controls.Count;
                 if (cnt < 100)
                 {
-                    CurtainCtrlGUI modal = new CurtainCtrlGUI(EVENT_TRIG_TYPE.Curtain);
+                    CurtainCtrlGUI module = new CurtainCtrlGUI(EVENT_TRIG_TYPE.Curtain);
 
                     // A new curtain starts with both outputs at 0 and Id -1. Device is created
                     // here so its name can be set next.
@@ -745,17 +742,17 @@ namespace TelriVex
                         };
                     cloudCurtainCtrl.Device.Name = string.Format("Curtain {0}", cnt + 1);
 
-                    modal.SetDigOut(digOuts2000);
-                    modal.SetValmeRaSystem(wizSys);
-                    modal.DockChanged += DeleteCurtainCtrl;
-                    modal.Location = new System.Drawing.Point(10, 10 + cnt * 300);
+                    module.SetDigOut(digOuts2000);
+                    module.SetValmeRaSystem(wizSys);
+                    module.DockChanged += DeleteCurtainCtrl;
+                    module.Location = new System.Drawing.Point(10, 10 + cnt * 300);
 
                     // The control is parented first, then configured and initialised, matching the
                     // page-entry order.
-                    flowLayoutPanelCurtains.Controls.Add(modal);
+                    flowLayoutPanelCurtains.Controls.Add(module);
 
-                    modal.SetCurtainCtrl(cloudCurtainCtrl);
-                    modal.Init();
+                    module.SetCurtainCtrl(cloudCurtainCtrl);
+                    module.Init();
 
                     labelCurtainsCnt.Text = (cnt + 1).ToString();
                 }
@@ -788,11 +785,11 @@ namespace TelriVex
                 if (MessageBox.Show(string.Format("Do you want to delete the {0} selected curtain modules?", selected),
                    "Information", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    foreach (Control modal in lstRemove)
+                    foreach (Control module in lstRemove)
                     {
-                        flowLayoutPanelCurtains.Controls.Remove(modal);
+                        flowLayoutPanelCurtains.Controls.Remove(module);
                         PointCalculate(FeaturePointEnum.Curtain, PointDirection.DeleteComponent);
-                        modal.Dispose();
+                        module.Dispose();
                     }
                 }
             }
