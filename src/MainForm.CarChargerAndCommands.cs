@@ -851,7 +851,7 @@ namespace TelriVex
             }
         }
 
-        private void openTemplateToolStripMenuItem_Click(object sender, EventArgs e)
+        private void openSavedSystemToolStripMenuItem_Click(object sender, EventArgs e)
         {
             LoadSys(0);
         }

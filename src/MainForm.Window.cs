@@ -30,7 +30,7 @@ namespace TelriVex
             this.fileMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.modifyInstallationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.openTemplateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openSavedSystemToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStrip = new System.Windows.Forms.ToolStrip();
@@ -474,7 +474,7 @@ namespace TelriVex
             this.fileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
             this.modifyInstallationToolStripMenuItem,
-            this.openTemplateToolStripMenuItem});
+            this.openSavedSystemToolStripMenuItem});
             this.fileMenu.Name = "fileMenu";
             this.fileMenu.Text = "&File";
             //
@@ -490,11 +490,11 @@ namespace TelriVex
             this.modifyInstallationToolStripMenuItem.Text = "&Modify installation";
             this.modifyInstallationToolStripMenuItem.Click += new System.EventHandler(this.modifyInstallationToolStripMenuItem_Click);
             //
-            // openTemplateToolStripMenuItem
+            // openSavedSystemToolStripMenuItem
             //
-            this.openTemplateToolStripMenuItem.Name = "openTemplateToolStripMenuItem";
-            this.openTemplateToolStripMenuItem.Text = "&Open saved system";
-            this.openTemplateToolStripMenuItem.Click += new System.EventHandler(this.openTemplateToolStripMenuItem_Click);
+            this.openSavedSystemToolStripMenuItem.Name = "openSavedSystemToolStripMenuItem";
+            this.openSavedSystemToolStripMenuItem.Text = "&Open saved system";
+            this.openSavedSystemToolStripMenuItem.Click += new System.EventHandler(this.openSavedSystemToolStripMenuItem_Click);
             //
             // helpMenu
             //
@@ -3627,7 +3627,7 @@ namespace TelriVex
         private System.Windows.Forms.ToolStripMenuItem fileMenu;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem modifyInstallationToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem openTemplateToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openSavedSystemToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
         private System.Windows.Forms.ToolStrip toolStrip;
