@@ -97,10 +97,10 @@ namespace TelriVex
             foreach (CloudSurplusLoad load in _surplusCtrl.SurplusLoads)
             {
                 // The clone needs a template row, so enabling user-added rows briefly creates the
-                // new-row placeholder at index 0, even after the grid was cleared. Disabling it
-                // again removes the blank row from view.
+                // new-row placeholder after the rows added so far, even after the grid was
+                // cleared. Disabling it again removes the blank row from view.
                 dataGridViewLoads.AllowUserToAddRows = true;
-                DataGridViewRow row = (DataGridViewRow) dataGridViewLoads.Rows[0].Clone();
+                DataGridViewRow row = (DataGridViewRow) dataGridViewLoads.Rows[dataGridViewLoads.NewRowIndex].Clone();
                 dataGridViewLoads.AllowUserToAddRows = false;
 
                 // Priority is stored zero-based and shown one-based, so a stored 0 displays as

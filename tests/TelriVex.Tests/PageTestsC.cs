@@ -350,13 +350,19 @@ namespace TelriVex.Tests
                         Ui.Click(dialog, "buttonAddLoad");
                     }
                     // Opened again, the constraint shows the setpoint in °C; a priority past the
-                    // box's maximum, as the cloud may hold, is shown and saved as it is.
-                    DataGridViewRow boiler = Ui.Find<DataGridView>(dialog, "dataGridViewLoads").Rows[1];
-                    boiler.Selected = true;
+                    // box's maximum, as the cloud may hold, is shown and saved as it is. The added
+                    // row is picked as a mouse click picks it, by the grid's own mouse down on
+                    // its cell.
+                    DataGridView loads = Ui.Find<DataGridView>(dialog, "dataGridViewLoads");
+                    DataGridViewRow boiler = loads.Rows[1];
+                    System.Drawing.Rectangle cell = loads.GetCellDisplayRectangle(0, boiler.Index, false);
+                    typeof(DataGridView).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(loads, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0) });
                     Assert.Equal(1, ((CloudSurplusLoad)boiler.Tag).Priority);
                     ((CloudSurplusLoad)boiler.Tag).Priority = 120;
                     using (Ui.When<FormAddSurplusLoad>(load =>
                     {
+                        Assert.Equal("Boiler", Ui.Find<TextBox>(load, "textBoxName").Text);
                         Ui.Click(load, "buttonConfiguration");
                         Ui.Click(load, "buttonSave");
                     }))
