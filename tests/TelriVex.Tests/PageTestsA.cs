@@ -40,14 +40,6 @@ namespace TelriVex.Tests
         }
 
         /// <summary>
-        /// Raises an event of a control as the user's mouse does, through its On method.
-        /// </summary>
-        static void Raise(Control control, string onEvent, EventArgs e)
-        {
-            control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-        }
-
-        /// <summary>
         /// Runs the action, answering each message box it shows with OK; their captions.
         /// </summary>
         static List<string> AnswerEachBox(Action action)
@@ -111,7 +103,7 @@ namespace TelriVex.Tests
                     Ui.Click(dialog, "buttonOk");
                 }))
                 {
-                    Raise(modules[0], "OnDoubleClick", EventArgs.Empty);
+                    Ui.Raise(modules[0], "OnDoubleClick", EventArgs.Empty);
                 }
                 Trash(modules[1]);
                 wizard.Next();
@@ -298,7 +290,7 @@ namespace TelriVex.Tests
                     Ui.Click(dialog, "buttonOk");
                 }))
                 {
-                    Raise(wizard.Find<DataGridView>("dataGridViewZigBeeDev"), "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+                    Ui.Raise(wizard.Find<DataGridView>("dataGridViewZigBeeDev"), "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
                 }
                 SelectRow(wizard, "dataGridViewZigBeeDev", 1);
                 using (Ui.When<Form>(box => box.DialogResult = DialogResult.Yes))

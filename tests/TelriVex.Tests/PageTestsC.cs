@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using TelriVex.Cloud;
@@ -118,14 +117,14 @@ namespace TelriVex.Tests
                 grid.Rows[0].Selected = true;
                 using (ChargerDialog(abb, "7", "Drive"))
                 {
-                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                    Ui.Raise(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
                 }
                 // An ABB charger changed to OCPP becomes its first connector.
                 grid.ClearSelection();
                 grid.Rows[2].Selected = true;
                 using (ChargerDialog(CarChargerDevTypes.CarChargerTypes[1], "CP-0801", "Shed"))
                 {
-                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 2) });
+                    Ui.Raise(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 2));
                 }
                 grid.ClearSelection();
                 grid.Rows[1].Selected = true;
@@ -356,8 +355,7 @@ namespace TelriVex.Tests
                     DataGridView loads = Ui.Find<DataGridView>(dialog, "dataGridViewLoads");
                     DataGridViewRow boiler = loads.Rows[1];
                     System.Drawing.Rectangle cell = loads.GetCellDisplayRectangle(0, boiler.Index, false);
-                    typeof(DataGridView).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(loads, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0) });
+                    Ui.Raise(loads, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0));
                     Assert.Equal(1, ((CloudSurplusLoad)boiler.Tag).Priority);
                     ((CloudSurplusLoad)boiler.Tag).Priority = 120;
                     using (Ui.When<FormAddSurplusLoad>(load =>

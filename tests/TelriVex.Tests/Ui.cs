@@ -31,7 +31,15 @@ namespace TelriVex.Tests
         /// </summary>
         internal static void DoubleClick(Control control)
         {
-            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            Raise(control, "OnDoubleClick", EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Raises an event of a control as the user's mouse does, through its On method.
+        /// </summary>
+        internal static void Raise(Control control, string onEvent, EventArgs e)
+        {
+            control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
         /// <summary>
